@@ -18,4 +18,6 @@ public class CMReturnMessage
 	public CMReturnMessage()
 	{
 	}
+
+	public static implicit operator CMStdReturnValue(CMReturnMessage message) => message.Value;
 }

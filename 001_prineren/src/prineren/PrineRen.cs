@@ -11,6 +11,23 @@ namespace prineren
 		MLOG_INFO = 3840,
 		MLOG_DBG = 61440,
 		MLOG_SYS = 983040,
+		CMLOG_VERBOSE = MLOG_DBG,
+		CMLOG_INFO = MLOG_INFO,
+		CMLOG_INFO_PER_EMAIL = MLOG_INFO,
+		CMLOG_ERROR = MLOG_WARN,
+		CMLOG_CRITICAL_APP_ERROR = MLOG_ALERT,
+		CMLOG_CRITICAL_IO_ERROR = MLOG_ALERT,
+		CMLOG_CRITICAL_TASK = MLOG_ALERT,
+		_LOG_DEBUG = MLOG_DBG,
+		_LOG_INFO = MLOG_INFO,
+		_LOG_ERROR = MLOG_WARN,
+		_LOG_CRITICAL_ERROR = MLOG_ALERT,
+		Critical = MLOG_ALERT,
+	}
+
+	public enum CMStdReturnCode : int
+	{
+		CMStdReturnCode100 = CMStdReturnValue.RV_OK,
 	}
 
 	public enum CMScanManagerExclusionHandling : int
@@ -35,6 +52,12 @@ namespace prineren
 		RV_CANCELED = 4,
 		RV_PERMISSION_DENIED = 5,
 		RV_OK = 100,
+		e_CMSTDRET_SUCCESS = RV_OK,
+		ERROR_SUCCESS = RV_OK,
+		CM_SUCCESS = RV_OK,
+		CM_UIAPI_RETURN_SUCCESS = RV_OK,
+		e_CMSTDRET_CLOUDLIC_HAS_RIGHT = RV_OK,
+		e_CMSTDRET_NO_CONNECTION_SERVICE = RV_PIPEIO_ERROR,
 		/// <summary>
 		/// Many names share one number, such as 101, 102, 110 and 350. The meaning depends on the
 		/// command that was sent, and ToString may return any of the names that share the value.

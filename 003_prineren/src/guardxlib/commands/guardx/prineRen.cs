@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
+#if PRINEREN_003_DUPLICATES // 001 holds these; VirusEntry needs the native Module1
 namespace guardxlib.commands.guardx
 {
     /// <summary>
@@ -63,6 +64,7 @@ namespace guardxlib.commands.guardxservice
         }
     }
 }
+#endif
 
 
 namespace prineren
@@ -80,6 +82,7 @@ namespace prineren
     }
 
 
+#if PRINEREN_003_DUPLICATES // 001 holds these; VirusEntry needs the native Module1
     /// <summary>
     /// Each level occupies its own hex nibble, so levels can be combined with a bitwise OR and
     /// tested with a mask. For example, MLOG_WARN | MLOG_ALERT gives 0xff.
@@ -92,6 +95,7 @@ namespace prineren
         MLOG_WARN = 0xf0,
         MLOG_ALERT = 0xf,
     }
+#endif
 
 
     public enum CMRemoverHint : int
@@ -115,14 +119,17 @@ namespace prineren
     }
 
 
+#if PRINEREN_003_DUPLICATES // 001 holds these; VirusEntry needs the native Module1
     public enum CMScanManagerExclusionHandling : int
     {
         ExclusionsNotScan = 2,
         ExclusionsScan = 1,
         ExclusionsUndecided = 0,
     }
+#endif
 
 
+#if PRINEREN_003_DUPLICATES // 001 holds these; VirusEntry needs the native Module1
     /// <summary>
     /// Several names here share one value, such as 101, 102, 110 and 270. A comparison against any
     /// alias matches them all, and Enum.ToString or a debugger may show any of the names for a
@@ -236,6 +243,7 @@ namespace prineren
         RV_ERROR_INVALID_FILE_HANDLE = 800,
         RV_ERROR_CLEANING_SYTEM = 600,
     }
+#endif
 
 
     public enum CMVirusListAction : int
@@ -250,6 +258,7 @@ namespace prineren
     }
 
 
+#if PRINEREN_003_DUPLICATES // 001 holds these; VirusEntry needs the native Module1
     public interface IMClientComm
     {
         /// <summary>
@@ -280,6 +289,7 @@ namespace prineren
         unsafe void Log(uint dwType, sbyte *pszLog);
         void SetEventHWND(ValueType hEventWND);
     }
+#endif
 
 
     public enum MTaskState : int

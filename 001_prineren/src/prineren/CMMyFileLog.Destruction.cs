@@ -1,0 +1,9 @@
+namespace prineren;
+
+public partial class CMMyFileLog
+{
+	private unsafe void DoDestruction()
+	{
+		m_log = null;
+	}
+}

@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Linq;
+
+namespace guardxservice
+{
+	/// <summary>
+	/// Status, edition and specification, computed from the service's state.
+	/// </summary>
+	public partial class Service
+	{
+		/// <summary>
+		/// Packs "a.b.c.d" into one number, a byte for each part, as prineren's CMFunctions does.
+		/// </summary>
+		public static uint VersionNumber(string version)
+		{
+			uint number = 0;
+			string[] parts = version.Split('.');
+			for (int i = 0; i < 4; i++)
+			{
+				number = (number << 8) | (i < parts.Length ? uint.Parse(parts[i]) & 0xFF : 0);
+			}
+			return number;
+		}
+
+		public static string FileTime(DateTime? time) => time.HasValue ? time.Value.ToFileTime().ToString() : "0";
+
+		public DateTime? StateTime(string path)
+		{
+			long value = State.GetLong(path);
+			return value == 0 ? (DateTime?)null : DateTime.FromFileTime(value);
+		}
+
+		public string ServiceVersion => typeof(Service).Assembly.GetName().Version.ToString();
+
+		/// <summary>
+		/// The virus database version: one more with each update.
+		/// </summary>
+		public string VdbVersion => "1.0." + State.GetLong("update/count") + ".0";
+
+		public DateTime? NextUpdate
+		{
+			get
+			{
+				DateTime? last = StateTime("update/last");
+				if (!Config.GetBool("autoupdate/status"))
+				{
+					return null;
+				}
+				return (last ?? DateTime.Now).AddHours(Math.Max(1, Config.GetLong("autoupdate/intervalfrom", 4)));
+			}
+		}
+
+		public static string YesNo(bool value) => value ? "yes" : "no";
+
+		/// <summary>
+		/// 2: real-time guard with all its parts on, 1: some, 0: off.
+		/// </summary>
+		public int WatchState
+		{
+			get
+			{
+				if (!Config.GetBool("global/livescanstatus"))
+				{
+					return 0;
+				}
+				return new[] { "global/internetdownloads", "global/spyware", "global/dialer" }.All(Config.GetBool) ? 2 : 1;
+			}
+		}
+
+		[Command("GET_GUARDXSTATUS")]
+		private Reply GetGuardxStatus(Request request)
+		{
+			DateTime? lastUpdate = StateTime("update/last");
+			DateTime? lastScan = StateTime("scan/last");
+			bool updateOld = !lastUpdate.HasValue || lastUpdate.Value < DateTime.Now.AddDays(-7);
+			int sysscan = !lastScan.HasValue ? 3 : lastScan.Value < DateTime.Now.AddDays(-7) ? 2 : 0;
+			int infected = Infections.Count(infection => infection.Exists);
+			Reply reply = new Reply()
+				.Add("EMAILSCAN_STATUS", YesNo(Config.GetBool("global/mailscanstatus")))
+				.Add("LIVESCAN_STATUS", YesNo(Config.GetBool("global/livescanstatus")))
+				.Add("INTERNETDOWNLOADS_STATUS", YesNo(Config.GetBool("global/internetdownloads")))
+				.Add("DIALER_STATUS", YesNo(Config.GetBool("global/dialer")))
+				.Add("SPYWARE_STATUS", YesNo(Config.GetBool("global/spyware")))
+				.Add("AUTOUPDATE_STATUS", YesNo(Config.GetBool("autoupdate/status")))
+				.Add("UPDATE_RUNNING", YesNo(false))
+				.Add("SCAN_RUNNING", YesNo(ScanRunning))
+				.Add("STAT_UPDATE", YesNo(updateOld))
+				.Add("STAT_INFECTED", YesNo(infected > 0))
+				.Add("STAT_SCANOLD", sysscan == 3 ? 0 : sysscan == 2 ? 2 : 1)
+				.Add("STAT_WATCH", WatchState)
+				.Add("STAT_SYSSCAN", sysscan)
+				.Add("ISMX_HOST", "")
+				.Add("UPDATE_LAST", FileTime(lastUpdate))
+				.Add("UPDATE_NEXT", FileTime(NextUpdate))
+				.Add("SYSSCAN_LAST", FileTime(lastScan))
+				.Add("SYSSCAN_NEXT", "0")
+				.Add("VER_SERVICE", VersionNumber(ServiceVersion))
+				.Add("VER_UPDATE", VersionNumber(VdbVersion))
+				.Add("VER_T3", VersionNumber(ServiceVersion))
+				.Add("VER_VDB", VersionNumber(VdbVersion))
+				.Add("VER_VDB_DATE", FileTime(lastUpdate ?? File.GetLastWriteTime(typeof(Service).Assembly.Location)))
+				.Add("MAIN_PATH", DataFolder + Path.DirectorySeparatorChar)
+				.Add("SERIAL", "")
+				.Add("LICENSE_OWNER", "")
+				.Add("MAXBADID", Infections.Count == 0 ? 0 : Infections.Max(infection => infection.Id))
+				.Add("BADLIST_EXIST", infected)
+				.Add("BADLIST_ALL", Infections.Count)
+				.Add("CRCCSID", CrcCsid);
+			return reply;
+		}
+
+		/// <summary>
+		/// CRC-32 of this machine's id, as prineren's CMFunctions.MyGetCrc32FromCSID computes it.
+		/// </summary>
+		public static uint CrcCsid
+		{
+			get
+			{
+				string id = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
+				uint crc = 0xFFFFFFFFu;
+				foreach (byte b in System.Text.Encoding.ASCII.GetBytes(id))
+				{
+					crc ^= b;
+					for (int i = 0; i < 8; i++)
+					{
+						crc = (crc >> 1) ^ (0xEDB88320u & (uint)-(int)(crc & 1));
+					}
+				}
+				return ~crc;
+			}
+		}
+
+		[Command("GET_APPTYPE")]
+		private Reply GetAppType(Request request) => new Reply().Add("APPTYPE", Specifications.Get("product/apptype", "4097"));
+
+		[Command("GET_SPECIFICATIONS")]
+		private Reply GetSpecifications(Request request) => new Reply { Body = Specifications.Lines };
+
+		[Command("GET_CONFIGFILE")]
+		private Reply GetConfigFile(Request request) => new Reply { Body = Config.Lines };
+
+		[Command("GET_DEFAULT_CONFIG")]
+		private Reply GetDefaultConfig(Request request) => new Reply { Body = Config.Defaults() };
+
+		[Command("SET_CONFIGFILE")]
+		private Reply SetConfigFile(Request request)
+		{
+			Config.Replace(request.Body.Where(line => line.Contains("=")));
+			Raise(EVENT_ALL);
+			return new Reply();
+		}
+	}
+}

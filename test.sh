@@ -1,0 +1,28 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds the solution and runs the tests under Mono.
+set -uo pipefail
+cd "$(dirname "$0")"
+need=""
+for p in mono-complete libgdiplus xvfb xauth gcc; do
+	dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
+done
+if [ -n "$need" ]; then
+	apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null || exit 1
+fi
+./build.sh || exit 1
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+export MONO_IOMAP=all
+out=$(cd tests/Security.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Security.Tests.dll 2>&1)
+code=$?
+echo "$out"
+summary=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
+total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+skipped=$(echo "$summary" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+if [ -z "$summary" ]; then
+	echo "0 passed, 1 failed"
+	exit 1
+fi
+echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
+exit $code

@@ -1,0 +1,58 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Security.Tests
+{
+	/// <summary>
+	/// Runs the service stand-in as its own process on a pipe name and data folder of the test's
+	/// own, and points the clients at that pipe (GUARDX_PIPE).
+	/// </summary>
+	public class ServiceFixture : IDisposable
+	{
+		private Process _process;
+
+		public readonly string Pipe = "guardx-test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "guardx-test-" + Guid.NewGuid().ToString("N"));
+
+		public ServiceFixture()
+		{
+			Environment.SetEnvironmentVariable("GUARDX_PIPE", Pipe);
+			Start();
+		}
+
+		public void Start()
+		{
+			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "guardxservice.exe");
+			_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --data \"" + Data + "\" --pipe " + Pipe) { UseShellExecute = false, RedirectStandardOutput = true });
+			_process.StandardOutput.ReadLine();
+			Thread.Sleep(200);
+		}
+
+		public void Stop()
+		{
+			if (!_process.HasExited)
+			{
+				_process.Kill();
+				_process.WaitForExit();
+			}
+		}
+
+		public string Log(string name) => File.ReadAllText(Path.Combine(Data, "log", name + ".log"));
+
+		public void Dispose()
+		{
+			Stop();
+		}
+	}
+
+	[CollectionDefinition("service")]
+	public class ServiceCollection : ICollectionFixture<ServiceFixture>
+	{
+	}
+}
