@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using prineren;
 
 namespace guardxservice
 {
@@ -9,20 +10,6 @@ namespace guardxservice
 	/// </summary>
 	public partial class Service
 	{
-		/// <summary>
-		/// Packs "a.b.c.d" into one number, a byte for each part, as prineren's CMFunctions does.
-		/// </summary>
-		public static uint VersionNumber(string version)
-		{
-			uint number = 0;
-			string[] parts = version.Split('.');
-			for (int i = 0; i < 4; i++)
-			{
-				number = (number << 8) | (i < parts.Length ? uint.Parse(parts[i]) & 0xFF : 0);
-			}
-			return number;
-		}
-
 		public static string FileTime(DateTime? time) => time.HasValue ? time.Value.ToFileTime().ToString() : "0";
 
 		public DateTime? StateTime(string path)
@@ -95,10 +82,10 @@ namespace guardxservice
 				.Add("UPDATE_NEXT", FileTime(NextUpdate))
 				.Add("SYSSCAN_LAST", FileTime(lastScan))
 				.Add("SYSSCAN_NEXT", "0")
-				.Add("VER_SERVICE", VersionNumber(ServiceVersion))
-				.Add("VER_UPDATE", VersionNumber(VdbVersion))
-				.Add("VER_T3", VersionNumber(ServiceVersion))
-				.Add("VER_VDB", VersionNumber(VdbVersion))
+				.Add("VER_SERVICE", CMFunctions.ToVersionNumber(ServiceVersion))
+				.Add("VER_UPDATE", CMFunctions.ToVersionNumber(VdbVersion))
+				.Add("VER_T3", CMFunctions.ToVersionNumber(ServiceVersion))
+				.Add("VER_VDB", CMFunctions.ToVersionNumber(VdbVersion))
 				.Add("VER_VDB_DATE", FileTime(lastUpdate ?? File.GetLastWriteTime(typeof(Service).Assembly.Location)))
 				.Add("MAIN_PATH", DataFolder + Path.DirectorySeparatorChar)
 				.Add("SERIAL", "")
@@ -106,29 +93,8 @@ namespace guardxservice
 				.Add("MAXBADID", Infections.Count == 0 ? 0 : Infections.Max(infection => infection.Id))
 				.Add("BADLIST_EXIST", infected)
 				.Add("BADLIST_ALL", Infections.Count)
-				.Add("CRCCSID", CrcCsid);
+				.Add("CRCCSID", (uint)CMFunctions.MyGetCrc32FromCSID());
 			return reply;
-		}
-
-		/// <summary>
-		/// CRC-32 of this machine's id, as prineren's CMFunctions.MyGetCrc32FromCSID computes it.
-		/// </summary>
-		public static uint CrcCsid
-		{
-			get
-			{
-				string id = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
-				uint crc = 0xFFFFFFFFu;
-				foreach (byte b in System.Text.Encoding.ASCII.GetBytes(id))
-				{
-					crc ^= b;
-					for (int i = 0; i < 8; i++)
-					{
-						crc = (crc >> 1) ^ (0xEDB88320u & (uint)-(int)(crc & 1));
-					}
-				}
-				return ~crc;
-			}
 		}
 
 		[Command("GET_APPTYPE")]
