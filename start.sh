@@ -35,9 +35,13 @@ case "$program" in
 		start_service
 		echo "service stand-in running (pid $(cat "$GUARDX_DATA/service.pid"), pipe $GUARDX_PIPE, data $GUARDX_DATA)"
 		;;
+	outlook)
+		start_service
+		run "$root/stubs/Outlook/example/bin/Debug/net48/outlook.exe" "$@"
+		;;
 	*)
-		echo "usage: ./start.sh service [options]"
-		echo "programs: service"
+		echo "usage: ./start.sh service|outlook [options]"
+		echo "programs: service, outlook (plays Outlook with the add-in MelveTro)"
 		exit 2
 		;;
 esac

@@ -23,7 +23,8 @@ namespace MelveTro
             CYRALIA,
             AVITCELECOM,
             ZENRONO,
-            SELSARA
+            SELSARA,
+            AVITC = CYRALIA, MSAV = ZENRONO, SPAV = SELSARA
         }
 
         /// <summary>
