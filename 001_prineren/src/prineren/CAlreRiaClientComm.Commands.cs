@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using guardxlib;
 
 namespace prineren;
@@ -179,5 +181,196 @@ public partial class CAlreRiaClientComm
 		isCloudProduct = Flag(t, "product/cloudproduct");
 		usePasswordEncryption = Flag(t, "product/usepasswordencryption");
 		return result;
+	}
+
+	/// <summary>
+	/// Sends a serialized protobuf command (PROTO, one body line of base64) and hands back the
+	/// serialized response; on failure the response stays as it was.
+	/// </summary>
+	public CMReturnMessage ProtoCommand(byte[] command, ref byte[] response)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request("PROTO", new[] { Convert.ToBase64String(command ?? new byte[0]) }, lines);
+		if (result.Value == CMStdReturnValue.RV_OK)
+		{
+			response = Convert.FromBase64String(string.Concat(lines));
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Success (CLOUDLIC_HAS_RIGHT) when the service lists a valid licence; the list gets the
+	/// service's licence lines.
+	/// </summary>
+	public CMReturnMessage CheckCloudLicense(List<string> info, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool fRecheck)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request("LICENSE_LIST", null, lines);
+		info?.AddRange(lines);
+		if (result.Value != CMStdReturnValue.RV_OK)
+		{
+			return result;
+		}
+		Dictionary<string, string> t = ToTable(lines);
+		for (int i = 0; t.ContainsKey("SERIAL" + i); i++)
+		{
+			if (Flag(t, "VALID" + i))
+			{
+				return result;
+			}
+		}
+		return new CMReturnMessage(CMStdReturnValue.RV_LICENSE_NO_LIC_AVAILABLE, "no valid licence");
+	}
+
+	public CMReturnMessage CheckForBinaryInstallCommand()
+	{
+		return Request("CHECK_FOR_BINARYINSTALL", null, null);
+	}
+
+	public CMReturnMessage StopScanCommand(string profile)
+	{
+		return Request("STOP_SCAN", new[] { "NAME=" + profile }, null);
+	}
+
+	/// <summary>
+	/// The SharePoint module's state as the service's configuration names it (sharepoint/installed,
+	/// sharepoint/registered).
+	/// </summary>
+	public CMReturnMessage GetSharepointInfoCommand([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] ref bool isInstalled, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] ref bool isRegistered)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request("GET_CONFIGFILE", null, lines);
+		Dictionary<string, string> t = ToTable(lines);
+		isInstalled = Flag(t, "sharepoint/installed");
+		isRegistered = Flag(t, "sharepoint/registered");
+		return result;
+	}
+
+	public CMReturnMessage GetSerialCommand([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] ref bool isFull, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] ref bool isFirst)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request("GET_SERIAL", null, lines);
+		Dictionary<string, string> t = ToTable(lines);
+		isFull = Flag(t, "IS_FULL");
+		isFirst = Flag(t, "IS_FIRST");
+		return result;
+	}
+
+	/// <summary>
+	/// The state of a profile's scan (GET_SCANINFO); STATUS "1" is a running scan.
+	/// </summary>
+	public CMReturnMessage GetScaninfoCommand(string profile, ref string whenStarted, ref string currentPath, ref string filesScanned, ref string directoriesScanned, ref string virusesFound, ref string filesCounted, ref string whenFinished, ref string pauseSeconds, ref string profileName, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] ref bool isRunning, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] ref bool isPaused, ref string status)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request("GET_SCANINFO", new[] { "NAME=" + profile }, lines);
+		if (result.Value != CMStdReturnValue.RV_OK)
+		{
+			return result;
+		}
+		Dictionary<string, string> t = ToTable(lines);
+		whenStarted = Value(t, "SCAN_STARTED");
+		currentPath = Value(t, "CURRENT_PATH");
+		filesScanned = Value(t, "FILES_SCANNED");
+		directoriesScanned = Value(t, "DIRECTORIES_SCANNED");
+		virusesFound = Value(t, "VIRUS_FOUND");
+		filesCounted = Value(t, "FILES_COUNTED");
+		whenFinished = Value(t, "SCAN_FINISHED");
+		pauseSeconds = Value(t, "PAUSE_SECONDS");
+		profileName = profile;
+		status = Value(t, "STATUS");
+		isRunning = status == "1";
+		isPaused = Flag(t, "PAUSED");
+		return result;
+	}
+
+	public CMReturnMessage GetScaninfoCommand(string profile, ref CMScanInformation info)
+	{
+		string started = "", path = "", scanned = "", directories = "", viruses = "", counted = "", finished = "", pause = "", name = "", status = "";
+		bool running = false, paused = false;
+		CMReturnMessage result = GetScaninfoCommand(profile, ref started, ref path, ref scanned, ref directories, ref viruses, ref counted, ref finished, ref pause, ref name, ref running, ref paused, ref status);
+		if (result.Value == CMStdReturnValue.RV_OK)
+		{
+			info.ProfileName = name;
+			info.WhenStarted = started;
+			info.CurrentPath = path;
+			info.WhenFinished = finished;
+			info.IsRunning = running;
+			info.IsPaused = paused;
+			int.TryParse(scanned, out int filesScanned);
+			int.TryParse(viruses, out int virusesFound);
+			int.TryParse(counted, out int filesCounted);
+			info.NumFilesScanned = filesScanned;
+			info.NumVirusesFound = virusesFound;
+			info.NumFilesCounted = filesCounted;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Saves the infected files of the given entries as a zip (GET_BADFILE) to path; md5Sums gets
+	/// the files' MD5 sums in order.
+	/// </summary>
+	public CMReturnMessage GetBadFileCommand(List<uint> badIds, string path, ref List<string> fileNames, ref List<int> actions, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] ref bool scanIsRunning, List<string> md5Sums, List<string> virusNames)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request("GET_BADFILE", badIds.ConvertAll(id => id.ToString()), lines, data => File.WriteAllBytes(path, data));
+		Dictionary<string, string> t = ToTable(lines);
+		for (int i = 0; t.ContainsKey("MD5SUM" + i); i++)
+		{
+			md5Sums?.Add(t["MD5SUM" + i]);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Adds a licence from its lines (LICENSE_ADD).
+	/// </summary>
+	public CMReturnMessage AddLicenseCommand2(List<string> licenseLines, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool fCheck)
+	{
+		return Request("LICENSE_ADD", licenseLines, null);
+	}
+
+	/// <summary>
+	/// Lists a folder of the service's machine (GET_FILESYSTEM): its entries' paths and types
+	/// (DIR or FILE).
+	/// </summary>
+	public CMReturnMessage GetFilesytemCommand(string query, ref List<string> paths, ref List<string> types)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request("GET_FILESYSTEM", new[] { "QUERY=" + query }, lines);
+		Dictionary<string, string> t = ToTable(lines);
+		ulong count = Number(t, "LISTCOUNT");
+		for (ulong i = 0; i < count; i++)
+		{
+			paths.Add(Value(t, "PATH" + i));
+			types.Add(Value(t, "ATTRIBUTE" + i));
+		}
+		return result;
+	}
+
+	private CMReturnMessage GetText(string command, IEnumerable<string> body, ref StringBuilder text)
+	{
+		List<string> lines = new List<string>();
+		CMReturnMessage result = Request(command, body, lines);
+		foreach (string line in lines)
+		{
+			text.AppendLine(line);
+		}
+		return result;
+	}
+
+	public CMReturnMessage GetUpdateLogCommand(ref StringBuilder log)
+	{
+		return GetText("GET_UPDATELOG", null, ref log);
+	}
+
+	public CMReturnMessage GetCleanSystemLogCommand(ref StringBuilder log)
+	{
+		return GetText("GET_CLEANSYSTEMLOG", null, ref log);
+	}
+
+	public CMReturnMessage GetLogfileCommand(string name, ref StringBuilder log)
+	{
+		return GetText("GET_LOGFILE", new[] { "NAME=" + name }, ref log);
 	}
 }

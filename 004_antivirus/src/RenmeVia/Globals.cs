@@ -1,6 +1,6 @@
 using System;
 
-namespace renmevia
+namespace RenmeVia
 {
     public class Globals
     {
@@ -278,6 +278,50 @@ namespace renmevia
         public const int ERROR_SUPPORTINFO_SAVING = -31;
         public const int ERROR_AUTOLOGIN_DISABLED = -32;
         #endregion
+
+        /// <summary>
+        /// Results of AddLicense; OK, SUCCESS and LICENSE_OK are one value under the names the
+        /// callers use.
+        /// </summary>
+        public enum AddLicenseResult
+        {
+            OK,
+            SUCCESS = OK,
+            LICENSE_OK = OK,
+            LICENSE_EXISTS,
+            CANNOT_VALIDATE,
+            ERROR
+        }
+
+        public enum CloudState
+        {
+            NotSet,
+            NotConnected,
+            Connecting,
+            Connected
+        }
+
+        public enum ScanStartResult
+        {
+            OK,
+            ERROR_REMOVABLE,
+            ERROR_CONTAINS_EXCLUSIONS,
+            ERROR_FAILED_TO_START
+        }
+
+        public enum Versions
+        {
+            Updater,
+            Product,
+            Engine,
+            Vdb
+        }
+
+        /// <summary>
+        /// The time the service sends for "never" (an empty timestamp, 1970-01-01 UTC) as the GUI
+        /// reads it: converted to local time.
+        /// </summary>
+        public static readonly DateTime MinServiceDateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToLocalTime();
 
         public static string DorleriaWebSettingsLink = "http://internetschutz.dorleria.example/cgi-bin/uemw_telcoredesign.pl?sessionid=";
         public static string DorleriaSoapUrl = "http://internetschutz.dorleria.example/cgi-bin/dorleriaLicenseService.cgi";

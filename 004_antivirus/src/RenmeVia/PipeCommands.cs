@@ -4,13 +4,13 @@ using System.Linq;
 using System.Text;
 using prineren;
 
-namespace renmevia
+namespace RenmeVia
 {
     /// <summary>
     /// A client for the protection service. The public fields cache the last values the service
     /// reported and are filled in only by the getter calls below.
     /// </summary>
-    public class PipeCommands : CAlreRiaClientComm
+    public partial class PipeCommands : CAlreRiaClientComm
     {
         public bool ManagedByIsm { get; private set; }
 

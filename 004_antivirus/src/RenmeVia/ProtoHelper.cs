@@ -17,7 +17,6 @@ using common.errors;
 using common.errors.client;
 using command;
 
-using RenmeVia.configuration;
 using RenmeVia.settings;
 using System.IO;
 

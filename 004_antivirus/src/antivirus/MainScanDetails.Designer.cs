@@ -1,4 +1,3 @@
-using antivirus.Control;
 
 namespace antivirus
 {

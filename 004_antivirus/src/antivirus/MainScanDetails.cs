@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using antivirus.Control;
 using RenmeVia;
 using RenmeVia.scans;
 using RenmeVia.scans.scanprofile;
@@ -14,7 +13,7 @@ namespace antivirus
     /// One window per scan profile, registered in _instances by profile id. The static members
     /// reach a window only through that id, and the window polls scan progress on a timer.
     /// </summary>
-    public class MainScanDetails : Form
+    public partial class MainScanDetails : Form
     {
         private const int GUI_UPDATE_FREQUENCY_MILLISECONDS = 500;
 

@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Net.Configuration;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using antivirus.RenmeVia;
 
 namespace antivirus
 {

@@ -1,8 +1,6 @@
 using core;
 using Google.Protobuf;
 using RenmeVia;
-using RenmeVia.action;
-using RenmeVia.action.config;
 using RenmeVia.settings;
 using System;
 using System.ComponentModel;

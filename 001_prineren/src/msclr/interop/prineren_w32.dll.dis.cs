@@ -222,7 +222,7 @@ namespace prineren
         }
     }
 
-    public class CMLanguageSupport
+    public partial class CMLanguageSupport
     {
         public CMLanguageSupport()
         {

@@ -4,15 +4,10 @@ using System;
 using System.Web.Services.Description;
 using System.Windows.Forms;
 
-namespace RenmeVia.Pipe
+namespace RenmeVia
 {
-    public class PipeCommands : CAlreRiaClientComm
+    public partial class PipeCommands
     {
-        public PipeCommands(uint apptype) : base(apptype)
-        {
-        }
-
-
         public bool IsOpen()
         {
             return NopCommand() == CMStdReturnValue.ERROR_SUCCESS;
@@ -47,7 +42,6 @@ namespace RenmeVia.Pipe
             return responseresult;
         }
 
-        public bool bBinaryUpdateAvailable = false;
     }
 
 
