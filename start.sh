@@ -39,9 +39,24 @@ case "$program" in
 		start_service
 		run "$root/stubs/Outlook/example/bin/Debug/net48/outlook.exe" "$@"
 		;;
+	antivirus)
+		# The installation the GUI finds in the registry (Mono keeps HKLM under MONO_REGISTRY_PATH):
+		# MainPath is the stand-in's data folder, with the images beside its logs.
+		export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$GUARDX_DATA/registry}"
+		start_service
+		key="$MONO_REGISTRY_PATH/LocalMachine/software/raltano/guardx"
+		if [ ! -f "$key/values.xml" ]; then
+			mkdir -p "$key"
+			printf '<values>\n<value name="MainPath"\ntype="string">%s/</value>\n</values>\n' "$GUARDX_DATA" >"$key/values.xml"
+		fi
+		mkdir -p "$GUARDX_DATA/image"
+		cp -n "$root"/004_antivirus/image/* "$GUARDX_DATA/image/"
+		[ -f "$root/004_antivirus/bin/Debug/net48/antivirus.exe" ] || "$root/build.sh" || exit 1
+		run "$root/004_antivirus/bin/Debug/net48/antivirus.exe" "$@"
+		;;
 	*)
-		echo "usage: ./start.sh service|outlook [options]"
-		echo "programs: service, outlook (plays Outlook with the add-in MelveTro)"
+		echo "usage: ./start.sh service|outlook|antivirus [options]"
+		echo "programs: service, outlook (plays Outlook with the add-in MelveTro), antivirus"
 		exit 2
 		;;
 esac

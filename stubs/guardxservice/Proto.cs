@@ -126,6 +126,23 @@ namespace guardxservice
 				case CoreActions.ActionOneofCase.Settings:
 					AnswerSettings(core.Settings);
 					break;
+				case CoreActions.ActionOneofCase.SimpleJobAction:
+					if (core.SimpleJobAction.Job != SimpleJobAction.Types.Job.StartUpdate)
+					{
+						// No binary (product) update is ever available here.
+						throw Failure(new common.errors.Error { General = common.errors.general.General.StartingJobFailed }, "no binary update available");
+					}
+					RunUpdate();
+					break;
+				case CoreActions.ActionOneofCase.Infection:
+					if (core.Infection.ActionType != ActionType.Read)
+					{
+						throw Failure("not served: infections " + core.Infection.ActionType);
+					}
+					core.Infection.Infections.Clear();
+					core.Infection.Infections.AddRange(Infections.Select(ToProto));
+					core.Infection.VirusesFound = (uint)Infections.Count;
+					break;
 				case CoreActions.ActionOneofCase.ClientAction:
 					AnswerClient(core.ClientAction);
 					break;
@@ -178,6 +195,58 @@ namespace guardxservice
 				default:
 					throw Failure("not served: " + client.ActionCase);
 			}
+		}
+
+		/// <summary>
+		/// An entry of the infection list as the GUI reads it: State and Hint (CMEntryStatus and
+		/// CMRemoverHint numbers) become the entry's state and suggestion.
+		/// </summary>
+		private core.Infection ToProto(Infection infection)
+		{
+			core.Infection.Types.State state;
+			switch (infection.State)
+			{
+				case 0: state = infection.Exists ? core.Infection.Types.State.Exists : core.Infection.Types.State.Missing; break;
+				case 1: state = core.Infection.Types.State.Missing; break;
+				case 2: state = core.Infection.Types.State.BackedUp; break;
+				case 3: state = core.Infection.Types.State.Deleted; break;
+				case 4: state = core.Infection.Types.State.BackedUp; break;
+				case 5: state = core.Infection.Types.State.Deleted; break;
+				default: state = core.Infection.Types.State.UnknownState; break;
+			}
+			core.Infection.Types.Suggestion suggestion;
+			switch (infection.Hint)
+			{
+				case 1: suggestion = core.Infection.Types.Suggestion.DeleteFile; break;
+				case 2: suggestion = core.Infection.Types.Suggestion.BackupAndDelete; break;
+				case 4: suggestion = core.Infection.Types.Suggestion.None; break;
+				default: suggestion = core.Infection.Types.Suggestion.SendToLab; break;
+			}
+			core.Infection proto = new core.Infection
+			{
+				Id = (uint)infection.Id,
+				FoundDate = Stamp(DateTime.FromFileTime(infection.Time)),
+				SigName = infection.Virus,
+				SigId = EicarSignatureId,
+				FileSize = infection.Exists ? (ulong)new FileInfo(infection.Path).Length : 0,
+				FoundType = core.Infection.Types.InfectionType.Virus,
+				Suggestion = suggestion,
+				State = state,
+				FalsePositive = false,
+				VdbVersion = CMFunctions.ToVersionNumber(VdbVersion),
+				T3Version = CMFunctions.ToVersionNumber(ServiceVersion),
+				UploadFailed = false
+			};
+			if (infection.State == 4 || infection.State == 5)
+			{
+				// A mail the add-in had scanned, kept in the quarantine folder.
+				proto.Email = new core.Infection.Types.Email { Subject = Path.GetFileName(infection.Path), To = "", From = "", Cc = "", Store = infection.QuarantinePath, Date = proto.FoundDate };
+			}
+			else
+			{
+				proto.File = new core.Infection.Types.File { FileName = Path.GetFileName(infection.Path), FilePath = Path.GetDirectoryName(infection.Path) ?? "", VolumeGuid = "", RelativePath = "" };
+			}
+			return proto;
 		}
 
 		public static Timestamp Stamp(DateTime? time) => time.HasValue ? Timestamp.FromDateTime(time.Value.ToUniversalTime()) : new Timestamp();

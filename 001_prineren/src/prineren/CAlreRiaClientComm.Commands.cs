@@ -20,6 +20,36 @@ public partial class CAlreRiaClientComm
 		: base(apptype, host)
 	{
 		_servername = string.IsNullOrEmpty(host) ? "." : host;
+		ServiceEvent += PostToEventWindow;
+	}
+
+	/// <summary>
+	/// WM_CHANGED_EVENT: the message the event window gets for each service event, the event id
+	/// in wParam.
+	/// </summary>
+	public const int WM_CHANGED_EVENT = 0x501;
+
+	/// <summary>
+	/// Hands a service event to the window set by SetEventHWND, as a window message of this
+	/// process: the window's own message handling runs on its thread (Control.BeginInvoke).
+	/// </summary>
+	private void PostToEventWindow(int id, string text)
+	{
+		IntPtr hwnd = _hEventWindow;
+		System.Windows.Forms.Control window = hwnd == IntPtr.Zero ? null : System.Windows.Forms.Control.FromHandle(hwnd);
+		if (window == null || window.IsDisposed)
+		{
+			return;
+		}
+		System.Reflection.MethodInfo wndProc = typeof(System.Windows.Forms.Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		try
+		{
+			window.BeginInvoke((Action)(() => wndProc.Invoke(window, new object[] { System.Windows.Forms.Message.Create(hwnd, WM_CHANGED_EVENT, (IntPtr)id, IntPtr.Zero) })));
+		}
+		catch (InvalidOperationException)
+		{
+			// The window's handle is gone.
+		}
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

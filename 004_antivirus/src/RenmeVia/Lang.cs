@@ -189,6 +189,10 @@ namespace RenmeVia
                     {
                         // could happen with obscure cultures, which we don't want anyway, skip
                     }
+                    catch (NullReferenceException)
+                    {
+                        // no language DLL loaded (_rm unset), as in GetAvailableLanguages
+                    }
                 }
             }
 

@@ -9,6 +9,30 @@ namespace RenmeVia
         }
 
         /// <summary>
+        /// The forms call these with DateTime values and in another spelling; a time before 1601
+        /// counts as none (0).
+        /// </summary>
+        public static string getTimeSinceLastActionMultiLang(DateTime dateTime, bool Short = false)
+        {
+            return GetTimeSinceLastActionMultiLang(ToFileTime(dateTime), Short);
+        }
+
+        public static void getDaysLeftMultiLang(uint uLicenseDays, ref string strShort, ref string strLong)
+        {
+            GetDaysLeftMultiLang(uLicenseDays, ref strShort, ref strLong);
+        }
+
+        public static string GetTimeToNextUpdate(DateTime dateTime)
+        {
+            return GetTimeToNextActionMultiLang(ToFileTime(dateTime), true);
+        }
+
+        private static ulong ToFileTime(DateTime dateTime)
+        {
+            return dateTime.Year < 1601 ? 0 : (ulong)dateTime.ToFileTime();
+        }
+
+        /// <summary>
         /// DateTime (FileTime Long!) or date as uint
         /// </summary>
         /// <param name="dateTime">DateTime object</param>

@@ -81,7 +81,7 @@ namespace antivirus
             return true;
         }
 
-        public Settings SetAdminPassword(string password)
+        public core.Settings SetAdminPassword(string password)
         {
             return settings.SetAdminPasswd(password);
         }

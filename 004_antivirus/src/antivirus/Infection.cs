@@ -31,6 +31,8 @@ namespace antivirus
         public InfectionType FoundType { get; set; }
         public InfectionSuggestion Suggestion { get; set; }
         [Browsable(false)]
+        public InfectionOrigin Origin { get; set; }
+        [Browsable(false)]
         public State EntryState { get; set; }
         [Browsable(false)]
         public bool FalsePositive { get; set; }
@@ -100,7 +102,7 @@ namespace antivirus
             public const string Suggestion = "Suggestion";
         }
 
-        public string GetDetailText()
+        public virtual string GetDetailText()
         {
             // Example: 2560 bytes shows as 2560 b and 2.5 kB, rounded to two decimals.
             var size = Convert.ToDouble(FileSize);

@@ -97,7 +97,7 @@ namespace antivirus
             scanprofile.ScheduleData = ScanprofileHelper.GetScheduleFromProtoScanProfile(scanProfile);
             // This assignment sets the final value of the flag: a profile counts as scheduled
             // whenever its schedule occurrence is anything but none.
-            scanprofile.ScheduledScanEnabled = (scanprofile.ScheduleData.ScheduleOccurrence != Schedule.ScheduleOccurrences.none);
+            scanprofile.ScheduledScanEnabled = (scanprofile.ScheduleData.ScheduleOccurrence != Schedule.Occurrence.None);
 
             scanprofile.ScanState = ScanprofileHelper.ProtoStateToState(scanProfile.State);
             scanprofile.Type = ScanprofileHelper.ProtoTypeToType(scanProfile.Detail.Type);

@@ -246,7 +246,7 @@ namespace antivirus
         private void MainScanDetails_FormClosing(object sender, FormClosingEventArgs e)
         {
 
-            RenmeVia.scans.ScanProfile scanprofile = MainForm.mainform.mainscan.GetScanprofileFromId(profileId);
+            ScanProfile scanprofile = MainForm.mainform.mainscan.GetScanprofileFromId(profileId);
 
             // The stop prompt is considered only when the profile lookup returns null and this
             // window belongs to the one profile id compared below. In every other case the window

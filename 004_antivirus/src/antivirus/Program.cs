@@ -71,6 +71,8 @@ namespace antivirus
         public static MainForm MainForm;
 
         public static readonly int WM_SHOWME = WindowFinder.RegisterWindowMessage("WM_SHOWME");
+        public const int WM_QUERYENDSESSION = Win32.WM_QUERYENDSESSION;
+        public const int WM_ENDSESSION = Win32.WM_ENDSESSION;
         public static MessageBoxManager messageBoxManager = new MessageBoxManager();
 
         [STAThread]

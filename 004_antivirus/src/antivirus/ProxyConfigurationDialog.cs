@@ -4,15 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using MyControlComponents;
 
 namespace antivirus
 {
     public class ProxyConfigurationDialog : Form
     {
         private IContainer components = null;
-        private MyControlComponents.MyModernButton bCancel;
-        private MyControlComponents.MyModernButton bOk;
+        private MyModernButton bCancel;
+        private MyModernButton bOk;
         private System.Windows.Forms.Button bShowPassword;
         private System.Windows.Forms.Label lUsername;
         private System.Windows.Forms.Label lPassword;
@@ -492,8 +491,8 @@ namespace antivirus
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            this.bCancel = new MyControlComponents.MyModernButton(components);
-            this.bOk = new MyControlComponents.MyModernButton(components);
+            this.bCancel = new MyModernButton(components);
+            this.bOk = new MyModernButton(components);
             this.bShowPassword = new System.Windows.Forms.Button();
             this.tbPassword = new System.Windows.Forms.TextBox();
             this.tbUsername = new System.Windows.Forms.TextBox();

@@ -70,8 +70,8 @@ namespace antivirus
 
         private void FillDefaultProfileOptions()
         {
-            Google.Protobuf.Collections.RepeatedField<ScanProfile> scanProfiles = protoScanProfiles.GetScanProfiles(out DateTime _, out DateTime _);
-            foreach (ScanProfile scanProfile in scanProfiles)
+            Google.Protobuf.Collections.RepeatedField<core.ScanProfile> scanProfiles = protoScanProfiles.GetScanProfiles(out DateTime _, out DateTime _);
+            foreach (core.ScanProfile scanProfile in scanProfiles)
             {
                 string name = RenmeVia.scans.scanprofile.ScanprofileHelper.GetLanguageSpecificProfileName(scanProfile.Detail.Type, scanProfile.ProfileName);
                 logSource.Rows.Add("SL_" + scanProfile.Id, name);
