@@ -114,7 +114,7 @@ namespace guardxservice
 						SysScanState = !lastScan.HasValue ? SystemState.Types.SysScanState.None : lastScan.Value < DateTime.Now.AddDays(-7) ? SystemState.Types.SysScanState.Old : SystemState.Types.SysScanState.Ok,
 						WatchState = (SystemState.Types.WatchState)(WatchState + 1),
 						SysScanIsRunning = ScanRunning,
-						UpdateIsRunning = false,
+						UpdateIsRunning = UpdateRunning,
 						IsInfected = Infections.Any(infection => infection.Exists),
 						LastSysScan = Stamp(lastScan),
 						VdbNeedsUpdate = VdbNeedsUpdate
@@ -132,7 +132,10 @@ namespace guardxservice
 						// No binary (product) update is ever available here.
 						throw Failure(new common.errors.Error { General = common.errors.general.General.StartingJobFailed }, "no binary update available");
 					}
-					RunUpdate();
+					if (!RunUpdate())
+					{
+						throw Failure(new common.errors.Error { General = common.errors.general.General.StartingJobFailed }, "an update is running");
+					}
 					break;
 				case CoreActions.ActionOneofCase.Infection:
 					if (core.Infection.ActionType != ActionType.Read)

@@ -23,6 +23,8 @@ namespace Security.Tests
 		public ServiceFixture()
 		{
 			Environment.SetEnvironmentVariable("GUARDX_PIPE", Pipe);
+			// Mono keeps HKEY_LOCAL_MACHINE there (read at the first use, so before any).
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Data, "registry"));
 			Start();
 		}
 

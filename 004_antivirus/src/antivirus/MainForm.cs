@@ -157,9 +157,21 @@ namespace antivirus
             displaynavi.SetNaviButtonStyle();
             displaynavi.setControlStyle(true);
 
-            // The watcher sets this window as the event window of its own connection.
-            pipewatcher = new PipeWatcher(Handle, (messageid, text) => { }, 16385u);
+            // The watcher sets this window as the event window of its own connection; once it
+            // listens, the state is read again, as events before that are not seen.
+            pipewatcher = new PipeWatcher(Handle, PipeWatcherThreadMethod, 16385u);
             pipewatcher.Start();
+        }
+
+        /// <summary>
+        /// Runs on the watcher's thread.
+        /// </summary>
+        private void PipeWatcherThreadMethod(int messageid, string text)
+        {
+            if (messageid == (int)Commonconstants.Messageref.ENABLE_LISTENER && IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(() => ServiceStateChanged(Globals.STATUSCHANGED_ALL)));
+            }
         }
 
         private void MainForm_Shown(object sender, EventArgs e)

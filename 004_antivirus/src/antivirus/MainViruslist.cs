@@ -32,6 +32,7 @@ namespace antivirus
         {
             lHeading = new Label { Location = new Point(20, 10), Size = new Size(670, 20), Font = new Font("Arial", 14F, FontStyle.Bold, GraphicsUnit.Pixel), Name = "lHeading" };
             dgvViruslist = new QuarantineDataGridView { Location = new Point(20, 40), Size = new Size(671, 290), Name = "dgvViruslist" };
+            dgvViruslist.CellFormatting += dgvViruslist_CellFormatting;
             SuspendLayout();
             Controls.AddRange(new Control[] { lHeading, dgvViruslist });
             BackColor = Branding.WindowBackgroundColorImage;
@@ -82,9 +83,20 @@ namespace antivirus
             {
                 Infection infection = (Infection)row.DataBoundItem;
                 row.Cells[Infection.ColumnNames.Type].Value = Branding.Images[infection.FoundType == InfectionType.Virus ? "alert_red" : "alert_yellow"];
-                row.Cells[Infection.ColumnNames.Suggestion].Value = infection.GetStatusText();
             }
             SetText();
+        }
+
+        /// <summary>
+        /// The suggestion column shows the entry's state or suggestion as text.
+        /// </summary>
+        private void dgvViruslist_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex >= 0 && dgvViruslist.Columns[e.ColumnIndex].Name == Infection.ColumnNames.Suggestion)
+            {
+                e.Value = ((Infection)dgvViruslist.Rows[e.RowIndex].DataBoundItem).GetStatusText();
+                e.FormattingApplied = true;
+            }
         }
 
         private Infection ToInfection(core.Infection proto)
