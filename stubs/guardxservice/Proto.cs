@@ -192,6 +192,15 @@ namespace guardxservice
 					}
 					log.LogFile = ByteString.CopyFrom(File.ReadAllBytes(LogPath(name)));
 					break;
+				case ClientAction.ActionOneofCase.ResetConfig:
+					ResetConfig();
+					break;
+				case ClientAction.ActionOneofCase.GetProcesses:
+					ListProcesses(client.GetProcesses);
+					break;
+				case ClientAction.ActionOneofCase.CheckProxy:
+					CheckProxy(client.CheckProxy);
+					break;
 				default:
 					throw Failure("not served: " + client.ActionCase);
 			}

@@ -24,14 +24,14 @@ namespace antivirus
 
         public ExclusionSettingsPage()
         {
-            Controls.Add(new Label { Location = new Point(20, 15), Size = new Size(440, 20), Text = RenmeVia.Lang.Get("SettingsExclusionsDateien") });
+            Controls.Add(new Label { Location = new Point(20, 15), Size = new Size(440, 20), Text = RenmeVia.Lang.Get("SettingsExklusionenDateienOrdner") });
             lbFiles = new ListBox { Location = new Point(20, 40), Size = new Size(330, 130), Name = "lbFiles", SelectionMode = SelectionMode.MultiExtended };
-            bAddFile = NewButton(40, "bAddFile", "SettingsExclusionsHinzufuegen", bAddFile_Click);
-            bRemoveFile = NewButton(75, "bRemoveFile", "SettingsExclusionsEntfernen", (sender, e) => Remove(lbFiles));
-            Controls.Add(new Label { Location = new Point(20, 185), Size = new Size(440, 20), Text = RenmeVia.Lang.Get("SettingsExclusionsProzesse") });
+            bAddFile = NewButton(40, "bAddFile", "AddTo", bAddFile_Click);
+            bRemoveFile = NewButton(75, "bRemoveFile", "DeleteIt", (sender, e) => Remove(lbFiles));
+            Controls.Add(new Label { Location = new Point(20, 185), Size = new Size(440, 20), Text = RenmeVia.Lang.Get("SettingsExklusionenProzesse") });
             lbProcesses = new ListBox { Location = new Point(20, 210), Size = new Size(330, 130), Name = "lbProcesses", SelectionMode = SelectionMode.MultiExtended };
-            bAddProcess = NewButton(210, "bAddProcess", "SettingsExclusionsHinzufuegen", bAddProcess_Click);
-            bRemoveProcess = NewButton(245, "bRemoveProcess", "SettingsExclusionsEntfernen", (sender, e) => Remove(lbProcesses));
+            bAddProcess = NewButton(210, "bAddProcess", "AddTo", bAddProcess_Click);
+            bRemoveProcess = NewButton(245, "bRemoveProcess", "DeleteIt", (sender, e) => Remove(lbProcesses));
             Controls.AddRange(new Control[] { lbFiles, lbProcesses });
             Name = "ExclusionSettingsPage";
             Size = new Size(500, 374);
@@ -47,7 +47,7 @@ namespace antivirus
 
         protected override string DoGetTitle()
         {
-            return RenmeVia.Lang.Get("SettingsExclusions");
+            return RenmeVia.Lang.Get("SettingsExclusionen");
         }
 
         public override void UpdateControlsFromConfiguration()
