@@ -10,7 +10,8 @@ export GUARDX_DATA="${GUARDX_DATA:-$root/.guardx-data}"
 program="${1:-}"
 shift || true
 service="$root/stubs/guardxservice/bin/Debug/net48/guardxservice.exe"
-[ -f "$service" ] || "$root/build.sh" || exit 1
+evlevel="$root/004_antivirus/bin/Debug/net48/evlevel.exe"
+{ [ -f "$service" ] && [ -f "$evlevel" ]; } || "$root/build.sh" || exit 1
 
 start_service() {
 	mkdir -p "$GUARDX_DATA"
@@ -35,9 +36,13 @@ case "$program" in
 		start_service
 		echo "service stand-in running (pid $(cat "$GUARDX_DATA/service.pid"), pipe $GUARDX_PIPE, data $GUARDX_DATA)"
 		;;
+	evlevel)
+		start_service
+		run "$evlevel" "$@"
+		;;
 	*)
-		echo "usage: ./start.sh service [options]"
-		echo "programs: service"
+		echo "usage: ./start.sh PROGRAM [options]"
+		echo "programs: service, evlevel"
 		exit 2
 		;;
 esac

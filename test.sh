@@ -12,7 +12,7 @@ fi
 ./build.sh || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
-out=$(cd tests/Security.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Security.Tests.dll 2>&1)
+out=$(cd tests/Security.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Security.Tests.dll -noshadow 2>&1)
 code=$?
 echo "$out"
 summary=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)

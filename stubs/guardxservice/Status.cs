@@ -70,7 +70,7 @@ namespace guardxservice
 				.Add("DIALER_STATUS", YesNo(Config.GetBool("global/dialer")))
 				.Add("SPYWARE_STATUS", YesNo(Config.GetBool("global/spyware")))
 				.Add("AUTOUPDATE_STATUS", YesNo(Config.GetBool("autoupdate/status")))
-				.Add("UPDATE_RUNNING", YesNo(false))
+				.Add("UPDATE_RUNNING", YesNo(UpdateRunning))
 				.Add("SCAN_RUNNING", YesNo(ScanRunning))
 				.Add("STAT_UPDATE", YesNo(updateOld))
 				.Add("STAT_INFECTED", YesNo(infected > 0))

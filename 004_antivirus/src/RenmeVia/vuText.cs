@@ -717,11 +717,69 @@ namespace renmevia
 		lang_desc_ru = 665,
 
 		/// <summary>
+		/// <summary>
+		/// Spellings the GUI's code uses for texts above: each names the same text.
+		/// </summary>
+		LicenseGültigkeit = LicenseGueltigkeit,
+		LicenseHinzufügenActivationKey = LicenseHinzufuegenActivationKey,
+		LicenseLizenzHinzufügen = LicenseLizenzHinzufuegen,
+		MainGuardInfizierteAttachmentsGelöscht = MainGuardInfizierteAttachmentsGeloescht,
+		MainScanDetailsDetailfensterSchließen = MainScanDetailsDetailfensterSchliessen,
+		MainScanDetailsFensterSchließenButton = MainScanDetailsFensterSchliessenButton,
+		MainScanDetailsMöchtenScanBeenden = MainScanDetailsMoechtenScanBeenden,
+		MainScanLöschen = MainScanLoeschen,
+		MainScanRemoveable = MainScanRemovable,
+		MainScanScanHinzufügen = MainScanScanHinzufuegen,
+		MainUpdateUpdateläuft = MainUpdateUpdatelaeuft,
+		ProgrammKeineBerechtigtAktionDurchzuführen = ProgrammKeineBerechtigtAktionDurchzufuehren,
+		SettingsLogBerichtePrüfungenerstellen = SettingsLogBerichtePruefungenerstellen,
+		SettingsLogSystemüberwachungmitprotokollieren = SettingsLogSystemueberwachungmitprotokollieren,
+		SettingsUpdateProxyserver = SettingsUpdateProxyServer,
+		UpdateNeueBinariesStehenVerfügung = UpdateNeueBinariesStehenVerfuegung,
+
+		/// <summary>
+		/// Texts the GUI's code names beyond the list above, numbered on from 666.
+		/// </summary>
+		ActivationMaxsecureAbgeschlossenNachEmail = 666,
+		ErrorAdobeLink = 667,
+		Hinzufügen = 668,
+		LicenseAlleLizenzenGueltig = 669,
+		LicenseBestLicense = 670,
+		LicenseLizenzBereinigen = 671,
+		LicenseMinderstensEinLizenzNichtGeloescht = 672,
+		Löschen = 673,
+		MainGuardCDRom = 674,
+		MainGuardInternetDownloadsueberwachen = 675,
+		MainGuardLeseSchreibzugriff = 676,
+		MainGuardLesezugriff = 677,
+		MainGuardSchreibzugriff = 678,
+		MainGuardSystemueberwachenInfo = 679,
+		MainGuardÜberwachungsEinstellungen = 680,
+		MainMenuAuswahlLöschen = 681,
+		MainMenuAuswahlSichernLöschen = 682,
+		MainMenuAuswahlTmpFreigeben = 683,
+		MainMenuAuswahlVirusEntfernen = 684,
+		MainMenuAuswahlZurückVerschieben = 685,
+		MainMenuEmpfehlungenDurchführen = 686,
+		MainMenuEvleVelInfos = 687,
+		MainMenuListeSäubern = 688,
+		MainMenuSystemBereinigen = 689,
+		MainScanNichtGestoppt = 690,
+		MainUpdateEvlevelUpdate = 691,
+		MainUpdateEvlevelVersion = 692,
+		ProgrammEvleVelBeendenScannen = 693,
+		SettingsGuardCDRom = 694,
+		SettingsGuardEntfernbareMedien = 695,
+		SettingsGuardFestplatten = 696,
+		SettingsGuardInfo = 697,
+		SettingsGuardLeseSchreibzugriff = 698,
+		SettingsGuardUeberschrift = 699,
+
 		/// COUNT is one past the highest text identifier. The entries run without gaps from 0 to
-		/// 665, so COUNT (666) equals the number of entries and can size a table indexed by vuText.
-		/// A new entry must take 666 and COUNT must move to 667; otherwise an array sized by COUNT
+		/// 699, so COUNT (700) equals the number of entries and can size a table indexed by vuText.
+		/// A new entry must take 700 and COUNT must move to 701; otherwise an array sized by COUNT
 		/// is one slot short for the new entry.
 		/// </summary>
-		COUNT = 666,
+		COUNT = 700,
 	}
 }

@@ -241,6 +241,46 @@ namespace evlevel.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon.
+        /// </summary>
+        internal static System.Drawing.Icon main_icon_fl1av {
+            get {
+                object obj = ResourceManager.GetObject("main_icon_fl1av", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon.
+        /// </summary>
+        internal static System.Drawing.Icon main_icon_msav {
+            get {
+                object obj = ResourceManager.GetObject("main_icon_msav", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon.
+        /// </summary>
+        internal static System.Drawing.Icon main_icon_simav {
+            get {
+                object obj = ResourceManager.GetObject("main_icon_simav", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon.
+        /// </summary>
+        internal static System.Drawing.Icon main_icon_vimav {
+            get {
+                object obj = ResourceManager.GetObject("main_icon_vimav", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Icon similar to (Symbol).
         /// </summary>
         internal static System.Drawing.Icon main_icon_vu {

@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using renmevia;
+
+namespace evlevel
+{
+	/// <summary>
+	/// The version information dialog of the main menu: only its window so far; its contents
+	/// are not written yet.
+	/// </summary>
+	public class CVersInfo : Form
+	{
+		public CVersInfo()
+		{
+			Icon = CProgram.MainIcon;
+			Text = CLanguage.Get(vuText.WindowVersion).Replace("%pn", CProgram.productName);
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterParent;
+			ShowInTaskbar = false;
+			MaximizeBox = false;
+			MinimizeBox = false;
+			BackColor = CProgram.windowBackgroundColorImage;
+		}
+	}
+}

@@ -1,0 +1,335 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using evlevel;
+using renmevia;
+using Xunit;
+
+namespace Security.Tests
+{
+	/// <summary>
+	/// Runs the evlevel GUI as its start does (CProgram.Main on a UI thread of its own) against the
+	/// service stand-in, and works its windows from the test thread.
+	/// </summary>
+	public static class Gui
+	{
+		private static Thread _ui;
+
+
+		private static Exception _error;
+
+
+		public static void Start(params string[] args)
+		{
+			MethodInfo main = typeof(CProgram).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+			CMainForm.mainform = null;
+			_error = null;
+			_ui = new Thread(() =>
+			{
+				try
+				{
+					main.Invoke(null, new object[] { args });
+				}
+				catch (Exception ex)
+				{
+					_error = ex;
+				}
+			});
+			_ui.IsBackground = true;
+			_ui.SetApartmentState(ApartmentState.STA);
+			_ui.Start();
+		}
+
+		public static CMainForm Main => Wait(() => CMainForm.mainform != null && CMainForm.mainform.Visible && CMainForm.mainform.mainstatus != null ? CMainForm.mainform : null);
+
+		public static T Wait<T>(Func<T> value, int ms = 20000)
+		{
+			for (int i = 0; i < ms / 100 && _error == null; i++)
+			{
+				T result = value();
+				if (result != null && !result.Equals(false))
+				{
+					return result;
+				}
+				Thread.Sleep(100);
+			}
+			throw _error ?? new TimeoutException();
+		}
+
+		/// <summary>
+		/// The open window of type T (a message box: "MessageBoxForm").
+		/// </summary>
+		public static Form Window(string type, int ms = 20000) => Wait(() => Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == type && f.Visible), ms);
+
+		public static T Window<T>() where T : Form => (T)Window(typeof(T).Name);
+
+		/// <summary>
+		/// Closes the next message box with the given answer and gives its text.
+		/// </summary>
+		public static string Answer(DialogResult result, int ms = 20000)
+		{
+			Form box = Window("MessageBoxForm", ms);
+			return Ui(box, () =>
+			{
+				string text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { F<string>(box, "msgbox_text") ?? "" }));
+				box.DialogResult = result;
+				return text;
+			});
+		}
+
+		public static T Ui<T>(Control control, Func<T> f) => (T)control.Invoke(f);
+
+		public static void Ui(Control control, Action a) => control.Invoke(a);
+
+		/// <summary>
+		/// Runs a (modal) action on the UI thread without waiting for it.
+		/// </summary>
+		public static void Post(Control control, Action a) => control.BeginInvoke(a);
+
+		public static T F<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+				{
+					return (T)field.GetValue(o);
+				}
+			}
+			return default(T);
+		}
+
+		public static void Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+
+		public static void Click(Control c) => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+
+		public static void Stop()
+		{
+			CMainForm form = CMainForm.mainform;
+			if (form != null && !form.IsDisposed)
+			{
+				Ui(form, () =>
+				{
+					foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+					{
+						open.Close();
+					}
+				});
+			}
+			// Under Mono the message loop may miss the main form's end after nested dialogs; the
+			// closed program's thread is then left waiting.
+			Wait(() => form == null || form.IsDisposed);
+			_ui.Join(5000);
+		}
+	}
+
+	[Collection("service")]
+	public class EvlevelTests : IDisposable
+	{
+		private readonly ServiceFixture _service;
+
+		public EvlevelTests(ServiceFixture service)
+		{
+			_service = service;
+		}
+
+		public void Dispose()
+		{
+			if (CMainForm.mainform != null)
+			{
+				Gui.Stop();
+			}
+		}
+
+		private string Conf(string key) => File.ReadAllLines(Path.Combine(_service.Data, "guardx.conf")).Where(l => l.StartsWith(key + "=", StringComparison.OrdinalIgnoreCase)).Select(l => l.Substring(key.Length + 1)).LastOrDefault();
+
+		[Fact]
+		public void StartsOnStatusPageWithServiceStatus()
+		{
+			Gui.Start();
+			CMainForm main = Gui.Main;
+			Assert.True(Gui.Ui(main, () => main.mainstatus.Visible && !main.mainupdate.Visible));
+			Assert.Equal(Conf("global/livescanstatus") == "yes", Gui.Ui(main, () => Gui.F<CheckBox>(main.mainstatus, "cbGuard").Checked));
+			Assert.Equal("Security", CProgram.productName);
+			Assert.Matches(@"^\d+\.\d+\.\d+\.\d+$", CStaticFunctions.ConvertVersionNumberBack(CProgram.pipeClient.ver_vdb));
+			Assert.Equal(CLanguage.Get(vuText.NaviButtonAktiv), Gui.Ui(main, () => Gui.F<CMyNaviButton>(Gui.F<CDisplayNavi>(main, "displaynavi"), "nbGuard").StatusText));
+		}
+
+		[Fact]
+		public void WithoutServiceShowsErrorAndExits()
+		{
+			// In an application domain of its own: the start's Application.Exit ends WinForms there.
+			AppDomain domain = AppDomain.CreateDomain("evlevel", null, AppDomain.CurrentDomain.SetupInformation);
+			NoService run = (NoService)domain.CreateInstanceAndUnwrap(typeof(NoService).Assembly.FullName, typeof(NoService).FullName);
+			Environment.SetEnvironmentVariable("GUARDX_PIPE", "guardx-none");
+			try
+			{
+				Assert.Equal(CLanguage.Get(vuText.ProgrammKeineVerbindungService) + " exited", run.Start());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("GUARDX_PIPE", _service.Pipe);
+			}
+		}
+
+		public class NoService : MarshalByRefObject
+		{
+			public string Start()
+			{
+				Gui.Start();
+				string text = Gui.Answer(DialogResult.OK, 45000);
+				Gui.Stop();
+				return (text.Contains(CLanguage.Get(vuText.ProgrammKeineVerbindungService)) ? CLanguage.Get(vuText.ProgrammKeineVerbindungService) : text) + (CMainForm.mainform == null ? " exited" : "");
+			}
+		}
+
+		[Fact]
+		public void StatusPageSwitchesGuardMailAndAutoUpdate()
+		{
+			Gui.Start();
+			CMainForm main = Gui.Main;
+			foreach (string[] box in new[] { new[] { "cbGuard", "global/livescanstatus" }, new[] { "cbEmail", "global/mailscanstatus" }, new[] { "cbAutoUp", "autoupdate/status" } })
+			{
+				CheckBox check = Gui.Ui(main, () => Gui.F<CheckBox>(main.mainstatus, box[0]));
+				bool was = Gui.Ui(main, () => check.Checked);
+				for (int i = 0; i < 2; i++)
+				{
+					Gui.Ui(main, () => Gui.Click(check));
+					Gui.Wait(() => Gui.Ui(main, () => check.Checked) != was);
+					Assert.Equal(was ? "no" : "yes", Conf(box[1]));
+					was = !was;
+				}
+			}
+		}
+
+		[Fact]
+		public void UpdatePageUpdatesFromCommandLineAndButton()
+		{
+			// A language file with only the placeholders, so the labels show their values.
+			string lang = Path.Combine(CLanguage.Folder, "de.lng");
+			File.WriteAllLines(lang, new[] { (int)vuText.MainUpdateLetzteUpdate + "=%s1 %s2", (int)vuText.MainUpdateVirendatenbankVersion + "=%s" });
+			File.WriteAllText(CLanguage.ChoiceFile, "DE");
+			try
+			{
+				Gui.Start("-SHOWAUTOUPDATE", "UPDATENOW");
+				CMainForm main = Gui.Main;
+				Label last = Gui.F<Label>(main.mainupdate, "lDatabaseLastUpdate"), vdb = Gui.F<Label>(main.mainupdate, "lDatabaseInfo");
+				Gui.Wait(() => Gui.Ui(main, () => main.mainupdate.labelUpdateMsg.Text == CLanguage.Get(vuText.UpdateVDBAktualisiert) && CProgram.pipeClient.last_update != "0"));
+				string first = Gui.Ui(main, () => vdb.Text);
+				Assert.EndsWith(CProgram.pipeClient.last_update.Substring(11, 5), Gui.Ui(main, () => last.Text));
+				Assert.Equal(CProgram.pipeClient.ver_vdb + " (" + CStaticFunctions.convertFiletimeToString(CProgram.pipeClient.ver_vdb_date, true) + ")", first);
+				Gui.Ui(main, () => Gui.F<CMyTextButton>(main.mainupdate, "bUpdateNow").PerformClick());
+				Assert.Contains(Gui.Ui(main, () => main.mainupdate.labelUpdateMsg.Text), new[] { CLanguage.Get(vuText.MainUpdateUpdategestartet), CLanguage.Get(vuText.UpdateDownloadStatus) + ": 0%" });
+				Gui.Wait(() => Gui.Ui(main, () => vdb.Text != first));
+				Assert.Contains(DateTime.Now.ToString("HH:"), Gui.Ui(main, () => last.Text));
+			}
+			finally
+			{
+				File.Delete(lang);
+				File.Delete(CLanguage.ChoiceFile);
+			}
+		}
+
+		[Fact]
+		public void SettingsTabsShowAndWriteConfiguration()
+		{
+			Gui.Start();
+			CMainForm main = Gui.Main;
+			Gui.Post(main, () => Gui.Call(main, "einstellungenToolStripMenuItem_Click", null, EventArgs.Empty));
+			CSettings settings = Gui.Window<CSettings>();
+			Func<string, string, CheckBox> box = (page, name) => Gui.F<CheckBox>(Gui.F<UserControl>(settings, page), name);
+			string[][] checks = { new[] { "configMail", "cbEmailUeberwachung", "global/mailscanstatus" }, new[] { "configUpdate", "cbBinaryInstall", "autoupdate/binaryupdate" }, new[] { "configLog", "cbLogAll", "global/scanlogall" }, new[] { "configGeneral", "cbLivescanOnStartup", "global/livescanonstartup" } };
+			foreach (string[] c in checks)
+			{
+				Assert.Equal(Conf(c[2]).ToLower() == "yes", Gui.Ui(settings, () => box(c[0], c[1]).Checked));
+			}
+			UserControl ras = Gui.F<UserControl>(settings, "configRas"), exclusions = Gui.F<UserControl>(settings, "configExclusions");
+			Assert.Equal(0, Gui.Ui(settings, () => Gui.F<ComboBox>(ras, "cbDfue").SelectedIndex));
+			Assert.Equal(Conf("exclusions/filesize"), Gui.Ui(settings, () => Gui.F<TextBox>(exclusions, "tbFileSize").Text));
+			// Apply writes the changed keys.
+			Gui.Ui(settings, () =>
+			{
+				foreach (string[] c in checks)
+				{
+					Gui.Click(box(c[0], c[1]));
+				}
+				Gui.F<CMyTextButton>(settings, "bSubmit").PerformClick();
+			});
+			foreach (string[] c in checks)
+			{
+				Assert.Equal(Gui.Ui(settings, () => box(c[0], c[1]).Checked), Conf(c[2]).ToLower() == "yes");
+			}
+			// Exclusions: a process name with a path character is refused; the picker lists this machine's processes.
+			Gui.Ui(settings, () => Gui.F<RadioButton>(exclusions, "rbVirusSProzess").Checked = true);
+			Gui.Post(settings, () =>
+			{
+				Gui.F<TextBox>(exclusions, "textBox1").Text = "bad/name";
+				Gui.Call(exclusions, "bAdd_Click", null, EventArgs.Empty);
+			});
+			Assert.Contains(CLanguage.Get(vuText.SettingsExklusionenProzessnameKeineSonderzeichen), Gui.Answer(DialogResult.OK));
+			Gui.Post(settings, () => Gui.Call(exclusions, "bProcesses_Click", null, EventArgs.Empty));
+			CShowProcesses processes = Gui.Window<CShowProcesses>();
+			string process = Gui.Ui(processes, () =>
+			{
+				ListBox list = Gui.F<ListBox>(processes, "lbAnzeige");
+				list.SelectedItem = list.Items.Cast<string>().First(p => p.StartsWith("mono"));
+				Gui.F<CMyTextButton>(processes, "bAdd").PerformClick();
+				return (string)list.SelectedItem;
+			});
+			Gui.Wait(() => processes.IsDisposed || !processes.Visible);
+			Assert.Equal(new object[] { process }, Gui.Ui(settings, () => Gui.F<ListBox>(exclusions, "lbVirusSProzess").Items.Cast<object>().ToArray()));
+			// General: load defaults writes them and closes the dialog.
+			Gui.Post(settings, () => Gui.Call(Gui.F<UserControl>(settings, "configGeneral"), "bLoadDefaultConfig_Click", null, EventArgs.Empty));
+			Gui.Answer(DialogResult.Yes);
+			Gui.Wait(() => settings.IsDisposed || !settings.Visible);
+			Assert.Equal("no", Conf("global/scanlogall").ToLower());
+			Assert.Equal("", Conf("exclusions/processes"));
+		}
+
+		[Fact]
+		public void LogViewerShowsUpdateLogAndMissingScanLog()
+		{
+			Gui.Start();
+			CMainForm main = Gui.Main;
+			Assert.True(Gui.Ui(main, () => CProgram.pipeClient.WriteSimpleCommand("START_UPDATE")));
+			Gui.Wait(() => File.Exists(Path.Combine(_service.Data, "log", "update.log")) && _service.Log("update").Contains("VDB"));
+			Gui.Post(main, () => Gui.Call(main, "protokollToolStripMenuItem_Click", null, EventArgs.Empty));
+			CShowLog log = Gui.Window<CShowLog>();
+			ComboBox choice = Gui.F<ComboBox>(log, "cbAuswahl");
+			RichTextBox text = Gui.F<RichTextBox>(log, "rtbLogAnzeige");
+			Gui.Ui(log, () => choice.SelectedIndex = 6);
+			Assert.Contains("VDB", Gui.Ui(log, () => text.Text));
+			Gui.Ui(log, () => choice.SelectedItem = CLanguage.Get(vuText.MainScanUserDefined));
+			Assert.Equal(CLanguage.Get(vuText.ShowLogEsKeinBerichtVorhanden), Gui.Ui(log, () => text.Text));
+			Gui.Ui(log, () => log.Close());
+		}
+
+		[Fact]
+		public void PipeClientGivesNoReplyOnClosedPipeAndFalseOnError()
+		{
+			CPipeMethods pipe = new CPipeMethods();
+			Assert.False(pipe.WriteSimpleCommand("NOP"));
+			string line = "";
+			pipe.ReadLine(ref line);
+			Assert.Equal(".", line);
+			Assert.True(pipe.Open(".", 16385u, 0));
+			Assert.False(pipe.WriteSimpleCommand("CHECK_FOR_BINARYINSTALL"));
+			Assert.False(pipe.WriteSimpleCommand("NO_SUCH_COMMAND"));
+			Assert.Equal(4097, pipe.getAppType());
+			_service.Stop();
+			try
+			{
+				Assert.Equal(0, pipe.getAppType());
+				Assert.False(pipe.IsOpen);
+				Assert.Empty(pipe.getRas());
+			}
+			finally
+			{
+				_service.Start();
+			}
+		}
+	}
+}
