@@ -26,6 +26,7 @@ namespace guardxservice
 				}
 			}
 			Service service = new Service(data);
+			service.StartScheduler();
 			Console.WriteLine("guardxservice: pipe " + pipe + ", data " + data);
 			Serve(service, pipe);
 			return 0;

@@ -138,7 +138,7 @@ namespace Security.Tests
 
 		public void Dispose()
 		{
-			if (CMainForm.mainform != null)
+			if (CMainForm.mainform != null && !CMainForm.mainform.IsDisposed)
 			{
 				Gui.Stop();
 			}
@@ -302,7 +302,7 @@ namespace Security.Tests
 			RichTextBox text = Gui.F<RichTextBox>(log, "rtbLogAnzeige");
 			Gui.Ui(log, () => choice.SelectedIndex = 6);
 			Assert.Contains("VDB", Gui.Ui(log, () => text.Text));
-			Gui.Ui(log, () => choice.SelectedItem = CLanguage.Get(vuText.MainScanUserDefined));
+			Gui.Ui(log, () => choice.SelectedItem = CLanguage.Get(vuText.MainScanRemovable));
 			Assert.Equal(CLanguage.Get(vuText.ShowLogEsKeinBerichtVorhanden), Gui.Ui(log, () => text.Text));
 			Gui.Ui(log, () => log.Close());
 		}
@@ -330,6 +330,169 @@ namespace Security.Tests
 			{
 				_service.Start();
 			}
+		}
+
+		/// <summary>
+		/// A folder with two clean files and, in a subfolder, one holding the EICAR test string
+		/// (made here from two halves).
+		/// </summary>
+		private static string ScanFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "evscan-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+			Directory.CreateDirectory(Path.Combine(folder, "sub"));
+			File.WriteAllText(Path.Combine(folder, "a.txt"), "clean");
+			File.WriteAllText(Path.Combine(folder, "sub", "b.txt"), "clean");
+			File.WriteAllText(Path.Combine(folder, "sub", "eicar.com"), "X5O!P%@AP[4\\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*");
+			return folder;
+		}
+
+		private static CMyListView Scans(CMainForm main) => Gui.F<CMyListView>(main.mainscan, "lvScans");
+
+		private static readonly MouseEventArgs Left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+
+		private static CMainScanDetails Finished()
+		{
+			CMainScanDetails details = Gui.Window<CMainScanDetails>();
+			Gui.Wait(() => Gui.Ui(details, () => Gui.F<Label>(details, "labelScanningU").Text == CLanguage.Get(vuText.MainScanDetailsPruefungBeendet)));
+			return details;
+		}
+
+		[Fact]
+		public void ScanCommandLineScansFolderAndShowsDetails()
+		{
+			string folder = ScanFolder();
+			Gui.Start("-SCAN", folder);
+			CMainForm main = Gui.Main;
+			CMainScanDetails details = Finished();
+			Assert.True(Gui.Ui(main, () => main.mainscan.Visible));
+			Assert.Equal(CLanguage.Get(vuText.MainScanDetailsEineInfizierteDateiGefunden), Gui.Ui(details, () => Gui.F<Label>(details, "labelVirusFound").Text));
+			string[] info = Gui.Ui(main, () => CProgram.pipeClient.getMultiScanInfo("USER_DEFINED"));
+			Assert.Equal(new[] { "0", "3", "2", "1", "3" }, new[] { info[1], info[3], info[4], info[5], info[6] });
+			Assert.Contains(Path.Combine(folder, "sub", "eicar.com"), _service.Log("SL_USER_DEFINED"));
+			Gui.Ui(details, () => details.Close());
+		}
+
+		[Fact]
+		public void ScanPageListsProfilesAndStartsOneByName()
+		{
+			// A profile of the configuration, started by name from the command line.
+			CPipeMethods pipe = new CPipeMethods();
+			Assert.True(pipe.Open(".", 16385u, 0));
+			CConfigFile config = new CConfigFile(pipe, false, false);
+			int index = 0;
+			while (config.ReadValue("scheduledscanning/schedule" + index + "/profile") != "")
+			{
+				index++;
+			}
+			config.ChangeValue("LISTED", "scheduledscanning/schedule" + index + "/profile");
+			config.ChangeValue("NO", "scheduledscanning/schedule" + index + "/status");
+			config.ChangeValue(ScanFolder(), "profiles/LISTED/path0");
+			Assert.Equal(100, config.writeConfigFile());
+			pipe.Close();
+			Gui.Start("-SCAN", "::LISTED");
+			CMainForm main = Gui.Main;
+			Finished();
+			CMyListView list = Scans(main);
+			Gui.Ui(main, () => main.mainscan.loadScanlist());
+			string[] names = Gui.Ui(main, () => list.Controls.OfType<CMyTextControl>().Select(c => c.LabelTop.Text).ToArray());
+			foreach (string profile in new[] { CLanguage.Get(vuText.MainScanQuick), CLanguage.Get(vuText.MainScanStandard), CLanguage.Get(vuText.MainScanFull), CLanguage.Get(vuText.MainScanRemovable), "LISTED" })
+			{
+				Assert.Contains(profile, names);
+			}
+			CMyTextControl[] row = Gui.Ui(main, () => list.Controls.OfType<CMyTextControl>().Where(c => c.Top == list.Controls.OfType<CMyTextControl>().First(n => n.LabelTop.Text == "LISTED").Top).OrderBy(c => c.Width == 665 ? 0 : c.Left).ToArray());
+			Assert.Equal(CLanguage.Get(vuText.MainScanLetzterScan), Gui.Ui(main, () => row[0].LabelBottom.Text));
+			Assert.Equal(CProgram.convertMSecToDurationString(Gui.Ui(main, () => CProgram.pipeClient.getScanDuration("LISTED")), false, false), Gui.Ui(main, () => row[1].LabelTop.Text));
+		}
+
+		[Fact]
+		public void AddedProfileScansStopsEditsAndDeletes()
+		{
+			string folder = ScanFolder();
+			for (int i = 0; i < 6000; i++)
+			{
+				File.WriteAllText(Path.Combine(folder, "many" + i + ".txt"), "clean");
+			}
+			string name = "evscan" + Path.GetFileName(folder).Substring(7);
+			Gui.Start("-SHOWVIRUSSCAN");
+			CMainForm main = Gui.Main;
+			CMyListView list = Scans(main);
+			// Add: name and a path from the folder tree.
+			Gui.Post(main, () => Gui.Call(main.mainscan, "bScanAdd_Click", null, EventArgs.Empty));
+			CAddScan add = Gui.Window<CAddScan>();
+			Gui.Ui(add, () => Gui.F<TextBox>(add, "tbName").Text = name);
+			Gui.Post(add, () => Gui.Call(add, "bAddPath_Click", null, EventArgs.Empty));
+			CMyBrowser browser = Gui.Window<CMyBrowser>();
+			Gui.Ui(browser, () =>
+			{
+				TreeNode node = Gui.F<CMyBrowserTreeView>(browser, "cMyBrowserTreeView").Nodes[0];
+				foreach (string part in new[] { "/" }.Concat(folder.Trim('/').Split('/')))
+				{
+					node.Expand();
+					node = node.Nodes.Cast<TreeNode>().First(n => n.Text == part);
+				}
+				node.Checked = true;
+				Gui.F<CMyTextButton>(browser, "bAdd").PerformClick();
+			});
+			Gui.Ui(add, () => Gui.F<CMyTextButton>(add, "bOK").PerformClick());
+			Assert.Equal(folder, Conf("profiles/" + name + "/path0"));
+			// Start with Scan now, stop it while it runs: the scan ends early.
+			Gui.Ui(main, () =>
+			{
+				main.mainscan.loadScanlist();
+				list.setSelectedItem(name);
+				Gui.Call(main.mainscan, "bScanNow_MouseClick", null, Left);
+				Gui.Call(main.mainscan, "stopToolStripMenuItem_MouseDown", null, Left);
+			});
+			string[] info = Gui.Ui(main, () => CProgram.pipeClient.getMultiScanInfo(name));
+			Assert.Equal("0", info[1]);
+			Assert.True(int.Parse(info[3]) < 6003);
+			Assert.Contains("Scan stopped", _service.Log("SL_" + name.ToUpper()));
+			// Edit: weekly on Monday at 08:30.
+			int index = -1;
+			Gui.Post(main, () =>
+			{
+				list.setSelectedItem(name);
+				index = list.getSelectedIndex();
+				Gui.Call(main.mainscan, "bearbeitenToolStripMenuItem_MouseDown", null, Left);
+			});
+			CAddScan edit = Gui.Window<CAddScan>();
+			Gui.Ui(edit, () =>
+			{
+				Gui.Click(Gui.F<CheckBox>(edit, "cbAutomatic"));
+				Gui.F<RadioButton>(edit, "rbWeekly").Checked = true;
+				Gui.F<ComboBox>(edit, "cbWeekday").SelectedIndex = 1;
+				Gui.F<DateTimePicker>(edit, "dtpTime").Value = DateTime.Today.AddHours(8.5);
+				Gui.F<CMyTextButton>(edit, "bOK").PerformClick();
+			});
+			string schedule = "scheduledscanning/schedule" + index + "/";
+			Assert.Equal(new[] { "yes", "WEEKLY", "1", name, "08:30" }, new[] { Conf(schedule + "status"), Conf(schedule + "type"), Conf(schedule + "weekdays"), Conf(schedule + "profile"), Conf(schedule + "time") });
+			// A built-in profile offers no delete; the added one is deleted.
+			Gui.Ui(main, () =>
+			{
+				main.mainscan.loadScanlist();
+				list.setSelectedItem("QUICK");
+				Gui.Call(main.mainscan, "textcontrol_MouseClick", list.Controls[0], new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+			});
+			Assert.False(Gui.Ui(main, () => Gui.F<ToolStripMenuItem>(main.mainscan, "löschenToolStripMenuItem").Enabled));
+			Gui.Ui(main, () =>
+			{
+				Gui.F<ContextMenuStrip>(main.mainscan, "mainScanContextMenu").Close();
+				main.mainscan.loadScanlist();
+				list.setSelectedItem(name);
+				Gui.Call(main.mainscan, "löschenToolStripMenuItem_MouseDown", null, Left);
+			});
+			Assert.Null(Conf(schedule + "profile"));
+			Assert.False(File.Exists(Path.Combine(_service.Data, "log", "SL_" + name.ToUpper() + ".log")));
+		}
+
+		[Fact]
+		public void FiletimeBecomesLocalDateAndNeverStaysZero()
+		{
+			DateTime time = new DateTime(2024, 3, 5, 14, 7, 9);
+			Assert.Equal("05.03.2024 14:07:09", CStaticFunctions.convertFiletimeToString(time.ToFileTime().ToString(), true));
+			Assert.Equal("0", CStaticFunctions.convertFiletimeToString("0", true));
+			Assert.Equal("", CStaticFunctions.convertFiletimeToString(null, true));
+			Assert.Equal("1.0.2.0", CStaticFunctions.ConvertVersionNumberBack("16777728"));
 		}
 	}
 }

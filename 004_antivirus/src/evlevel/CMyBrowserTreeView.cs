@@ -12,7 +12,8 @@ namespace evlevel
 	/// Tree of a computer's drives, folders and files with a check box on each: this machine's
 	/// (localHost) or the service's, asked for with GET_FILESYSTEM. A folder's entries are read
 	/// when it is opened. Checking an entry checks what lies below it; getCheckedPathList gives
-	/// the checked entries, a checked folder standing for all it holds.
+	/// the checked entries, a checked folder standing for all it holds. The tree draws its own
+	/// check boxes: the three check images are kept but not drawn.
 	/// </summary>
 	public class CMyBrowserTreeView : TreeView
 	{
@@ -22,7 +23,6 @@ namespace evlevel
 		private readonly bool localHost;
 		private readonly CPipeMethods pipeClient;
 		private readonly ImageList typeImages = new ImageList();
-		private readonly ImageList checkImages = new ImageList();
 		private readonly Image[] images = new Image[11];
 		private List<string> attributeList = new List<string>();
 		private bool checking;
@@ -36,7 +36,6 @@ namespace evlevel
 			this.pipeClient = pipeClient;
 			CheckBoxes = true;
 			ImageList = typeImages;
-			StateImageList = checkImages;
 			TreeNode computer = new TreeNode(localHost ? Environment.MachineName : pipeClient.Computer);
 			computer.Tag = new string[] { "", DIR };
 			computer.Nodes.Add(Dummy);
@@ -93,12 +92,9 @@ namespace evlevel
 		private void SetImage(Img which, Image image)
 		{
 			images[(int)which] = image;
-			ImageList list = which >= Img.Unchecked ? checkImages : typeImages;
-			int first = which >= Img.Unchecked ? (int)Img.Unchecked : 0;
-			int count = which >= Img.Unchecked ? 3 : (int)Img.Unchecked;
-			list.Images.Clear();
-			for (int i = first; i < first + count; i++)
-				list.Images.Add(images[i] ?? new Bitmap(16, 16));
+			typeImages.Images.Clear();
+			for (int i = 0; i < (int)Img.Unchecked; i++)
+				typeImages.Images.Add(images[i] ?? new Bitmap(16, 16));
 		}
 
 		protected override void OnBeforeExpand(TreeViewCancelEventArgs e)

@@ -24,38 +24,7 @@ namespace evlevel
 		protected override void WndProc(ref Message m)
 		{
 			if (m.Msg == WM_PAINT)
-			{
-				foreach (MyItem item in _controls)
-				{
-					Rectangle r = item.Item.Bounds;
-
-					if (r.Y > 0 && r.Y < this.ClientRectangle.Height)
-					{
-						item.MyControl.Visible = true;
-						//move control 
-						item.MyControl.Bounds = new Rectangle(r.X + _cpadding, r.Y + _cpadding, r.Width, r.Height);
-					}
-					else
-					{
-						item.MyControl.Visible = false;
-					}
-					foreach (MyControlListViewSubItem child in item.SubItems)
-					{
-						Rectangle rr = child.Bounds;
-						if (rr.Y > 0 && rr.Y < this.ClientRectangle.Height)
-						{
-							child.MyControl.Visible = true;
-							//move control 
-							child.MyControl.Bounds = new Rectangle(rr.X + _cpadding, rr.Y + _cpadding, rr.Width, rr.Height);
-						}
-						else
-						{
-							child.MyControl.Visible = false;
-						}
-					}
-
-				}
-			}
+				MoveControls();
 			// If its a system defined message
 			switch (m.Msg)
 			{
@@ -73,6 +42,51 @@ namespace evlevel
 			}
 			// Call base method
 			base.WndProc(ref m);
+		}
+
+		/// <summary>
+		/// Puts the embedded controls on their rows. Under Mono the rows are painted by an inner
+		/// control, so the list gets no WM_PAINT of its own: RenewBackColor moves them too.
+		/// </summary>
+		public void MoveControls()
+		{
+			// That inner control lies above the list's own children and would hide the embedded
+			// controls, which show the rows themselves: it is hidden.
+			Control rows = typeof(ListView).GetField("item_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(this) as Control;
+			if (rows != null)
+				rows.Visible = false;
+			foreach (MyItem item in _controls)
+			{
+				Rectangle r = item.Item.Bounds;
+
+				if (r.Y > 0 && r.Y < this.ClientRectangle.Height)
+				{
+					item.MyControl.Visible = true;
+					//move control 
+					item.MyControl.Bounds = new Rectangle(r.X + _cpadding, r.Y + _cpadding, r.Width, r.Height);
+				}
+				else
+				{
+					item.MyControl.Visible = false;
+				}
+				foreach (MyControlListViewSubItem child in item.SubItems)
+				{
+					Rectangle rr = child.Bounds;
+					if (rr.Y > 0 && rr.Y < this.ClientRectangle.Height)
+					{
+						child.MyControl.Visible = true;
+						//move control 
+						child.MyControl.Bounds = new Rectangle(rr.X + _cpadding, rr.Y + _cpadding, rr.Width, rr.Height);
+						// The row's own control spans the whole row: the cells' controls lie above it.
+						child.MyControl.BringToFront();
+					}
+					else
+					{
+						child.MyControl.Visible = false;
+					}
+				}
+
+			}
 		}
 
 		// Property for accessing the instance of the derived column
@@ -214,6 +228,7 @@ namespace evlevel
 				}
 				this.EndUpdate();
 			}
+			MoveControls();
 		}
 		public string getSelectedProfil()
 		{
@@ -568,7 +583,12 @@ namespace evlevel
 
 		public MyColumnHeaderCollection(ListView owner) : base(owner)
 		{
+			this.owner = owner;
 		}
+
+		// The list view's own columns: under Mono a second collection of the same list view keeps
+		// a column list of its own, which the list view never shows.
+		private ListView owner;
 
 		// Adds a new column with the specified
 		// header text, width, alignment and column ID.
@@ -606,7 +626,7 @@ namespace evlevel
 		// MyColumnHeader to the Columns collection.
 		public int Add(MyColumnHeader column)
 		{
-			int index = base.Add(column);
+			int index = owner.Columns.Add(column);
 
 			// SortedList.Add throws on a duplicate ColumnID.
 			columnList.Add(column.ColumnID, column);
