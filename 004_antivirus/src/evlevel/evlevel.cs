@@ -64,6 +64,8 @@ namespace evlevel
 					item.MyControl.Visible = true;
 					//move control 
 					item.MyControl.Bounds = new Rectangle(r.X + _cpadding, r.Y + _cpadding, r.Width, r.Height);
+					// It spans the whole row: the cells' controls lie above it.
+					item.MyControl.SendToBack();
 				}
 				else
 				{
@@ -77,8 +79,6 @@ namespace evlevel
 						child.MyControl.Visible = true;
 						//move control 
 						child.MyControl.Bounds = new Rectangle(rr.X + _cpadding, rr.Y + _cpadding, rr.Width, rr.Height);
-						// The row's own control spans the whole row: the cells' controls lie above it.
-						child.MyControl.BringToFront();
 					}
 					else
 					{
@@ -229,6 +229,9 @@ namespace evlevel
 				this.EndUpdate();
 			}
 			MoveControls();
+			// Once more after the list has laid out new rows.
+			if (IsHandleCreated)
+				BeginInvoke(new MethodInvoker(MoveControls));
 		}
 		public string getSelectedProfil()
 		{
