@@ -10,7 +10,8 @@ export GUARDX_DATA="${GUARDX_DATA:-$root/.guardx-data}"
 program="${1:-}"
 shift || true
 service="$root/stubs/guardxservice/bin/Debug/net48/guardxservice.exe"
-[ -f "$service" ] || "$root/build.sh" || exit 1
+evlevel="$root/004_antivirus/bin/Debug/net48/evlevel.exe"
+{ [ -f "$service" ] && [ -f "$evlevel" ]; } || "$root/build.sh" || exit 1
 
 start_service() {
 	mkdir -p "$GUARDX_DATA"
@@ -54,9 +55,13 @@ case "$program" in
 		[ -f "$root/004_antivirus/bin/Debug/net48/antivirus.exe" ] || "$root/build.sh" || exit 1
 		run "$root/004_antivirus/bin/Debug/net48/antivirus.exe" "$@"
 		;;
+	evlevel)
+		start_service
+		run "$evlevel" "$@"
+		;;
 	*)
-		echo "usage: ./start.sh service|outlook|antivirus [options]"
-		echo "programs: service, outlook (plays Outlook with the add-in MelveTro), antivirus"
+		echo "usage: ./start.sh PROGRAM [options]"
+		echo "programs: service, outlook (plays Outlook with the add-in MelveTro), antivirus, evlevel"
 		exit 2
 		;;
 esac
