@@ -22,6 +22,16 @@ start_service() {
 	sleep 1
 }
 
+# The licence-server stand-in, on the port of the licence service URLs in the program's .exe.config.
+start_licenceserver() {
+	if [ -f "$GUARDX_DATA/licenceserver.pid" ] && kill -0 "$(cat "$GUARDX_DATA/licenceserver.pid")" 2>/dev/null; then
+		return
+	fi
+	port=$(sed -n 's#.*ServiceUrl" value="http://127.0.0.1:\([0-9]*\)/.*#\1#p' "$1" | head -1)
+	mono "$root/stubs/licenceserver/bin/Debug/net48/licenceserver.exe" --port "${port:-8085}" >>"$GUARDX_DATA/licenceserver.out" 2>&1 &
+	echo $! >"$GUARDX_DATA/licenceserver.pid"
+}
+
 run() {
 	if [ -z "${DISPLAY:-}" ]; then
 		xvfb-run -a mono "$@"
@@ -52,6 +62,7 @@ case "$program" in
 		mkdir -p "$GUARDX_DATA/image"
 		cp -n "$root"/004_antivirus/image/* "$GUARDX_DATA/image/"
 		[ -f "$root/004_antivirus/bin/Debug/net48/antivirus.exe" ] || "$root/build.sh" || exit 1
+		start_licenceserver "$root/004_antivirus/bin/Debug/net48/antivirus.exe.config"
 		run "$root/004_antivirus/bin/Debug/net48/antivirus.exe" "$@"
 		;;
 	*)

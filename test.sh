@@ -12,6 +12,8 @@ fi
 ./build.sh || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
+# The tests' own HKLM (Mono keeps it under MONO_REGISTRY_PATH), e.g. the GUI's MainPath.
+export MONO_REGISTRY_PATH="$PWD/tests/Security.Tests/bin/registry"
 out=$(cd tests/Security.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Security.Tests.dll 2>&1)
 code=$?
 echo "$out"

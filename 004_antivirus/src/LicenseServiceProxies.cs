@@ -8,6 +8,18 @@ using System.Xml.Serialization;
 // addresses are settings of the program's .exe.config (ActivationHandlerServiceUrl,
 // LicenseHandlerServiceUrl).
 
+/// <summary>
+/// The services' addresses, read together before the first proxy exists: outside the default
+/// application domain (as in the test runner) Mono's SoapHttpClientProtocol constructor hands the
+/// configuration over to System.Web's, which doesn't hold them.
+/// </summary>
+internal static class LicenseServiceUrls
+{
+    public static readonly string Activation = ConfigurationManager.AppSettings["ActivationHandlerServiceUrl"];
+
+    public static readonly string License = ConfigurationManager.AppSettings["LicenseHandlerServiceUrl"];
+}
+
 namespace guardxservice
 {
     /// <summary>
@@ -17,9 +29,12 @@ namespace guardxservice
     [WebServiceBinding(Name = "ActivationHandlerSoapBinding", Namespace = "urn:ActivationHandler")]
     public class ActivationHandlerService : SoapHttpClientProtocol
     {
+        // A field initializer runs before the base constructor.
+        private readonly string url = LicenseServiceUrls.Activation;
+
         public ActivationHandlerService()
         {
-            Url = ConfigurationManager.AppSettings["ActivationHandlerServiceUrl"];
+            Url = url;
         }
 
         [SoapRpcMethod("", RequestNamespace = "urn:ActivationHandler", ResponseNamespace = "urn:ActivationHandler")]
@@ -38,13 +53,15 @@ namespace guardxservice
 [WebServiceBinding(Name = "mobilesecuritylicenseHandlerSoapBinding", Namespace = "urn:mobilesecuritylicenseHandler")]
 public class mobilesecuritylicenseHandlerService : SoapHttpClientProtocol
 {
+    private readonly string url = LicenseServiceUrls.License;
+
     public mobilesecuritylicenseHandlerService()
     {
-        Url = ConfigurationManager.AppSettings["LicenseHandlerServiceUrl"];
+        Url = url;
     }
 
-    [SoapRpcMethod("", RequestNamespace = "urn:mobilesecuritylicenseHandler", ResponseNamespace = "urn:mobilesecuritylicenseHandler")]
-    [return: SoapElement("getAnonymousLicenseReturn")]
+    [SoapDocumentMethod("", RequestNamespace = "urn:mobilesecuritylicenseHandler", ResponseNamespace = "urn:mobilesecuritylicenseHandler", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+    [return: XmlElement("getAnonymousLicenseReturn")]
     public getAnonymousLicenseResponse getAnonymousLicense(string productType, string activationCode, string csid)
     {
         return (getAnonymousLicenseResponse)Invoke("getAnonymousLicense", new object[] { productType, activationCode, csid })[0];

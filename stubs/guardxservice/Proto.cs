@@ -100,9 +100,9 @@ namespace guardxservice
 				case CoreActions.ActionOneofCase.VersionRequest:
 					core.VersionRequest.VersionData = new VersionData
 					{
-						ProductVersion = CMFunctions.ToVersionNumber(ServiceVersion),
-						UpdaterVersion = CMFunctions.ToVersionNumber(VdbVersion),
-						ScannerVersion = CMFunctions.ToVersionNumber(ServiceVersion),
+						ProductVersion = GuiVersion(ServiceVersion),
+						UpdaterVersion = GuiVersion(VdbVersion),
+						ScannerVersion = GuiVersion(ServiceVersion),
 						Vdb = CMFunctions.ToVersionNumber(VdbVersion),
 						VdbDate = Stamp(StateTime("update/last") ?? File.GetLastWriteTime(typeof(Service).Assembly.Location))
 					};
@@ -146,6 +146,9 @@ namespace guardxservice
 				case CoreActions.ActionOneofCase.ClientAction:
 					AnswerClient(core.ClientAction);
 					break;
+				case CoreActions.ActionOneofCase.Scan:
+					ProtoScanProfiles(core.Scan);
+					break;
 				default:
 					throw Failure("not served: " + core.ActionCase);
 			}
@@ -176,8 +179,8 @@ namespace guardxservice
 					{
 						License = new License { SerialNumber = "", Description = "", Owner = "", Dealer = "", DealerUrl = "", EndDate = Stamp(null), State = License.Types.State.UnknownState },
 						HasExpired = false,
-						Tid = Config.Get("cloud/tid"),
-						DeviceId = Config.Get("cloud/deviceid")
+						Tid = CloudId("cloud/tid"),
+						DeviceId = CloudId("cloud/deviceid")
 					};
 					break;
 				case ClientAction.ActionOneofCase.WriteToServiceLog:
@@ -191,6 +194,24 @@ namespace guardxservice
 						throw Failure("no log " + name);
 					}
 					log.LogFile = ByteString.CopyFrom(File.ReadAllBytes(LogPath(name)));
+					break;
+				case ClientAction.ActionOneofCase.AddLicense:
+					ProtoAddLicense(client.AddLicense);
+					break;
+				case ClientAction.ActionOneofCase.DeleteLicense:
+					ProtoDeleteLicense();
+					break;
+				case ClientAction.ActionOneofCase.GetCloudState:
+					ProtoCloudState(client.GetCloudState);
+					break;
+				case ClientAction.ActionOneofCase.GetDORLERIALicenseInfo:
+					ProtoDorleriaLicenseInfo(client.GetDORLERIALicenseInfo);
+					break;
+				case ClientAction.ActionOneofCase.SaveSupportFile:
+					ProtoSaveSupportFile(client.SaveSupportFile);
+					break;
+				case ClientAction.ActionOneofCase.LanguageChanged:
+					ProtoLanguageChanged();
 					break;
 				default:
 					throw Failure("not served: " + client.ActionCase);

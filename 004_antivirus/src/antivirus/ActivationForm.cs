@@ -120,7 +120,9 @@ namespace antivirus
             return CultureInfo.GetCultures(CultureTypes.AllCultures)
                 .Where(x => !x.Equals(CultureInfo.InvariantCulture))
                 .Where(x => !x.IsNeutralCulture)
-                .Select(x => new RegionInfo(x.Name))
+                // The culture's own name is compared: .NET's RegionInfo made from a culture name
+                // gives that name back as its Name, Mono's gives the two-letter code.
+                .Where(x => new RegionInfo(x.Name) != null)
                 .Any(x => x.Name.Equals(regionName, StringComparison.InvariantCulture));
         }
 
