@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows API entry points (user32.dll, kernel32.dll) the antivirus GUI imports,
- * which Mono cannot load. Built into libwin32av.so and mapped in antivirus.exe.config. There are
+ * which Mono cannot load. Built into libwin32.so and mapped in antivirus.exe.config. There are
  * no other programs' windows here: finding and messaging them finds none and delivers nothing;
  * RegisterWindowMessage hands out a distinct number per name, as Windows does.
  */

@@ -37,7 +37,7 @@ namespace Security.Tests
 		public MelveTroTests(ServiceFixture service)
 		{
 			_service = service;
-			Settings("mapisettings/antispam/action=tag", "mapisettings/antispam/rule_0/area=subject", "mapisettings/antispam/rule_0/content=cheap", "mapisettings/antispam/rule_0/type=spam", "mapisettings/antispam/rule_1/area=sender", "mapisettings/antispam/rule_1/content=maybe@", "mapisettings/antispam/rule_1/type=possible");
+			Settings("global/mailscanstatus=yes", "mapisettings/antispam/spamcheck=yes", "mapisettings/antispam/action=tag", "mapisettings/antispam/rule_0/area=subject", "mapisettings/antispam/rule_0/content=cheap", "mapisettings/antispam/rule_0/type=spam", "mapisettings/antispam/rule_1/area=sender", "mapisettings/antispam/rule_1/content=maybe@", "mapisettings/antispam/rule_1/type=possible");
 			_addIn = new ThisAddIn(_outlook);
 			_addIn.ThisAddIn_Startup(_outlook, EventArgs.Empty);
 		}
