@@ -33,7 +33,7 @@ namespace antivirus
         }
 
         public static Color MainWindowBackgroundColor = Color.FromArgb(193, 56, 40);
-        public static Color WindowBackgroundColor = Color.FromArgb(193, 56, 40);
+        public static Color WindowBackgroundColor = Color.White;
         public static Color WindowBackgroundColorImage = Color.FromArgb(255, 255, 255);
 
         /// <summary>

@@ -176,11 +176,11 @@ namespace antivirus
             }
             catch (IOException ex)
             {
-                Program.protoHelper.WriteToServiceLog(common.LogLevel.llError, "IOException in UploadProgressBar " + ex);
+                Program.protoHelper.WriteToServiceLog(common.LogLevel.Alert, "IOException in UploadProgressBar " + ex);
             }
             catch( System.Exception ex)
             {
-                Program.protoHelper.WriteToServiceLog(common.LogLevel.llError, "Exception in UploadProgressBar " + ex);
+                Program.protoHelper.WriteToServiceLog(common.LogLevel.Alert, "Exception in UploadProgressBar " + ex);
             }
             // Reached after success, cancel and logged exceptions alike, so the dialog is closed
             // in every case.
