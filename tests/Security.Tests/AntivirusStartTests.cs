@@ -358,5 +358,38 @@ namespace Security.Tests
 			Assert.Equal(DisplayNavi.NaviPage.Update, page);
 			Assert.True(Program.lastUpdate > before);
 		}
+	
+		[Fact]
+		public void GuardSwitchAsksForAdminPassword()
+		{
+			RenmeVia.ProtoHelper helper = new RenmeVia.ProtoHelper(new RenmeVia.PipeCommands(16385u), () => "", () => false, () => { });
+			Assert.True(helper.SetSettings(new RenmeVia.settings.ExtrasSettings(helper).SetAdminPasswd("secret")));
+			bool asked = false, onAccess = true, restored = false;
+			int step = 0;
+			Start(form =>
+			{
+				if (form is AuthorizationForm)
+				{
+					asked = true;
+					form.Controls.Find("txtPassword", true)[0].Text = "secret";
+					form.DialogResult = DialogResult.OK;
+				}
+				else if (!Answer(form, DialogResult.Cancel) && form is MainForm main && step++ == 0)
+				{
+					// After this tick: the password dialog runs a loop of its own.
+					main.BeginInvoke(new MethodInvoker(() => Click(main.mainstatus.Controls["cbOnAccess"])));
+				}
+				else if (form is MainForm && asked && Application.OpenForms.OfType<AuthorizationForm>().All(f => !f.Visible))
+				{
+					Program.scanSettings.ReadOnAccess(out onAccess, out bool pua);
+					restored = Program.protoHelper.SetSettings(Program.scanSettings.SetOnAccess(true)) && Program.protoHelper.SetSettings(Program.SetPassword(""));
+					form.Close();
+				}
+			});
+			Assert.True(asked);
+			Assert.False(onAccess);
+			Assert.True(restored);
+			Assert.False(helper.IsAdminPasswordSet());
+		}
 	}
 }
