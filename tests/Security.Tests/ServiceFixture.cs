@@ -25,6 +25,18 @@ namespace Security.Tests
 			Environment.SetEnvironmentVariable("GUARDX_PIPE", Pipe);
 			// Mono keeps HKEY_LOCAL_MACHINE there (read at the first use, so before any).
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Data, "registry"));
+			// The antivirus GUI's Program holds a window mutex from its type initializer on, owned by
+			// the thread that ran it: a thread that ends at once, so the GUI's starts in the tests find
+			// the mutex abandoned, as a new process finds it free. Mono's WinForms posts the quit
+			// message of Application.Exit (the end of the GUI's Main) to the thread that first used
+			// WinForms when no main window is left: that thread too, so no later test's loop gets it.
+			Thread init = new Thread(() =>
+			{
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(antivirus.Program).TypeHandle);
+				new System.Windows.Forms.Control().Dispose();
+			});
+			init.Start();
+			init.Join();
 			Start();
 		}
 
