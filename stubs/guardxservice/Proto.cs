@@ -187,8 +187,8 @@ namespace guardxservice
 					Log("guardx", "[GUI " + client.WriteToServiceLog.LogLevel + "] " + client.WriteToServiceLog.Message);
 					break;
 				case ClientAction.ActionOneofCase.GetLogFile:
-					GetLogFile log = client.GetLogFile;
-					string name = log.Type == GetLogFile.Types.LogFileType.UpdateLog ? "update" : log.Type == GetLogFile.Types.LogFileType.CleanSystemLog ? "cleansystem" : log.ScanLogName;
+					command.GetLogFile log = client.GetLogFile;
+					string name = log.Type == command.GetLogFile.Types.LogFileType.UpdateLog ? "update" : log.Type == command.GetLogFile.Types.LogFileType.CleanSystemLog ? "cleansystem" : log.ScanLogName;
 					if (string.IsNullOrEmpty(name) || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || !File.Exists(LogPath(name)))
 					{
 						throw Failure("no log " + name);

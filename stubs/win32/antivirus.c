@@ -43,12 +43,9 @@ BOOL IsWindowVisible(HANDLE hwnd) { return 0; }
 HANDLE GetShellWindow(void) { return 0; }
 unsigned int GetWindowThreadProcessId(HANDLE hwnd, unsigned int *pid) { if (pid) *pid = 0; return 0; }
 BOOL IsIconic(HANDLE hwnd) { return 0; }
-int ShowWindow(HANDLE hwnd, int cmd) { return 0; }
-int SetForegroundWindow(HANDLE hwnd) { return 0; }
 HANDLE GetForegroundWindow(void) { return 0; }
 BOOL PostMessage(HANDLE hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }
 BOOL PostMessageA(HANDLE hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }
-int SendMessage(HANDLE hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }
 int SendMessageA(HANDLE hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }
 
 /* Message box hooks: the GUI's message boxes are Mono's own windows, so no hook is set. */
