@@ -810,6 +810,63 @@ namespace renmevia
 
 
         /// <summary>
+        /// The service's infection list (GET_VIRUSLIST): per entry ID, PATH, VIRUS, TIME (file
+        /// time), STATE (CMEntryStatus), HINT (CMRemoverHint), QUARANTINE and SENT; null on error.
+        /// </summary>
+
+        public string[][] getViruslist()
+        {
+            int retVal = 0;
+            string szResult = "";
+
+            WriteCommand("GET_VIRUSLIST");
+            WriteEndStream();
+            ReadReturnValue(ref retVal, ref szResult);
+            ReadTextData();
+            if (retVal != 100)
+            {
+                return null;
+            }
+            string[] keys = { "ID", "PATH", "VIRUS", "TIME", "STATE", "HINT", "QUARANTINE", "SENT" };
+            string[][] entries = new string[Convert.ToInt32(this.GetHashValue("COUNT"))][];
+            for (int i = 0; i < entries.Length; i++)
+            {
+                entries[i] = Array.ConvertAll(keys, key => this.GetHashValue(key + i));
+            }
+            return entries;
+        }
+
+        /// <summary>
+        /// Does an action (a CMVirusListAction number) on the given entries (VIRUSLIST_ACTION).
+        /// </summary>
+
+        public bool viruslistAction(string[] BadIds, int action)
+        {
+            int retVal = 0;
+            string szResult = "";
+
+            WriteCommand("VIRUSLIST_ACTION");
+            foreach (string t in BadIds)
+            {
+                WriteSetting("ID", t);
+            }
+            WriteSetting("ACTION", action.ToString());
+            WriteEndStream();
+            ReadReturnValue(ref retVal, ref szResult);
+            ReadTextData();
+            return retVal == 100;
+        }
+
+        /// <summary>
+        /// Drops the entries whose file is gone from the infection list (CLEAN_VIRUSLIST).
+        /// </summary>
+
+        public bool cleanViruslist()
+        {
+            return WriteSimpleCommand("CLEAN_VIRUSLIST");
+        }
+
+        /// <summary>
         /// Lizenzen setzen
         /// </summary>
         /// <para>lines: Alle Lizenzzeilen die in einem Array übergeben werden</para>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using renmevia;
@@ -7,7 +8,7 @@ namespace evlevel
 {
 	/// <summary>
 	/// The quarantine page of the main window (CDisplayNavi shows it, the Edit menu calls its
-	/// handlers). Only the page so far: its list and actions are not written yet.
+	/// handlers). It lists the service's infections and acts on the selected entries.
 	/// </summary>
 	public class CMainViruslist : UserControl
 	{
@@ -23,42 +24,144 @@ namespace evlevel
 			Size = new Size(711, 350);
 			BackColor = CProgram.windowBackgroundColor;
 			BackgroundImage = (Image)CProgram.VUImages["background_main"];
+			lQuarantaene = new Label { AutoSize = true, BackColor = Color.Transparent, Location = new Point(20, 5), Text = CLanguage.Get(vuText.MainViruslistQuarantaene) };
+			lvViruslist = new CMyListView { BackColor = Color.White, FullRowSelect = true, Location = new Point(20, 30), Size = new Size(671, 271), View = View.Details };
+			lvViruslist.Columns.Add("ID", 40, HorizontalAlignment.Left);
+			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistDateiname), 250, HorizontalAlignment.Left);
+			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistVirusbeschreibung), 140, HorizontalAlignment.Left);
+			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistStatus), 110, HorizontalAlignment.Left);
+			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistEmpfehlung), 110, HorizontalAlignment.Left);
+			Controls.Add(lQuarantaene);
+			Controls.Add(lvViruslist);
+			AddButton(CLanguage.Get(vuText.MainViruslistLoeschen), 20, bDeleteVirus_Click);
+			AddButton(CLanguage.Get(vuText.MainViruslistSichernLoeschen), 140, bDeleteAndSave_Click);
+			AddButton(CLanguage.Get(vuText.MainViruslistZurueckVerschieben), 300, bCopyBack_Click);
+			AddButton(CLanguage.Get(vuText.MainViruslistClearList), 460, bCleanBadlist_Click);
 		}
 
+		private Label lQuarantaene;
+
+		private CMyListView lvViruslist;
+
+		private void AddButton(string text, int x, EventHandler click)
+		{
+			CMyTextButton button = new CMyTextButton { BackColor = Color.FromArgb(240, 240, 240), Location = new Point(x, 307), MyText = text, MyVisible = true, Size = new Size(150, 26) };
+			button.Click += click;
+			Controls.Add(button);
+		}
+
+		/// <summary>
+		/// Names of CMEntryStatus (by number) and CMRemoverHint (by number) for the list.
+		/// </summary>
+		private static readonly string[] states = { "EXIST", "NOT_EXIST", "REMOVED", "REMOVED_NOBACKUP", "EMAIL", "EMAIL_NOBACKUP", "SHAREPOINT", "SHAREPOINT_REMOVED" };
+
+		private static readonly string[] hints = { "UNDEFINED", "DELETE", "BACKUP_AND_DELETE", "CLEAN_SYSTEM", "TMP_IGNORE", "CANT_REMOVE", "POSSIBLE_NOVIRUS", "CALLRMV", "CALLRMVEX" };
+
+		private static string nameOf(string[] names, string number)
+		{
+			int i;
+			return int.TryParse(number, out i) && i >= 0 && i < names.Length ? names[i] : number;
+		}
+
+		/// <summary>
+		/// Fills the list from the service's infection list (the selection stays on the same ids).
+		/// </summary>
 		public void getViruslist()
 		{
+			string[][] entries = CProgram.pipeClient.getViruslist();
+			if (entries == null)
+			{
+				return;
+			}
+			List<string> selected = selectedIds();
+			lvViruslist.BeginUpdate();
+			lvViruslist.Items.Clear();
+			foreach (string[] entry in entries)
+			{
+				ListViewItem item = new ListViewItem(new[] { entry[0], entry[1], entry[2], nameOf(states, entry[4]), nameOf(hints, entry[5]) });
+				item.Tag = entry;
+				item.Selected = selected.Contains(entry[0]);
+				lvViruslist.Items.Add(item);
+			}
+			lvViruslist.EndUpdate();
+		}
+
+		private List<string> selectedIds()
+		{
+			List<string> ids = new List<string>();
+			foreach (ListViewItem item in lvViruslist.SelectedItems)
+			{
+				ids.Add(item.Text);
+			}
+			return ids;
+		}
+
+		/// <summary>
+		/// Does the action (a CMVirusListAction number) on the selected entries and reloads the list.
+		/// </summary>
+		private void doAction(int action)
+		{
+			List<string> ids = selectedIds();
+			if (ids.Count == 0)
+			{
+				return;
+			}
+			if (!CProgram.pipeClient.viruslistAction(ids.ToArray(), action))
+			{
+				MessageBox.Show(CLanguage.Get(vuText.ErrorInfo), CLanguage.Get(vuText.Error), MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			getViruslist();
 		}
 
 		public void bCleanBadlist_Click(object sender, EventArgs e)
 		{
+			CProgram.pipeClient.cleanViruslist();
+			getViruslist();
 		}
 
 		public void bClean_Click(object sender, EventArgs e)
 		{
+			doAction(3);
 		}
 
 		public void bCopyBack_Click(object sender, EventArgs e)
 		{
+			doAction(100);
 		}
 
 		public void bFileFree_Click(object sender, EventArgs e)
 		{
+			doAction(4);
 		}
 
 		public void bDeleteAndSave_Click(object sender, EventArgs e)
 		{
+			doAction(2);
 		}
 
 		public void bDeleteVirus_Click(object sender, EventArgs e)
 		{
+			doAction(1);
 		}
 
 		public void bRemover_Click(object sender, EventArgs e)
 		{
+			doAction(7);
 		}
 
 		public void bAdviceSystem_Click(object sender, EventArgs e)
 		{
+			// Each selected entry gets the action its recommendation (CMRemoverHint) names; the hints
+			// 1 to 4 have the numbers of those actions.
+			foreach (ListViewItem item in lvViruslist.SelectedItems)
+			{
+				int hint = Convert.ToInt32(((string[])item.Tag)[5]);
+				if (hint >= 1 && hint <= 4)
+				{
+					CProgram.pipeClient.viruslistAction(new[] { item.Text }, hint);
+				}
+			}
+			getViruslist();
 		}
 	}
 }

@@ -1,0 +1,84 @@
+extern alias evlevelgui;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using evlevelgui::evlevel;
+using evlevelgui::renmevia;
+using Xunit;
+
+namespace Security.Tests
+{
+	[Collection("service")]
+	public class EvlevelQuarantineTests : IDisposable
+	{
+		private readonly ServiceFixture _service;
+
+		public EvlevelQuarantineTests(ServiceFixture service)
+		{
+			_service = service;
+		}
+
+		public void Dispose()
+		{
+			if (CMainForm.mainform != null && !CMainForm.mainform.IsDisposed)
+			{
+				Gui.Stop();
+			}
+		}
+
+		/// <summary>
+		/// Scans a temp folder holding an EICAR file (made here from two halves), then starts the GUI
+		/// with -VIRUSFOUND and gives the list row of that file.
+		/// </summary>
+		private ListViewItem Infected(out string file, out CMainForm main)
+		{
+			string path = file = Path.Combine(Path.GetTempPath(), "evq-" + Guid.NewGuid().ToString("N").Substring(0, 8), "eicar.com");
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			File.WriteAllText(file, "X5O!P%@AP[4\\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*");
+			CPipeMethods pipe = new CPipeMethods();
+			Assert.True(pipe.Open(".", 16385u, 0));
+			Assert.True(pipe.startScan("EVQ" + Path.GetFileName(Path.GetDirectoryName(file)), new[] { Path.GetDirectoryName(file) }));
+			Gui.Wait(() => pipe.getViruslist().Any(entry => entry[1] == path));
+			Gui.Start("-VIRUSFOUND");
+			CMainForm form = main = Gui.Main;
+			CMyListView list = Gui.F<CMyListView>(main.mainviruslist, "lvViruslist");
+			return Gui.Wait(() => Gui.Ui(form, () => form.mainviruslist.Visible ? list.Items.Cast<ListViewItem>().FirstOrDefault(item => item.SubItems[1].Text == path) : null));
+		}
+
+		private static string Act(CMainForm main, ListViewItem item, Action<object, EventArgs> handler) => Gui.Ui(main, () =>
+		{
+			item.Selected = true;
+			handler(null, EventArgs.Empty);
+			return Gui.F<CMyListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().First(i => i.Text == item.Text).SubItems[3].Text;
+		});
+
+		[Fact]
+		public void VirusFoundListsInfection()
+		{
+			ListViewItem item = Infected(out string file, out CMainForm main);
+			Assert.Equal(new[] { "EICAR-Test-File", "EXIST", "BACKUP_AND_DELETE" }, Gui.Ui(main, () => new[] { item.SubItems[2].Text, item.SubItems[3].Text, item.SubItems[4].Text }));
+		}
+
+		[Fact]
+		public void DeleteRemovesFileAndCleanListDropsIt()
+		{
+			ListViewItem item = Infected(out string file, out CMainForm main);
+			Assert.Equal("REMOVED_NOBACKUP", Act(main, item, main.mainviruslist.bDeleteVirus_Click));
+			Assert.False(File.Exists(file));
+			Gui.Ui(main, () => main.mainviruslist.bCleanBadlist_Click(null, EventArgs.Empty));
+			Assert.DoesNotContain(Gui.Ui(main, () => Gui.F<CMyListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray()), file.Equals);
+		}
+
+		[Fact]
+		public void BackupAndDeleteThenRestore()
+		{
+			ListViewItem item = Infected(out string file, out CMainForm main);
+			Assert.Equal("REMOVED", Act(main, item, main.mainviruslist.bDeleteAndSave_Click));
+			Assert.False(File.Exists(file));
+			Assert.Single(Directory.GetFiles(Path.Combine(_service.Data, "quarantine"), item.Text + "_eicar.com"));
+			Assert.Equal("EXIST", Act(main, item, main.mainviruslist.bCopyBack_Click));
+			Assert.True(File.Exists(file));
+		}
+	}
+}
