@@ -42,7 +42,7 @@ namespace Security.Tests
 			Gui.Wait(() => pipe.getViruslist().Any(entry => entry[1] == path));
 			Gui.Start("-VIRUSFOUND");
 			CMainForm form = main = Gui.Main;
-			CMyListView list = Gui.F<CMyListView>(main.mainviruslist, "lvViruslist");
+			ListView list = Gui.F<ListView>(main.mainviruslist, "lvViruslist");
 			return Gui.Wait(() => Gui.Ui(form, () => form.mainviruslist.Visible ? list.Items.Cast<ListViewItem>().FirstOrDefault(item => item.SubItems[1].Text == path) : null));
 		}
 
@@ -50,7 +50,7 @@ namespace Security.Tests
 		{
 			item.Selected = true;
 			handler(null, EventArgs.Empty);
-			return Gui.F<CMyListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().First(i => i.Text == item.Text).SubItems[3].Text;
+			return Gui.F<ListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().First(i => i.Text == item.Text).SubItems[3].Text;
 		});
 
 		[Fact]
@@ -67,7 +67,7 @@ namespace Security.Tests
 			Assert.Equal("REMOVED_NOBACKUP", Act(main, item, main.mainviruslist.bDeleteVirus_Click));
 			Assert.False(File.Exists(file));
 			Gui.Ui(main, () => main.mainviruslist.bCleanBadlist_Click(null, EventArgs.Empty));
-			Assert.DoesNotContain(Gui.Ui(main, () => Gui.F<CMyListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray()), file.Equals);
+			Assert.DoesNotContain(Gui.Ui(main, () => Gui.F<ListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray()), file.Equals);
 		}
 
 		[Fact]

@@ -25,7 +25,7 @@ namespace evlevel
 			BackColor = CProgram.windowBackgroundColor;
 			BackgroundImage = (Image)CProgram.VUImages["background_main"];
 			lQuarantaene = new Label { AutoSize = true, BackColor = Color.Transparent, Location = new Point(20, 5), Text = CLanguage.Get(vuText.MainViruslistQuarantaene) };
-			lvViruslist = new CMyListView { BackColor = Color.White, FullRowSelect = true, Location = new Point(20, 30), Size = new Size(671, 271), View = View.Details };
+			lvViruslist = new ListView { BackColor = Color.White, FullRowSelect = true, Location = new Point(20, 30), Size = new Size(671, 271), View = View.Details };
 			lvViruslist.Columns.Add("ID", 40, HorizontalAlignment.Left);
 			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistDateiname), 250, HorizontalAlignment.Left);
 			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistVirusbeschreibung), 140, HorizontalAlignment.Left);
@@ -41,7 +41,7 @@ namespace evlevel
 
 		private Label lQuarantaene;
 
-		private CMyListView lvViruslist;
+		private ListView lvViruslist;
 
 		private void AddButton(string text, int x, EventHandler click)
 		{
