@@ -1,6 +1,7 @@
 extern alias evlevelgui;
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using evlevelgui::evlevel;
@@ -79,6 +80,26 @@ namespace Security.Tests
 			Assert.Single(Directory.GetFiles(Path.Combine(_service.Data, "quarantine"), item.Text + "_eicar.com"));
 			Assert.Equal("EXIST", Act(main, item, main.mainviruslist.bCopyBack_Click));
 			Assert.True(File.Exists(file));
+		}
+
+		[Fact]
+		public void VirusInfoShowsEntryAndSavesZip()
+		{
+			ListViewItem item = Infected(out string file, out CMainForm main);
+			Gui.Post(main, () => { item.Selected = true; Gui.Call(main.mainviruslist, "lvViruslist_DoubleClick", null, EventArgs.Empty); });
+			CVirusInfo info = Gui.Window<CVirusInfo>();
+			string zip = file + ".zip";
+			Gui.Ui(info, () =>
+			{
+				Assert.Contains(Path.GetDirectoryName(file), Gui.F<RichTextBox>(info, "rtbVirusInfo").Text);
+				Gui.F<SaveFileDialog>(info, "saveBadFile").FileName = zip;
+				Gui.Call(info, "saveBadFile_FileOk", null, new System.ComponentModel.CancelEventArgs());
+				info.Close();
+			});
+			using (ZipArchive archive = ZipFile.OpenRead(zip))
+			{
+				Assert.Equal(item.Text + "_eicar.com", archive.Entries.Single().Name);
+			}
 		}
 	}
 }

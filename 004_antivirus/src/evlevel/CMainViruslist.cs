@@ -31,6 +31,7 @@ namespace evlevel
 			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistVirusbeschreibung), 140, HorizontalAlignment.Left);
 			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistStatus), 110, HorizontalAlignment.Left);
 			lvViruslist.Columns.Add(CLanguage.Get(vuText.MainViruslistEmpfehlung), 110, HorizontalAlignment.Left);
+			lvViruslist.DoubleClick += lvViruslist_DoubleClick;
 			Controls.Add(lQuarantaene);
 			Controls.Add(lvViruslist);
 			AddButton(CLanguage.Get(vuText.MainViruslistLoeschen), 20, bDeleteVirus_Click);
@@ -84,6 +85,24 @@ namespace evlevel
 				lvViruslist.Items.Add(item);
 			}
 			lvViruslist.EndUpdate();
+		}
+
+		/// <summary>
+		/// Opens the virus information of the selected entry.
+		/// </summary>
+		private void lvViruslist_DoubleClick(object sender, EventArgs e)
+		{
+			if (lvViruslist.SelectedItems.Count == 0)
+			{
+				return;
+			}
+			string[] entry = (string[])lvViruslist.SelectedItems[0].Tag;
+			string info = CLanguage.Get(vuText.MainViruslistInfoDateiname) + " " + System.IO.Path.GetFileName(entry[1]) + Environment.NewLine
+				+ CLanguage.Get(vuText.MainViruslistInfoUrsprungspfad) + " " + System.IO.Path.GetDirectoryName(entry[1]) + Environment.NewLine
+				+ CLanguage.Get(vuText.MainViruslistInfoVirusname) + " " + entry[2] + Environment.NewLine
+				+ CLanguage.Get(vuText.MainViruslistInfoDatumZeit) + " " + CStaticFunctions.convertFiletimeToString(entry[3], true) + Environment.NewLine
+				+ CLanguage.Get(vuText.MainViruslistInfoEmpfehlung) + " " + nameOf(hints, entry[5]);
+			new CVirusInfo(info, entry[0], entry[4]).ShowDialog();
 		}
 
 		private List<string> selectedIds()
