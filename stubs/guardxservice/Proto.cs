@@ -152,6 +152,9 @@ namespace guardxservice
 				case CoreActions.ActionOneofCase.Scan:
 					ProtoScanProfiles(core.Scan);
 					break;
+				case CoreActions.ActionOneofCase.ScanProgress:
+					ProtoScanProgress(core.ScanProgress);
+					break;
 				default:
 					throw Failure("not served: " + core.ActionCase);
 			}

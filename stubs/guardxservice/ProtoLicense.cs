@@ -110,20 +110,5 @@ namespace guardxservice
 			Log("guardx", "language changed");
 			Raise(EVENT_LANGUAGE);
 		}
-
-		/// <summary>
-		/// The scan profiles (the log viewer lists their logs): the stand-in keeps none; the last
-		/// system scan is the state's.
-		/// </summary>
-		private void ProtoScanProfiles(ScanProfileAction scan)
-		{
-			if (scan.Action != common.ActionType.Read)
-			{
-				throw Failure("not served: scan profiles " + scan.Action);
-			}
-			scan.ScanProfiles.Clear();
-			scan.LastSystemScan = Stamp(StateTime("scan/last"));
-			scan.NextSystemScan = Stamp(null);
-		}
 	}
 }

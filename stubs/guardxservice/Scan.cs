@@ -24,6 +24,8 @@ namespace guardxservice
 
 		public volatile bool Stop;
 
+		public volatile bool Paused;
+
 		public string CurrentPath = "";
 
 		public int Files, Directories, Infections;
@@ -130,6 +132,10 @@ namespace guardxservice
 			{
 				foreach (string file in Walk(path, job, counting: false))
 				{
+					while (job.Paused && !job.Stop)
+					{
+						Thread.Sleep(100);
+					}
 					job.CurrentPath = file;
 					job.Files++;
 					string virus = Length(file) > 0 ? DetectVirus(file) : null;

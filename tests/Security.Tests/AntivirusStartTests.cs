@@ -34,7 +34,7 @@ namespace Security.Tests
 		/// Runs Program.Main(args) on a thread of its own (Main names its thread) and returns its
 		/// exit code; every 300 ms act gets each visible window. After 30 s every window is closed.
 		/// </summary>
-		private static int Start(Action<Form> act, params string[] args)
+		internal static int Start(Action<Form> act, params string[] args)
 		{
 			int code = 0;
 			Exception error = null;
@@ -82,7 +82,7 @@ namespace Security.Tests
 		/// <summary>
 		/// The licence-missing dialog (there is never a licence) answered with result.
 		/// </summary>
-		private static bool Answer(Form form, DialogResult result)
+		internal static bool Answer(Form form, DialogResult result)
 		{
 			if (form is LicenseMissingDialog)
 			{
@@ -92,7 +92,7 @@ namespace Security.Tests
 			return false;
 		}
 
-		private static void Click(Control control)
+		internal static void Click(Control control)
 		{
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 		}

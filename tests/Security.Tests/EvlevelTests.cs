@@ -337,7 +337,7 @@ namespace Security.Tests
 		/// A folder with two clean files and, in a subfolder, one holding the EICAR test string
 		/// (made here from two halves).
 		/// </summary>
-		private static string ScanFolder()
+		internal static string ScanFolder()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "evscan-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 			Directory.CreateDirectory(Path.Combine(folder, "sub"));
