@@ -110,5 +110,39 @@ namespace Security.Tests
 			Assert.False(started);
 			Assert.Equal(new[] { 1, 2, 1 }, boxes);
 		}
+		[Fact]
+		public void PauseResumeStopAndDelete()
+		{
+			string folder = EvlevelTests.ScanFolder(), name = "T" + Guid.NewGuid().ToString("N").Substring(0, 6);
+			for (int i = 0; i < 5000; i++)
+			{
+				System.IO.File.WriteAllText(System.IO.Path.Combine(folder, i + ".txt"), "clean");
+			}
+			List<State> states = new List<State>();
+			bool deleted = false;
+			Start(form =>
+			{
+				if (!Answer(form, DialogResult.Cancel) && form is MainForm main)
+				{
+					RenmeVia.scans.ProtoScanProfiles scans = new RenmeVia.scans.ProtoScanProfiles(Program.protoHelper);
+					core.ScanProfile added = new core.ScanProfile { ProfileName = name, Paths = { folder } };
+					scans.AddScanProfile(added);
+					main.mainscan.LoadScanProfiles();
+					ScanProfile profile = main.mainscan.GetScanprofileFromId(name);
+					main.mainscan.StartScan(profile);
+					main.mainscan.PauseScan(name);
+					states.Add(scans.QueryScanProgress(name).state);
+					main.mainscan.ResumeScan(name);
+					states.Add(scans.QueryScanProgress(name).state);
+					main.mainscan.StopScan(name);
+					states.Add(scans.QueryScanProgress(name).state);
+					main.mainscan.GetType().GetMethod("DeleteProfile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.mainscan, new object[] { profile });
+					deleted = main.mainscan.GetScanprofileFromId(name) == null;
+					main.Close();
+				}
+			}, "-SHOWVIRUSSCAN");
+			Assert.Equal(new[] { State.Paused, State.Running, State.Aborted }, states.ToArray());
+			Assert.True(deleted);
+		}
 	}
 }
