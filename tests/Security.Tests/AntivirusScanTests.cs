@@ -144,5 +144,37 @@ namespace Security.Tests
 			Assert.Equal(new[] { State.Paused, State.Running, State.Aborted }, states.ToArray());
 			Assert.True(deleted);
 		}
+		[Fact]
+		public void EditAddsPath()
+		{
+			string first = EvlevelTests.ScanFolder(), second = EvlevelTests.ScanFolder(), name = "T" + Guid.NewGuid().ToString("N").Substring(0, 6);
+			List<string> paths = null;
+			int step = 0;
+			Start(form =>
+			{
+				if (form is AddScan edit)
+				{
+					((CheckedFileTreeView)edit.Controls["tvPaths"]).SetCheckedPaths(new[] { second });
+					Click(edit.Controls["bOk"]);
+				}
+				else if (!Answer(form, DialogResult.Cancel) && form is MainForm main)
+				{
+					ScanProfile profile = main.mainscan.GetScanprofileFromId(name);
+					if (step++ == 0)
+					{
+						new RenmeVia.scans.ProtoScanProfiles(Program.protoHelper).AddScanProfile(new core.ScanProfile { ProfileName = name, Paths = { first } });
+						main.mainscan.LoadScanProfiles();
+						profile = main.mainscan.GetScanprofileFromId(name);
+						main.BeginInvoke(new MethodInvoker(() => main.mainscan.GetType().GetMethod("OpenEditDialog", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.mainscan, new object[] { profile })));
+					}
+					else if (profile.Paths.Count > 1)
+					{
+						paths = profile.Paths;
+						main.Close();
+					}
+				}
+			}, "-SHOWVIRUSSCAN");
+			Assert.Equal(new[] { first, second }.OrderBy(path => path), paths.OrderBy(path => path));
+		}
 	}
 }
