@@ -23,12 +23,13 @@ start_service() {
 	sleep 1
 }
 
-# The licence-server stand-in, on the port of the licence service URLs in the program's .exe.config.
+# The licence-server stand-in, on the port of the licence service URLs in the program's .exe.config
+# (antivirus: ActivationHandlerServiceUrl, LicenseHandlerServiceUrl; evlevel: ActivationUrl).
 start_licenceserver() {
 	if [ -f "$GUARDX_DATA/licenceserver.pid" ] && kill -0 "$(cat "$GUARDX_DATA/licenceserver.pid")" 2>/dev/null; then
 		return
 	fi
-	port=$(sed -n 's#.*ServiceUrl" value="http://127.0.0.1:\([0-9]*\)/.*#\1#p' "$1" | head -1)
+	port=$(sed -n 's#.*Url" value="http://127.0.0.1:\([0-9]*\)/.*#\1#p' "$1" | head -1)
 	mono "$root/stubs/licenceserver/bin/Debug/net48/licenceserver.exe" --port "${port:-8085}" >>"$GUARDX_DATA/licenceserver.out" 2>&1 &
 	echo $! >"$GUARDX_DATA/licenceserver.pid"
 }
@@ -68,6 +69,7 @@ case "$program" in
 		;;
 	evlevel)
 		start_service
+		start_licenceserver "$evlevel.config"
 		run "$evlevel" "$@"
 		;;
 	*)

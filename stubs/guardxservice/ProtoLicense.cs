@@ -78,20 +78,30 @@ namespace guardxservice
 		{
 			try
 			{
-				using (ZipArchive zip = new ZipArchive(File.Create(support.Filename), ZipArchiveMode.Create))
-				{
-					Entry(zip, "guardx.conf", Encoding.UTF8.GetBytes(string.Join(Environment.NewLine, Config.Lines)));
-					foreach (string log in Directory.GetFiles(LogFolder, "*.log"))
-					{
-						Entry(zip, "log/" + Path.GetFileName(log), File.ReadAllBytes(log));
-					}
-				}
+				File.WriteAllBytes(support.Filename, SupportZip());
 			}
 			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
 			{
 				throw Failure("support file not written: " + ex.Message);
 			}
 			Log("guardx", "support file written to " + support.Filename);
+		}
+
+		/// <summary>
+		/// A zip of the configuration and the logs (the support file of both GUIs).
+		/// </summary>
+		private byte[] SupportZip()
+		{
+			MemoryStream data = new MemoryStream();
+			using (ZipArchive zip = new ZipArchive(data, ZipArchiveMode.Create))
+			{
+				Entry(zip, "guardx.conf", Encoding.UTF8.GetBytes(string.Join(Environment.NewLine, Config.Lines)));
+				foreach (string log in Directory.GetFiles(LogFolder, "*.log"))
+				{
+					Entry(zip, "log/" + Path.GetFileName(log), File.ReadAllBytes(log));
+				}
+			}
+			return data.ToArray();
 		}
 
 		private static void Entry(ZipArchive zip, string name, byte[] content)

@@ -13,7 +13,7 @@ namespace evlevel
 	{
 		public ActivationHandlerService()
 		{
-			Url = ConfigurationManager.AppSettings["ActivationUrl"] ?? "http://127.0.0.1:8087/activation";
+			Url = ConfigurationManager.AppSettings["ActivationUrl"] ?? "http://127.0.0.1:8085/activation";
 		}
 
 		/// <summary>
