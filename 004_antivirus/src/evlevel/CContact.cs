@@ -4,8 +4,8 @@ using renmevia;
 namespace evlevel
 {
 	/// <summary>
-	/// The contact dialog of the main menu: only its window so far; its contents
-	/// are not written yet.
+	/// The contact dialog of the main menu: the product of the specification, its virus hotline
+	/// (the analysis lab) and this Windows version, as a support request needs them.
 	/// </summary>
 	public class CContact : Form
 	{
@@ -19,6 +19,9 @@ namespace evlevel
 			MaximizeBox = false;
 			MinimizeBox = false;
 			BackColor = CProgram.windowBackgroundColorImage;
+			CDialog.Fill(this, CProgram.specifications.ReadValueUTF8("product/productname"),
+				CLanguage.Get(vuText.ContactVirushotline) + " " + CProgram.analyselab,
+				CLanguage.Get(vuText.ContactWindowsVersion) + " " + System.Environment.OSVersion.VersionString);
 		}
 	}
 }

@@ -4,8 +4,8 @@ using renmevia;
 namespace evlevel
 {
 	/// <summary>
-	/// The product information dialog of the main menu: only its window so far; its contents
-	/// are not written yet.
+	/// The product information dialog of the main menu: the product of the specification and the
+	/// service's version.
 	/// </summary>
 	public class CInfo : Form
 	{
@@ -19,6 +19,8 @@ namespace evlevel
 			MaximizeBox = false;
 			MinimizeBox = false;
 			BackColor = CProgram.windowBackgroundColorImage;
+			CDialog.Fill(this, CProgram.specifications.ReadValueUTF8("product/productname") + " (" + CProgram.specifications.ReadValueUTF8("product/producttype") + ")",
+				CLanguage.Get(vuText.InfoVersion) + " " + CProgram.pipeClient.ver_service);
 		}
 	}
 }

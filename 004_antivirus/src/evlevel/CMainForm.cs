@@ -905,6 +905,8 @@ namespace evlevel
         {
             CChooseLanguage cl = new CChooseLanguage();
             cl.ShowDialog();
+            if (cl.DialogResult == DialogResult.OK)
+                setText();
         }
 
         private void versionsinformationenToolStripMenuItem_Click(object sender, EventArgs e)

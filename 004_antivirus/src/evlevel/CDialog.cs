@@ -1,0 +1,24 @@
+using System.Drawing;
+using System.Windows.Forms;
+using renmevia;
+
+namespace evlevel
+{
+	/// <summary>
+	/// The contents of the small information dialogs (version info, product info, contact, language):
+	/// their lines in a label and an OK button that closes them.
+	/// </summary>
+	public static class CDialog
+	{
+		public static void Fill(Form form, params string[] lines)
+		{
+			Label text = new Label { Name = "lText", Text = string.Join("\n", lines), Location = new Point(12, 12), AutoSize = true };
+			Button ok = new Button { Name = "bOK", Text = CLanguage.Get(vuText.OK), DialogResult = DialogResult.OK, Size = new Size(90, 28) };
+			form.Controls.Add(text);
+			form.Controls.Add(ok);
+			form.AcceptButton = ok;
+			form.ClientSize = new Size(420, 40 + lines.Length * 20 + 40);
+			ok.Location = new Point(form.ClientSize.Width - ok.Width - 12, form.ClientSize.Height - ok.Height - 12);
+		}
+	}
+}
