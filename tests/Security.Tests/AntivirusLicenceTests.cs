@@ -147,7 +147,12 @@ namespace Security.Tests
 					}));
 			}
 			// The first form never reached the server: its e-mail address would have been refused.
-			Assert.EndsWith("registrierung: error_code", _licence.Next());
+			// (Calls of other tests' clients may stand before it.)
+			string line;
+			while ((line = _licence.Next()) != null && !line.Contains("registrierung"))
+			{
+			}
+			Assert.EndsWith("registrierung: error_code", line);
 		}
 
 		[Fact]
