@@ -14,8 +14,17 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 export MONO_IOMAP=all
 # The tests' own HKLM (Mono keeps it under MONO_REGISTRY_PATH), e.g. the GUI's MainPath.
 export MONO_REGISTRY_PATH="$PWD/tests/Security.Tests/bin/registry"
-out=$(cd tests/Security.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Security.Tests.dll -noshadow 2>&1)
-code=$?
+log=$(mktemp)
+# A GUI thread left waiting can keep the runner alive after its summary: the summary ends the run.
+(cd tests/Security.Tests/bin/Debug/net48 && exec xvfb-run -a mono "$runner" Security.Tests.dll -noshadow >"$log" 2>&1) &
+for i in $(seq 1 900); do
+	grep -q "Total: [0-9]" "$log" && break
+	kill -0 $! 2>/dev/null || break
+	sleep 2
+done
+sleep 1
+pkill -f "xunit.console.exe Security.Tests.dll" 2>/dev/null
+out=$(cat "$log")
 echo "$out"
 summary=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
@@ -27,4 +36,4 @@ if [ -z "$summary" ]; then
 	exit 1
 fi
 echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
-exit $code
+[ "$((failed + errors))" = 0 ]
