@@ -4,12 +4,14 @@
  * callers need it: the string list and the Cfg* calls of cconfigfile.cs keep a configuration of
  * "path=value" lines (paths compare without case, a section is a path and all paths below it).
  * GuardxGuiCheckIfMyappRunning looks for another program's window, which can't be seen here: it
- * finds none.
+ * finds none. MyGetCrc32FromCSID is the CRC-32 of this machine's id (/etc/machine-id, else the
+ * host name), as the service stand-in's (stubs/guardxlib/NativeModule.cs).
  */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <unistd.h>
 
 typedef struct
 {
@@ -143,4 +145,23 @@ int CfgDeleteSection(const char *path, stringlist *list)
 void *GuardxGuiCheckIfMyappRunning(const char *title, const char *moduleFileName, void *excludeWindow)
 {
 	return NULL;
+}
+
+int MyGetCrc32FromCSID(void)
+{
+	char id[256] = "";
+	FILE *file = fopen("/etc/machine-id", "r");
+	if (file == NULL || fgets(id, sizeof id, file) == NULL)
+		gethostname(id, sizeof id - 1);
+	if (file != NULL)
+		fclose(file);
+	id[strcspn(id, "\r\n")] = 0;
+	unsigned int crc = 0xFFFFFFFFu;
+	for (const unsigned char *b = (const unsigned char *)id; *b; b++)
+	{
+		crc ^= *b;
+		for (int i = 0; i < 8; i++)
+			crc = (crc >> 1) ^ (0xEDB88320u & -(crc & 1));
+	}
+	return (int)~crc;
 }

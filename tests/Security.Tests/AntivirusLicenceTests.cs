@@ -32,7 +32,7 @@ namespace Security.Tests
 	/// logs, support file and language, against the service and licence-server stand-ins.
 	/// </summary>
 	[Collection("service")]
-	public class AntivirusLicenceTests : IClassFixture<AntivirusLicenceTests.LicenceServer>
+	public class AntivirusLicenceTests
 	{
 		private const string GuardxKey = @"SOFTWARE\Raltano\guardx";
 

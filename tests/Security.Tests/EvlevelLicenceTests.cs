@@ -15,9 +15,12 @@ namespace Security.Tests
 	{
 		private readonly ServiceFixture _service;
 
-		public EvlevelLicenceTests(ServiceFixture service)
+		private readonly AntivirusLicenceTests.LicenceServer _licence;
+
+		public EvlevelLicenceTests(ServiceFixture service, AntivirusLicenceTests.LicenceServer licence)
 		{
 			_service = service;
+			_licence = licence;
 		}
 
 		public void Dispose()
@@ -75,6 +78,35 @@ namespace Security.Tests
 				File.Delete(CLanguage.ChoiceFile);
 				CLanguage.LoadGuiLanguage(ref CProgram.Language);
 			}
+		}
+
+		[Fact]
+		public void ActivationIsRefusedByLicenceServer()
+		{
+			Gui.Start();
+			CMainForm main = Gui.Main;
+			Gui.Post(main, () => Gui.Call(main, "lizenzschlüsselToolStripMenuItem_Click", null, EventArgs.Empty));
+			CLicense licence = Gui.Window<CLicense>();
+			Gui.Post(licence, () => Gui.Call(licence, "bAddActivationKey_Click", null, EventArgs.Empty));
+			CActivation activation = Gui.Window<CActivation>();
+			Gui.Ui(activation, () =>
+			{
+				foreach (string box in new[] { "tbCode", "tbFirstName", "tbLastName", "tbStreet", "tbNumber", "tbZipCode", "tbCity", "tbPhone" })
+				{
+					Gui.F<TextBox>(activation, box).Text = "1";
+				}
+				Gui.F<TextBox>(activation, "tbMail").Text = "a@b.example";
+				Gui.F<ComboBox>(activation, "cbCountry").SelectedIndex = 1;
+			});
+			Gui.Post(activation, () => Gui.Call(activation, "bSubmit_Click", null, EventArgs.Empty));
+			Assert.Contains(CLanguage.Get(vuText.ActivateErrorAktivierungsCode), Gui.Answer(DialogResult.OK));
+			string line;
+			while ((line = _licence.Next()) != null && !line.Contains("registrierung"))
+			{
+			}
+			Assert.EndsWith("registrierung: error_code", line);
+			Gui.Ui(activation, () => activation.Close());
+			Gui.Ui(licence, () => licence.Close());
 		}
 
 		[Fact]

@@ -1,3 +1,4 @@
+extern alias evlevelgui;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -33,6 +34,8 @@ namespace Security.Tests
 			Thread init = new Thread(() =>
 			{
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(antivirus.Program).TypeHandle);
+				// The evlevel GUI's web service client reads its address before any client exists.
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(evlevelgui::evlevel.ActivationHandlerService).TypeHandle);
 				new System.Windows.Forms.Control().Dispose();
 			});
 			init.Start();
@@ -66,7 +69,7 @@ namespace Security.Tests
 	}
 
 	[CollectionDefinition("service")]
-	public class ServiceCollection : ICollectionFixture<ServiceFixture>
+	public class ServiceCollection : ICollectionFixture<ServiceFixture>, ICollectionFixture<AntivirusLicenceTests.LicenceServer>
 	{
 	}
 }

@@ -11,9 +11,15 @@ namespace evlevel
 	[WebServiceBinding(Name = "ActivationHandlerServiceSoapBinding", Namespace = "urn:ActivationHandler")]
 	public class ActivationHandlerService : SoapHttpClientProtocol
 	{
+		/// <summary>
+		/// Read once, before any web service client exists: under Mono the first one puts the web
+		/// configuration in place of the program's, whose settings are then no longer seen.
+		/// </summary>
+		private static readonly string ActivationUrl = ConfigurationManager.AppSettings["ActivationUrl"] ?? "http://127.0.0.1:8085/activation";
+
 		public ActivationHandlerService()
 		{
-			Url = ConfigurationManager.AppSettings["ActivationUrl"] ?? "http://127.0.0.1:8085/activation";
+			Url = ActivationUrl;
 		}
 
 		/// <summary>
