@@ -16,14 +16,16 @@ export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="$PWD/tests/Security.Tests/bin/registry"
 log=$(mktemp)
 # A GUI thread left waiting can keep the runner alive after its summary: the summary ends the run.
-(cd tests/Security.Tests/bin/Debug/net48 && exec xvfb-run -a mono "$runner" Security.Tests.dll -noshadow >"$log" 2>&1) &
+# Its own process group (setsid), so that only this run is ended.
+(cd tests/Security.Tests/bin/Debug/net48 && exec setsid xvfb-run -a mono "$runner" Security.Tests.dll -noshadow >"$log" 2>&1) &
+runner_pid=$!
 for i in $(seq 1 900); do
 	grep -q "Total: [0-9]" "$log" && break
-	kill -0 $! 2>/dev/null || break
+	kill -0 $runner_pid 2>/dev/null || break
 	sleep 2
 done
 sleep 1
-pkill -f "xunit.console.exe Security.Tests.dll" 2>/dev/null
+kill -- -$runner_pid 2>/dev/null
 out=$(cat "$log")
 echo "$out"
 summary=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
