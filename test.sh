@@ -14,6 +14,10 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 export MONO_IOMAP=all
 # The tests' own HKLM (Mono keeps it under MONO_REGISTRY_PATH), e.g. the GUI's MainPath.
 export MONO_REGISTRY_PATH="$PWD/tests/Security.Tests/bin/registry"
+# Ports of this run's own for the web service stand-ins the tests start (the settings of the
+# tests' configuration), so that runs side by side don't meet.
+port=$((20000 + $$ % 10000 * 2))
+sed -E -i "/Lab/! s#(Url\" value=\"http://127.0.0.1:)[0-9]+#\1$port#; /Lab/ s#(Url\" value=\"http://127.0.0.1:)[0-9]+#\1$((port + 1))#" tests/Security.Tests/bin/Debug/net48/Security.Tests.dll.config
 log=$(mktemp)
 # A GUI thread left waiting can keep the runner alive after its summary: the summary ends the run.
 # Its own process group (setsid), so that only this run is ended.

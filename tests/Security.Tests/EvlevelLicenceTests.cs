@@ -107,6 +107,26 @@ namespace Security.Tests
 			Assert.EndsWith("registrierung: error_code", line);
 			Gui.Ui(activation, () => activation.Close());
 			Gui.Ui(licence, () => licence.Close());
+			// Left to the finalizer, Mono's Form.Dispose fails there and ends the process.
+			Gui.Ui(main, () => { activation.Dispose(); licence.Dispose(); });
+		}
+
+		[Fact]
+		public void SupportFileIsSavedAndMissingManualAndTermsAreReported()
+		{
+			Gui.Start();
+			CMainForm main = Gui.Main;
+			string zip = Path.Combine(_service.Data, "support.zip");
+			Gui.Ui(main, () =>
+			{
+				Gui.F<SaveFileDialog>(main, "saveSupportFile").FileName = zip;
+				Gui.Call(main, "saveSupportFile_FileOk", null, new CancelEventArgs());
+			});
+			Assert.Contains("guardx.conf", System.IO.Compression.ZipFile.OpenRead(zip).Entries.Select(entry => entry.FullName));
+			Gui.Post(main, () => Gui.Call(main, "handbuchToolStripMenuItem_Click", null, EventArgs.Empty));
+			Assert.Contains(CLanguage.Get(vuText.MainFormKeinHandbuch), Gui.Answer(DialogResult.OK));
+			Gui.Post(main, () => Gui.Call(main, "abgToolStripMenuItemToolStripMenuItem_Click", null, EventArgs.Empty));
+			Assert.Contains(CLanguage.Get(vuText.ShowLogAgbKeineAgbs), Gui.Answer(DialogResult.OK));
 		}
 
 		[Fact]
