@@ -15,6 +15,7 @@ evlevel="$root/004_antivirus/bin/Debug/net48/evlevel.exe"
 
 start_service() {
 	mkdir -p "$GUARDX_DATA"
+	start_labserver
 	if [ -f "$GUARDX_DATA/service.pid" ] && kill -0 "$(cat "$GUARDX_DATA/service.pid")" 2>/dev/null; then
 		return
 	fi
@@ -32,6 +33,16 @@ start_licenceserver() {
 	port=$(sed -n 's#.*Url" value="http://127.0.0.1:\([0-9]*\)/.*#\1#p' "$1" | head -1)
 	mono "$root/stubs/licenceserver/bin/Debug/net48/licenceserver.exe" --port "${port:-8085}" >>"$GUARDX_DATA/licenceserver.out" 2>&1 &
 	echo $! >"$GUARDX_DATA/licenceserver.pid"
+}
+
+# The virus lab's upload stand-in at the service's lab address (its default,
+# http://127.0.0.1:8086/cgi-bin/vu_quarantine.pl); uploads go to $GUARDX_DATA/lab.
+start_labserver() {
+	if [ -f "$GUARDX_DATA/labserver.pid" ] && kill -0 "$(cat "$GUARDX_DATA/labserver.pid")" 2>/dev/null; then
+		return
+	fi
+	mono "$root/stubs/labserver/bin/Debug/net48/labserver.exe" --port 8086 --dir "$GUARDX_DATA/lab" >>"$GUARDX_DATA/labserver.out" 2>&1 &
+	echo $! >"$GUARDX_DATA/labserver.pid"
 }
 
 run() {

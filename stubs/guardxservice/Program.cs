@@ -1,6 +1,7 @@
 // Stand-in for the antivirus service (a Windows service that can't be had here). It serves the
 // service pipe in the line protocol of the project's DESIGN.md and keeps its state in a data
-// folder: configuration, logs, scan profiles, infections. Start: guardxservice --data DIR [--pipe NAME].
+// folder: configuration, logs, scan profiles, infections. Start: guardxservice --data DIR [--pipe NAME]
+// [--lab URL] (the virus lab's upload address).
 using System;
 using System.IO;
 using System.IO.Pipes;
@@ -14,6 +15,7 @@ namespace guardxservice
 		{
 			string data = Path.Combine(Environment.CurrentDirectory, "guardx-data");
 			string pipe = Environment.GetEnvironmentVariable("GUARDX_PIPE") ?? "guardx";
+			string lab = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--data")
@@ -24,8 +26,13 @@ namespace guardxservice
 				{
 					pipe = args[i + 1];
 				}
+				else if (args[i] == "--lab")
+				{
+					lab = args[i + 1];
+				}
 			}
 			Service service = new Service(data);
+			service.LabUrl = lab ?? service.LabUrl;
 			service.StartScheduler();
 			Console.WriteLine("guardxservice: pipe " + pipe + ", data " + data);
 			Serve(service, pipe);

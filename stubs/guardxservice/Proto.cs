@@ -146,6 +146,9 @@ namespace guardxservice
 					core.Infection.Infections.AddRange(Infections.Select(ToProto));
 					core.Infection.VirusesFound = (uint)Infections.Count;
 					break;
+				case CoreActions.ActionOneofCase.Quarantine:
+					ProtoQuarantine(core.Quarantine);
+					break;
 				case CoreActions.ActionOneofCase.ClientAction:
 					AnswerClient(core.ClientAction);
 					break;
@@ -228,6 +231,9 @@ namespace guardxservice
 				case ClientAction.ActionOneofCase.LanguageChanged:
 					ProtoLanguageChanged();
 					break;
+				case ClientAction.ActionOneofCase.SaveInfectedFiles:
+					ProtoSaveInfectedFiles(client.SaveInfectedFiles);
+					break;
 				default:
 					throw Failure("not served: " + client.ActionCase);
 			}
@@ -235,14 +241,15 @@ namespace guardxservice
 
 		/// <summary>
 		/// An entry of the infection list as the GUI reads it: State and Hint (CMEntryStatus and
-		/// CMRemoverHint numbers) become the entry's state and suggestion.
+		/// CMRemoverHint numbers) become the entry's state and suggestion; an entry ignored (hint
+		/// TIPTYPE_TMP_IGNORE) whose file is there is listed as ignored.
 		/// </summary>
 		private core.Infection ToProto(Infection infection)
 		{
 			core.Infection.Types.State state;
 			switch (infection.State)
 			{
-				case 0: state = infection.Exists ? core.Infection.Types.State.Exists : core.Infection.Types.State.Missing; break;
+				case 0: state = !infection.Exists ? core.Infection.Types.State.Missing : infection.Hint == 4 ? core.Infection.Types.State.Ignored : core.Infection.Types.State.Exists; break;
 				case 1: state = core.Infection.Types.State.Missing; break;
 				case 2: state = core.Infection.Types.State.BackedUp; break;
 				case 3: state = core.Infection.Types.State.Deleted; break;

@@ -44,46 +44,59 @@ namespace guardxservice
 			int action = int.Parse(request.Get("ACTION"));
 			foreach (Infection infection in Infections.Where(i => ids.Contains(i.Id)))
 			{
-				switch (action)
+				Reply failed = DoAction(infection, action);
+				if (failed != null)
 				{
-					case 1: // VLA_DELETE
-						File.Delete(infection.Path);
-						infection.State = RemovedNoBackup;
-						break;
-					case 2: // VLA_BACKUP_AND_DELETE
-						Directory.CreateDirectory(QuarantineFolder);
-						infection.QuarantinePath = System.IO.Path.Combine(QuarantineFolder, infection.Id + "_" + System.IO.Path.GetFileName(infection.Path));
-						File.Move(infection.Path, infection.QuarantinePath);
-						infection.State = Removed;
-						break;
-					case 100: // VLA_RESTORE
-						if (!File.Exists(infection.QuarantinePath))
-						{
-							return Reply.Error((int)CMStdReturnValue.RV_NO_RESULT, "no backup");
-						}
-						File.Move(infection.QuarantinePath, infection.Path);
-						infection.QuarantinePath = "";
-						infection.State = 0;
-						break;
-					case 4: // VLA_TMP_IGNORE
-						infection.Hint = 4;
-						break;
-					case 3: // VLA_CLEAN_SYSTEM
-						Log(CleanSystemLog, "Clean system: " + infection.Path + " (" + infection.Virus + ")");
-						break;
-					case 7: // VLA_REMOVE
-						byte[] data = File.ReadAllBytes(infection.Path);
-						int at = Enumerable.Range(0, data.Length - Eicar.Length + 1).First(k => Contains(data.Skip(k).Take(Eicar.Length).ToArray(), Eicar));
-						File.WriteAllBytes(infection.Path, data.Take(at).Concat(data.Skip(at + Eicar.Length)).ToArray());
-						infection.State = RemovedNoBackup;
-						break;
-					default:
-						return Reply.Error((int)CMStdReturnValue.RV_NO_RESULT, "unknown action");
+					return failed;
 				}
 			}
 			SaveInfections();
 			Raise(EVENT_VIRUSLIST);
 			return new Reply();
+		}
+
+		/// <summary>
+		/// Does a CMVirusListAction on an entry; null when done, else the error reply.
+		/// </summary>
+		private Reply DoAction(Infection infection, int action)
+		{
+			switch (action)
+			{
+				case 1: // VLA_DELETE
+					File.Delete(infection.Path);
+					infection.State = RemovedNoBackup;
+					break;
+				case 2: // VLA_BACKUP_AND_DELETE
+					Directory.CreateDirectory(QuarantineFolder);
+					infection.QuarantinePath = System.IO.Path.Combine(QuarantineFolder, infection.Id + "_" + System.IO.Path.GetFileName(infection.Path));
+					File.Move(infection.Path, infection.QuarantinePath);
+					infection.State = Removed;
+					break;
+				case 100: // VLA_RESTORE
+					if (!File.Exists(infection.QuarantinePath))
+					{
+						return Reply.Error((int)CMStdReturnValue.RV_NO_RESULT, "no backup");
+					}
+					File.Move(infection.QuarantinePath, infection.Path);
+					infection.QuarantinePath = "";
+					infection.State = 0;
+					break;
+				case 4: // VLA_TMP_IGNORE
+					infection.Hint = 4;
+					break;
+				case 3: // VLA_CLEAN_SYSTEM
+					Log(CleanSystemLog, "Clean system: " + infection.Path + " (" + infection.Virus + ")");
+					break;
+				case 7: // VLA_REMOVE
+					byte[] data = File.ReadAllBytes(infection.Path);
+					int at = Enumerable.Range(0, data.Length - Eicar.Length + 1).First(k => Contains(data.Skip(k).Take(Eicar.Length).ToArray(), Eicar));
+					File.WriteAllBytes(infection.Path, data.Take(at).Concat(data.Skip(at + Eicar.Length)).ToArray());
+					infection.State = RemovedNoBackup;
+					break;
+				default:
+					return Reply.Error((int)CMStdReturnValue.RV_NO_RESULT, "unknown action");
+			}
+			return null;
 		}
 
 		/// <summary>
@@ -107,24 +120,36 @@ namespace guardxservice
 				return Reply.Error((int)CMStdReturnValue.RV_NO_RESULT, "no such file");
 			}
 			Reply reply = new Reply();
+			reply.File = Zip(chosen, (i, data) =>
+			{
+				using (MD5 md5 = MD5.Create())
+				{
+					reply.Add("MD5SUM" + i, BitConverter.ToString(md5.ComputeHash(data)).Replace("-", "").ToLowerInvariant());
+				}
+			});
+			return reply;
+		}
+
+		/// <summary>
+		/// A zip of the entries' files (from the quarantine where backed up); each file's data also
+		/// goes to read.
+		/// </summary>
+		public byte[] Zip(List<Infection> chosen, Action<int, byte[]> read)
+		{
 			MemoryStream zip = new MemoryStream();
 			using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
 			{
 				for (int i = 0; i < chosen.Count; i++)
 				{
 					byte[] data = File.ReadAllBytes(File.Exists(chosen[i].QuarantinePath) ? chosen[i].QuarantinePath : chosen[i].Path);
-					using (MD5 md5 = MD5.Create())
-					{
-						reply.Add("MD5SUM" + i, BitConverter.ToString(md5.ComputeHash(data)).Replace("-", "").ToLowerInvariant());
-					}
+					read(i, data);
 					using (Stream entry = archive.CreateEntry(chosen[i].Id + "_" + System.IO.Path.GetFileName(chosen[i].Path)).Open())
 					{
 						entry.Write(data, 0, data.Length);
 					}
 				}
 			}
-			reply.File = zip.ToArray();
-			return reply;
+			return zip.ToArray();
 		}
 	}
 }

@@ -46,7 +46,7 @@ namespace Security.Tests
 		public void Start()
 		{
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "guardxservice.exe");
-			_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --data \"" + Data + "\" --pipe " + Pipe) { UseShellExecute = false, RedirectStandardOutput = true });
+			_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --data \"" + Data + "\" --pipe " + Pipe + " --lab http://127.0.0.1:18686/cgi-bin/vu_quarantine.pl") { UseShellExecute = false, RedirectStandardOutput = true });
 			_process.StandardOutput.ReadLine();
 			Thread.Sleep(200);
 		}
@@ -69,7 +69,7 @@ namespace Security.Tests
 	}
 
 	[CollectionDefinition("service")]
-	public class ServiceCollection : ICollectionFixture<ServiceFixture>, ICollectionFixture<AntivirusLicenceTests.LicenceServer>
+	public class ServiceCollection : ICollectionFixture<ServiceFixture>, ICollectionFixture<AntivirusLicenceTests.LicenceServer>, ICollectionFixture<AntivirusQuarantineTests.LabServer>
 	{
 	}
 }

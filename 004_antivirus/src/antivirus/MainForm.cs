@@ -131,6 +131,8 @@ namespace antivirus
         {
             mainscan = new MainScan();
             mainviruslist = new MainViruslist();
+            // The Edit menu holds the quarantine page's actions; DisplayNavi enables it on that page.
+            editToolStripMenuItem.DropDownItems.AddRange(mainviruslist.EditMenuItems);
             mainupdate = new MainUpdate();
             mainstatus = new MainStatus();
             displaynavi = new DisplayNavi();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using action;
 using RenmeVia;
 using RenmeVia.Viruslist;
 
@@ -10,7 +11,8 @@ namespace antivirus
 {
     /// <summary>
     /// The Quarantine page: the service's infection list (InfectionAction Read) in a
-    /// QuarantineDataGridView.
+    /// QuarantineDataGridView, and the actions on the chosen entries (buttons and the main
+    /// window's Edit menu): delete, backup and delete, restore, ignore, send to the lab, details.
     /// </summary>
     public class MainViruslist : UserControl
     {
@@ -21,7 +23,18 @@ namespace antivirus
 
         private List<Infection> infections = new List<Infection>();
 
+        private Google.Protobuf.Collections.RepeatedField<core.Infection> protoInfections;
+
         private uint? infectionCount;
+
+        private static readonly string[] actionTexts = { "MainViruslistLoeschen", "MainViruslistSichernLoeschen", "MainViruslistZurueckVerschieben", "MainViruslistTmpFreigeben", "MainViruslistAnRaltanoSenden", "MainViruslistDetails" };
+
+        private readonly MyModernButton[] actionButtons;
+
+        /// <summary>
+        /// The same actions for the Edit menu of the main window.
+        /// </summary>
+        public readonly ToolStripMenuItem[] EditMenuItems;
 
         /// <summary>
         /// The address the sender of a lab report gave (SendRaltano).
@@ -31,10 +44,31 @@ namespace antivirus
         public MainViruslist()
         {
             lHeading = new Label { Location = new Point(20, 10), Size = new Size(670, 20), Font = new Font("Arial", 14F, FontStyle.Bold, GraphicsUnit.Pixel), Name = "lHeading" };
-            dgvViruslist = new QuarantineDataGridView { Location = new Point(20, 40), Size = new Size(671, 290), Name = "dgvViruslist" };
+            dgvViruslist = new QuarantineDataGridView { Location = new Point(20, 40), Size = new Size(671, 255), Name = "dgvViruslist" };
             dgvViruslist.CellFormatting += dgvViruslist_CellFormatting;
+            dgvViruslist.CellDoubleClick += (sender, e) => { if (e.RowIndex >= 0) ShowDetails(); };
+            string[] names = { "bDelete", "bBackupAndDelete", "bRestore", "bIgnore", "bSendToLab", "bDetails" };
+            EventHandler[] actions =
+            {
+                (sender, e) => PerformAction(QuarantineAction.Types.Action.Delete),
+                (sender, e) => PerformAction(QuarantineAction.Types.Action.BackupAndDelete),
+                (sender, e) => PerformAction(QuarantineAction.Types.Action.Restore),
+                (sender, e) => PerformAction(QuarantineAction.Types.Action.Ignore),
+                (sender, e) => SendToLab(),
+                (sender, e) => ShowDetails()
+            };
+            actionButtons = new MyModernButton[actions.Length];
+            EditMenuItems = new ToolStripMenuItem[actions.Length];
+            for (int i = 0; i < actions.Length; i++)
+            {
+                actionButtons[i] = new MyModernButton { Location = new Point(20 + i * 113, 308), Size = new Size(105, 27), Name = names[i] };
+                actionButtons[i].Click += actions[i];
+                EditMenuItems[i] = new ToolStripMenuItem { Name = names[i] + "ToolStripMenuItem" };
+                EditMenuItems[i].Click += actions[i];
+            }
             SuspendLayout();
             Controls.AddRange(new Control[] { lHeading, dgvViruslist });
+            Controls.AddRange(actionButtons);
             BackColor = Branding.WindowBackgroundColorImage;
             Location = new Point(9, 113);
             Name = "MainViruslist";
@@ -51,6 +85,69 @@ namespace antivirus
                 if (column.Name != Infection.ColumnNames.Type)
                 {
                     column.HeaderText = Lang.Get("MainViruslist" + column.Name);
+                }
+            }
+            for (int i = 0; i < actionTexts.Length; i++)
+            {
+                EditMenuItems[i].Text = actionButtons[i].MyText = actionButtons[i].Text = Lang.Get(actionTexts[i]).Replace("%al", Program.AnalyselabCompanyName);
+            }
+        }
+
+        private List<uint> SelectedIds()
+        {
+            return dgvViruslist.SelectedRows.Cast<DataGridViewRow>().Select(row => ((Infection)row.DataBoundItem).ID).ToList();
+        }
+
+        /// <summary>
+        /// Delete, backup and delete, restore or ignore on the chosen entries, then the list again.
+        /// </summary>
+        public void PerformAction(QuarantineAction.Types.Action action)
+        {
+            if (!viruslistHelper.performQuarantineAction(action, SelectedIds()))
+            {
+                MessageBox.Show(Lang.Get("PipeMethodsError"), Program.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            LoadViruslist();
+        }
+
+        /// <summary>
+        /// Asks how to send (SendRaltano: anonymously or with the sender's address), then has the
+        /// service send the chosen entries to the analysis lab.
+        /// </summary>
+        public void SendToLab()
+        {
+            EmailAddress = null;
+            using (SendRaltano sendRaltano = new SendRaltano())
+            {
+                if (sendRaltano.ShowDialog(this) != DialogResult.Yes)
+                {
+                    return;
+                }
+            }
+            string caption = Lang.Get("MainViruslistRaltanoSenden").Replace("%al", Program.AnalyselabCompanyName);
+            try
+            {
+                bool sent = viruslistHelper.uploadVirus(SelectedIds(), EmailAddress);
+                MessageBox.Show(Lang.Get(sent ? "MainViruslistNachrichtGesendet" : "MainViruslistNachrichtNichtGesendet"), caption, MessageBoxButtons.OK, sent ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            }
+            catch (AllItemsSentException)
+            {
+                MessageBox.Show(Lang.Get("MainViruslistAlreadySent"), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            LoadViruslist();
+        }
+
+        /// <summary>
+        /// The current entry's details (VirusInfo: copy to the clipboard, save its file as a zip).
+        /// </summary>
+        public void ShowDetails()
+        {
+            if (dgvViruslist.CurrentRow?.DataBoundItem is Infection found)
+            {
+                Infection infection = WithOrigin(found, protoInfections.First(proto => proto.Id == found.ID));
+                using (VirusInfo virusInfo = new VirusInfo(infection.GetDetailText(), infection.ID, infection.EntryState == State.Exists || infection.EntryState == State.BackedUp))
+                {
+                    virusInfo.ShowDialog(this);
                 }
             }
         }
@@ -76,7 +173,8 @@ namespace antivirus
         /// </summary>
         public void LoadViruslist()
         {
-            infections = viruslistHelper.GetViruslist(out uint count).Select(ToInfection).ToList();
+            protoInfections = viruslistHelper.GetViruslist(out uint count);
+            infections = protoInfections.Select(ToInfection).ToList();
             infectionCount = count;
             dgvViruslist.DataSource = infections;
             foreach (DataGridViewRow row in dgvViruslist.Rows)
@@ -97,6 +195,40 @@ namespace antivirus
                 e.Value = ((Infection)dgvViruslist.Rows[e.RowIndex].DataBoundItem).GetStatusText();
                 e.FormattingApplied = true;
             }
+        }
+
+        /// <summary>
+        /// The entry as its origin's class, which adds that origin's details; the constructors
+        /// copy the common fields only. The list shows the entries as Infection: the grid binds
+        /// the properties of one class.
+        /// </summary>
+        private Infection WithOrigin(Infection found, core.Infection proto)
+        {
+            Infection infection = found;
+            if (proto.OriginCase == core.Infection.OriginOneofCase.File)
+            {
+                infection = new FileInfection(found) { FileName = proto.File.FileName, FilePath = Infection.UpperPath(proto.File.FilePath) };
+            }
+            else if (proto.OriginCase == core.Infection.OriginOneofCase.Email)
+            {
+                infection = new EmailInfection(found) { Subject = proto.Email.Subject, To = proto.Email.To, From = proto.Email.From, CC = proto.Email.Cc, Store = proto.Email.Store, Date = proto.Email.Date.ToDateTime() };
+            }
+            else if (proto.OriginCase == core.Infection.OriginOneofCase.Sharepoint)
+            {
+                infection = new SharepointInfection(found) { Item = proto.Sharepoint.Item };
+            }
+            infection.FilePath = found.FilePath;
+            infection.FileName = found.FileName;
+            infection.VolumeGuid = found.VolumeGuid;
+            infection.FileId = found.FileId;
+            infection.VolumeSerial = found.VolumeSerial;
+            infection.RelativePath = found.RelativePath;
+            infection.MountPaths = found.MountPaths;
+            infection.FalsePositive = found.FalsePositive;
+            infection.VdbVersion = found.VdbVersion;
+            infection.T3Version = found.T3Version;
+            infection.UploadFailed = found.UploadFailed;
+            return infection;
         }
 
         private Infection ToInfection(core.Infection proto)
