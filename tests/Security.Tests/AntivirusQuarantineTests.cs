@@ -218,7 +218,7 @@ namespace Security.Tests
 
 			public void Start()
 			{
-				_process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "labserver.exe") + "\" --port 18686 --dir \"" + Path.Combine(Path.GetTempPath(), "lab-" + Guid.NewGuid().ToString("N")) + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+				_process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "labserver.exe") + "\" --port " + new Uri(ServiceFixture.LabUrl).Port + " --dir \"" + Path.Combine(Path.GetTempPath(), "lab-" + Guid.NewGuid().ToString("N")) + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 				_process.StandardOutput.ReadLine();
 			}
 

@@ -21,6 +21,12 @@ namespace Security.Tests
 
 		public readonly string Data = Path.Combine(Path.GetTempPath(), "guardx-test-" + Guid.NewGuid().ToString("N"));
 
+		/// <summary>
+		/// The lab address of the tests' configuration, read before any web service client exists
+		/// (under Mono the first one hides the program's settings).
+		/// </summary>
+		public static readonly string LabUrl = System.Configuration.ConfigurationManager.AppSettings["AnalyseLabUrl"];
+
 		public ServiceFixture()
 		{
 			Environment.SetEnvironmentVariable("GUARDX_PIPE", Pipe);
@@ -46,7 +52,7 @@ namespace Security.Tests
 		public void Start()
 		{
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "guardxservice.exe");
-			_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --data \"" + Data + "\" --pipe " + Pipe + " --lab http://127.0.0.1:18686/cgi-bin/vu_quarantine.pl") { UseShellExecute = false, RedirectStandardOutput = true });
+			_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --data \"" + Data + "\" --pipe " + Pipe + " --lab " + LabUrl) { UseShellExecute = false, RedirectStandardOutput = true });
 			_process.StandardOutput.ReadLine();
 			Thread.Sleep(200);
 		}
