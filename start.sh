@@ -34,6 +34,17 @@ start_licenceserver() {
 	echo $! >"$GUARDX_DATA/licenceserver.pid"
 }
 
+# The lab stand-in (send to lab), on the port of AnalyseLabUrl in evlevel.exe.config, storing the
+# uploads in $GUARDX_DATA/lab.
+start_labserver() {
+	if [ -f "$GUARDX_DATA/labserver.pid" ] && kill -0 "$(cat "$GUARDX_DATA/labserver.pid")" 2>/dev/null; then
+		return
+	fi
+	port=$(sed -n 's#.*"AnalyseLabUrl" value="http://127.0.0.1:\([0-9]*\)/.*#\1#p' "$evlevel.config")
+	mono "$root/stubs/labserver/bin/Debug/net48/labserver.exe" --port "${port:-8086}" --dir "$GUARDX_DATA/lab" >>"$GUARDX_DATA/labserver.out" 2>&1 &
+	echo $! >"$GUARDX_DATA/labserver.pid"
+}
+
 run() {
 	if [ -z "${DISPLAY:-}" ]; then
 		xvfb-run -a mono "$@"
@@ -70,6 +81,7 @@ case "$program" in
 	evlevel)
 		start_service
 		start_licenceserver "$evlevel.config"
+		start_labserver
 		run "$evlevel" "$@"
 		;;
 	*)

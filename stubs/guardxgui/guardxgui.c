@@ -5,7 +5,8 @@
  * "path=value" lines (paths compare without case, a section is a path and all paths below it).
  * GuardxGuiCheckIfMyappRunning looks for another program's window, which can't be seen here: it
  * finds none. MyGetCrc32FromCSID is the CRC-32 of this machine's id (/etc/machine-id, else the
- * host name), as the service stand-in's (stubs/guardxlib/NativeModule.cs).
+ * host name), as the service stand-in's (stubs/guardxlib/NativeModule.cs). isMail checks an
+ * e-mail address as the send-to-lab dialog needs: local@domain.tld, no blanks.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -164,4 +165,13 @@ int MyGetCrc32FromCSID(void)
 			crc = (crc >> 1) ^ (0xEDB88320u & -(crc & 1));
 	}
 	return (int)~crc;
+}
+
+int isMail(const char *value)
+{
+	const char *at = value == NULL ? NULL : strchr(value, '@');
+	if (at == NULL || at == value || strchr(at + 1, '@') != NULL || strpbrk(value, " \t\r\n") != NULL)
+		return 0;
+	const char *dot = strrchr(at + 1, '.');
+	return dot != NULL && dot > at + 1 && dot[1] != 0 && at[1] != '.';
 }

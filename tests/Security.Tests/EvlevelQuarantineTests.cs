@@ -1,5 +1,7 @@
 extern alias evlevelgui;
 using System;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -15,9 +17,12 @@ namespace Security.Tests
 	{
 		private readonly ServiceFixture _service;
 
-		public EvlevelQuarantineTests(ServiceFixture service)
+		private readonly LabServer _lab;
+
+		public EvlevelQuarantineTests(ServiceFixture service, LabServer lab)
 		{
 			_service = service;
+			_lab = lab;
 		}
 
 		public void Dispose()
@@ -47,12 +52,18 @@ namespace Security.Tests
 			return Gui.Wait(() => Gui.Ui(form, () => form.mainviruslist.Visible ? list.Items.Cast<ListViewItem>().FirstOrDefault(item => item.SubItems[1].Text == path) : null));
 		}
 
-		private static string Act(CMainForm main, ListViewItem item, Action<object, EventArgs> handler) => Gui.Ui(main, () =>
+		/// <summary>
+		/// Selects the row, runs the handler, agrees to its question (if it asks) and waits for the row's state.
+		/// </summary>
+		private static void Act(CMainForm main, ListViewItem item, Action<object, EventArgs> handler, string state, bool asks = true)
 		{
-			item.Selected = true;
-			handler(null, EventArgs.Empty);
-			return Gui.F<ListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().First(i => i.Text == item.Text).SubItems[3].Text;
-		});
+			Gui.Post(main, () => { item.Selected = true; handler(null, EventArgs.Empty); });
+			if (asks)
+			{
+				Assert.Contains("MainViruslistMsg", Gui.Answer(DialogResult.Yes));
+			}
+			Gui.Wait(() => Gui.Ui(main, () => Gui.F<ListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().First(i => i.Text == item.Text).SubItems[3].Text == state));
+		}
 
 		[Fact]
 		public void VirusFoundListsInfection()
@@ -65,7 +76,7 @@ namespace Security.Tests
 		public void DeleteRemovesFileAndCleanListDropsIt()
 		{
 			ListViewItem item = Infected(out string file, out CMainForm main);
-			Assert.Equal("REMOVED_NOBACKUP", Act(main, item, main.mainviruslist.bDeleteVirus_Click));
+			Act(main, item, main.mainviruslist.bDeleteVirus_Click, "REMOVED_NOBACKUP");
 			Assert.False(File.Exists(file));
 			Gui.Ui(main, () => main.mainviruslist.bCleanBadlist_Click(null, EventArgs.Empty));
 			Assert.DoesNotContain(Gui.Ui(main, () => Gui.F<ListView>(main.mainviruslist, "lvViruslist").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray()), file.Equals);
@@ -75,15 +86,15 @@ namespace Security.Tests
 		public void BackupAndDeleteThenRestore()
 		{
 			ListViewItem item = Infected(out string file, out CMainForm main);
-			Assert.Equal("REMOVED", Act(main, item, main.mainviruslist.bDeleteAndSave_Click));
+			Act(main, item, main.mainviruslist.bDeleteAndSave_Click, "REMOVED");
 			Assert.False(File.Exists(file));
 			Assert.Single(Directory.GetFiles(Path.Combine(_service.Data, "quarantine"), item.Text + "_eicar.com"));
-			Assert.Equal("EXIST", Act(main, item, main.mainviruslist.bCopyBack_Click));
+			Act(main, item, main.mainviruslist.bCopyBack_Click, "EXIST", false);
 			Assert.True(File.Exists(file));
 		}
 
 		[Fact]
-		public void VirusInfoShowsEntryAndSavesZip()
+		public void VirusInfoShowsEntrySavesZipAndCopies()
 		{
 			ListViewItem item = Infected(out string file, out CMainForm main);
 			Gui.Post(main, () => { item.Selected = true; Gui.Call(main.mainviruslist, "lvViruslist_DoubleClick", null, EventArgs.Empty); });
@@ -94,11 +105,72 @@ namespace Security.Tests
 				Assert.Contains(Path.GetDirectoryName(file), Gui.F<RichTextBox>(info, "rtbVirusInfo").Text);
 				Gui.F<SaveFileDialog>(info, "saveBadFile").FileName = zip;
 				Gui.Call(info, "saveBadFile_FileOk", null, new System.ComponentModel.CancelEventArgs());
-				info.Close();
+				Gui.Call(info, "bClipboard_Click", null, EventArgs.Empty);
 			});
+			// The X clipboard answers through the UI thread's message loop.
+			Assert.Equal(Gui.Ui(info, () => Gui.F<RichTextBox>(info, "rtbVirusInfo").Text), Gui.Wait(() => Gui.Ui(info, () => Clipboard.GetText() is string text && text != "" ? text : null)));
+			Gui.Ui(info, info.Close);
 			using (ZipArchive archive = ZipFile.OpenRead(zip))
 			{
 				Assert.Equal(item.Text + "_eicar.com", archive.Entries.Single().Name);
+			}
+		}
+
+		[Fact]
+		public void SendToLabRefusesBadAddressThenUploads()
+		{
+			ListViewItem item = Infected(out string file, out CMainForm main);
+			Gui.Post(main, () => { item.Selected = true; main.mainviruslist.bSendRaltano_Click(null, EventArgs.Empty); });
+			CSendRaltano send = Gui.Window<CSendRaltano>();
+			foreach (string address in new[] { "user at example.org", "user@example.org" })
+			{
+				Gui.Post(send, () =>
+				{
+					Gui.F<RadioButton>(send, "rbMail").Checked = true;
+					Gui.F<TextBox>(send, "tbEmail").Text = address;
+					Gui.Call(send, "bYes_Click", null, EventArgs.Empty);
+				});
+				Assert.Contains(address.Contains(" ") ? "SendRaltanoUngueltigeEmail" : "MainViruslistNachrichtGesendet", Gui.Answer(DialogResult.OK));
+			}
+			Assert.Contains("email=user@example.org md5sum=", _lab.Next());
+			string zip = Directory.GetFiles(_lab.Dir, "*.zip", SearchOption.AllDirectories).Single();
+			using (ZipArchive archive = ZipFile.OpenRead(zip))
+			{
+				Assert.Equal(item.Text + "_eicar.com", archive.Entries.Single().Name);
+			}
+		}
+
+		/// <summary>
+		/// The lab stand-in on the port of AnalyseLabUrl in the tests' configuration.
+		/// </summary>
+		public class LabServer : IDisposable
+		{
+			private readonly Process _process;
+
+			public readonly string Dir = Path.Combine(Path.GetTempPath(), "lab-test-" + Guid.NewGuid().ToString("N"));
+
+			public LabServer()
+			{
+				int port = new Uri(ConfigurationManager.AppSettings["AnalyseLabUrl"]).Port;
+				_process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "labserver.exe") + "\" --port " + port + " --dir \"" + Dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+				_process.StandardOutput.ReadLine();
+			}
+
+			/// <summary>
+			/// The next upload the server answered ("time path: answer"), or null after 10 s.
+			/// </summary>
+			public string Next()
+			{
+				System.Threading.Tasks.Task<string> line = _process.StandardOutput.ReadLineAsync();
+				return line.Wait(10000) ? line.Result : null;
+			}
+
+			public void Dispose()
+			{
+				if (!_process.HasExited)
+				{
+					_process.Kill();
+				}
 			}
 		}
 	}

@@ -34,8 +34,10 @@ namespace Security.Tests
 			Thread init = new Thread(() =>
 			{
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(antivirus.Program).TypeHandle);
-				// The evlevel GUI's web service client reads its address before any client exists.
+				// The evlevel GUI's web service client and its lab upload read their addresses before any
+				// web service client exists.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(evlevelgui::evlevel.ActivationHandlerService).TypeHandle);
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(evlevelgui::evlevel.CMainViruslist).TypeHandle);
 				new System.Windows.Forms.Control().Dispose();
 			});
 			init.Start();
@@ -69,7 +71,7 @@ namespace Security.Tests
 	}
 
 	[CollectionDefinition("service")]
-	public class ServiceCollection : ICollectionFixture<ServiceFixture>, ICollectionFixture<AntivirusLicenceTests.LicenceServer>
+	public class ServiceCollection : ICollectionFixture<ServiceFixture>, ICollectionFixture<AntivirusLicenceTests.LicenceServer>, ICollectionFixture<EvlevelQuarantineTests.LabServer>
 	{
 	}
 }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
+using System.IO;
+using System.Net;
 using System.Windows.Forms;
 using renmevia;
 
@@ -35,9 +38,10 @@ namespace evlevel
 			Controls.Add(lQuarantaene);
 			Controls.Add(lvViruslist);
 			AddButton(CLanguage.Get(vuText.MainViruslistLoeschen), 20, bDeleteVirus_Click);
-			AddButton(CLanguage.Get(vuText.MainViruslistSichernLoeschen), 140, bDeleteAndSave_Click);
-			AddButton(CLanguage.Get(vuText.MainViruslistZurueckVerschieben), 300, bCopyBack_Click);
-			AddButton(CLanguage.Get(vuText.MainViruslistClearList), 460, bCleanBadlist_Click);
+			AddButton(CLanguage.Get(vuText.MainViruslistSichernLoeschen), 155, bDeleteAndSave_Click);
+			AddButton(CLanguage.Get(vuText.MainViruslistZurueckVerschieben), 290, bCopyBack_Click);
+			AddButton(CLanguage.Get(vuText.MainViruslistClearList), 425, bCleanBadlist_Click);
+			AddButton(CLanguage.Get(vuText.MainViruslistAnRaltanoSenden).Replace("%al", CProgram.analyselab), 560, bSendRaltano_Click);
 		}
 
 		private Label lQuarantaene;
@@ -46,10 +50,16 @@ namespace evlevel
 
 		private void AddButton(string text, int x, EventHandler click)
 		{
-			CMyTextButton button = new CMyTextButton { BackColor = Color.FromArgb(240, 240, 240), Location = new Point(x, 307), MyText = text, MyVisible = true, Size = new Size(150, 26) };
+			CMyTextButton button = new CMyTextButton { BackColor = Color.FromArgb(240, 240, 240), Location = new Point(x, 307), MyText = text, MyVisible = true, Size = new Size(130, 26) };
 			button.Click += click;
 			Controls.Add(button);
 		}
+
+		/// <summary>
+		/// The lab's upload address: the setting "AnalyseLabUrl" of evlevel.exe.config, read before any
+		/// web service client exists (under Mono the settings are gone once one was made).
+		/// </summary>
+		private static readonly string AnalyseLabUrl = ConfigurationManager.AppSettings["AnalyseLabUrl"] ?? RenmeVia.Globals.ANALYSELAB_RALTANO_URL;
 
 		/// <summary>
 		/// Names of CMEntryStatus (by number) and CMRemoverHint (by number) for the list.
@@ -116,12 +126,13 @@ namespace evlevel
 		}
 
 		/// <summary>
-		/// Does the action (a CMVirusListAction number) on the selected entries and reloads the list.
+		/// Does the action (a CMVirusListAction number) on the selected entries and reloads the list;
+		/// with a question (its text and the action's name), only once the user agrees.
 		/// </summary>
-		private void doAction(int action)
+		private void doAction(int action, vuText question = vuText.Unknown, vuText title = vuText.Unknown)
 		{
 			List<string> ids = selectedIds();
-			if (ids.Count == 0)
+			if (ids.Count == 0 || (question != vuText.Unknown && !confirm(question, title)))
 			{
 				return;
 			}
@@ -132,6 +143,11 @@ namespace evlevel
 			getViruslist();
 		}
 
+		private static bool confirm(vuText question, vuText title)
+		{
+			return MessageBox.Show(CLanguage.Get(question), CLanguage.Get(title), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+		}
+
 		public void bCleanBadlist_Click(object sender, EventArgs e)
 		{
 			CProgram.pipeClient.cleanViruslist();
@@ -140,7 +156,7 @@ namespace evlevel
 
 		public void bClean_Click(object sender, EventArgs e)
 		{
-			doAction(3);
+			doAction(3, vuText.MainViruslistMsgBereinigen, vuText.MainViruslistBereinigen);
 		}
 
 		public void bCopyBack_Click(object sender, EventArgs e)
@@ -150,26 +166,30 @@ namespace evlevel
 
 		public void bFileFree_Click(object sender, EventArgs e)
 		{
-			doAction(4);
+			doAction(4, vuText.MainViruslistMsgTmpFreigeben, vuText.MainViruslistTmpFreigeben);
 		}
 
 		public void bDeleteAndSave_Click(object sender, EventArgs e)
 		{
-			doAction(2);
+			doAction(2, vuText.MainViruslistMsgSichernLoeschen, vuText.MainViruslistSichernLoeschen);
 		}
 
 		public void bDeleteVirus_Click(object sender, EventArgs e)
 		{
-			doAction(1);
+			doAction(1, vuText.MainViruslistMsgLoeschen, vuText.MainViruslistLoeschen);
 		}
 
 		public void bRemover_Click(object sender, EventArgs e)
 		{
-			doAction(7);
+			doAction(7, vuText.MainViruslistMsgVirusEntfernen, vuText.MainViruslistVirusEntfernen);
 		}
 
 		public void bAdviceSystem_Click(object sender, EventArgs e)
 		{
+			if (lvViruslist.SelectedItems.Count == 0 || !confirm(vuText.MainViruslistMsgEmpfehlungenDurchfuehren, vuText.MainViruslistEmpfehlungenDruchfuehren))
+			{
+				return;
+			}
 			// Each selected entry gets the action its recommendation (CMRemoverHint) names; the hints
 			// 1 to 4 have the numbers of those actions.
 			foreach (ListViewItem item in lvViruslist.SelectedItems)
@@ -181,6 +201,71 @@ namespace evlevel
 				}
 			}
 			getViruslist();
+		}
+
+		/// <summary>
+		/// Sends the selected entries to the lab: CSendRaltano asks (anonymous or with an address), the
+		/// service gives the files (GET_BADFILE, zip and MD5 sums), which go to the lab as a form upload.
+		/// </summary>
+		public void bSendRaltano_Click(object sender, EventArgs e)
+		{
+			List<string> ids = selectedIds();
+			email = "";
+			if (ids.Count == 0)
+			{
+				return;
+			}
+			using (CSendRaltano dialog = new CSendRaltano())
+			{
+				if (dialog.ShowDialog() != DialogResult.Yes)
+				{
+					return;
+				}
+			}
+			string zip = Path.Combine(Path.GetTempPath(), CProgram.productName + "_quarantine_" + DateTime.Now.ToString("ddMMyyyy_HHmmss") + ".zip");
+			string[] md5 = new string[0];
+			bool sent = CProgram.pipeClient.getBadFileAndMD5(zip, ids.ToArray(), ref md5) && upload(zip, md5);
+			File.Delete(zip);
+			string title = CLanguage.Get(vuText.MainViruslistRaltanoSenden).Replace("%al", CProgram.analyselab);
+			if (sent)
+			{
+				MessageBox.Show(CLanguage.Get(vuText.MainViruslistNachrichtGesendet), title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+			else
+			{
+				MessageBox.Show(CLanguage.Get(vuText.MainViruslistNachrichtNichtGesendet), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		private bool upload(string zip, string[] md5)
+		{
+			MyUpload form = new MyUpload();
+			form.AddValue("email", email);
+			foreach (string sum in md5)
+			{
+				form.AddValue("md5sum", sum);
+			}
+			form.AddFile("file", zip);
+			form.Finish();
+			try
+			{
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(AnalyseLabUrl);
+				request.Method = "POST";
+				request.ContentType = "multipart/form-data; boundary=" + form.Boundary;
+				request.ContentLength = form.Data.Length;
+				using (Stream stream = request.GetRequestStream())
+				{
+					stream.Write(form.Data, 0, form.Data.Length);
+				}
+				using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+				{
+					return response.StatusCode == HttpStatusCode.OK;
+				}
+			}
+			catch (WebException)
+			{
+				return false;
+			}
 		}
 	}
 }
