@@ -35,13 +35,14 @@ start_licenceserver() {
 	echo $! >"$GUARDX_DATA/licenceserver.pid"
 }
 
-# The virus lab's upload stand-in at the service's lab address (its default,
-# http://127.0.0.1:8086/cgi-bin/vu_quarantine.pl); uploads go to $GUARDX_DATA/lab.
+# The virus lab's upload stand-in, on the port of AnalyseLabUrl in evlevel.exe.config (the service
+# stand-in's default lab address has the same, 8086); uploads go to $GUARDX_DATA/lab.
 start_labserver() {
 	if [ -f "$GUARDX_DATA/labserver.pid" ] && kill -0 "$(cat "$GUARDX_DATA/labserver.pid")" 2>/dev/null; then
 		return
 	fi
-	mono "$root/stubs/labserver/bin/Debug/net48/labserver.exe" --port 8086 --dir "$GUARDX_DATA/lab" >>"$GUARDX_DATA/labserver.out" 2>&1 &
+	port=$(sed -n 's#.*"AnalyseLabUrl" value="http://127.0.0.1:\([0-9]*\)/.*#\1#p' "$evlevel.config")
+	mono "$root/stubs/labserver/bin/Debug/net48/labserver.exe" --port "${port:-8086}" --dir "$GUARDX_DATA/lab" >>"$GUARDX_DATA/labserver.out" 2>&1 &
 	echo $! >"$GUARDX_DATA/labserver.pid"
 }
 
@@ -81,6 +82,7 @@ case "$program" in
 	evlevel)
 		start_service
 		start_licenceserver "$evlevel.config"
+		start_labserver
 		run "$evlevel" "$@"
 		;;
 	*)

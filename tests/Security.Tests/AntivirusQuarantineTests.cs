@@ -211,6 +211,8 @@ namespace Security.Tests
 
 			private Task<string> _line;
 
+			public readonly string Dir = Path.Combine(Path.GetTempPath(), "lab-" + Guid.NewGuid().ToString("N"));
+
 			public LabServer()
 			{
 				Start();
@@ -218,7 +220,7 @@ namespace Security.Tests
 
 			public void Start()
 			{
-				_process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "labserver.exe") + "\" --port " + new Uri(ServiceFixture.LabUrl).Port + " --dir \"" + Path.Combine(Path.GetTempPath(), "lab-" + Guid.NewGuid().ToString("N")) + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+				_process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "labserver.exe") + "\" --port " + new Uri(ServiceFixture.LabUrl).Port + " --dir \"" + Dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 				_process.StandardOutput.ReadLine();
 			}
 
