@@ -280,8 +280,10 @@ namespace Security.Tests
 				Gui.F<CMyTextButton>(processes, "bAdd").PerformClick();
 				return (string)list.SelectedItem;
 			});
-			Gui.Wait(() => processes.IsDisposed || !processes.Visible);
-			Assert.Equal(new object[] { process }, Gui.Ui(settings, () => Gui.F<ListBox>(exclusions, "lbVirusSProzess").Items.Cast<object>().ToArray()));
+			// The page adds the choice once the picker's dialog has returned.
+			Func<object[]> chosen = () => Gui.Ui(settings, () => Gui.F<ListBox>(exclusions, "lbVirusSProzess").Items.Cast<object>().ToArray());
+			Gui.Wait(() => chosen().Length > 0);
+			Assert.Equal(new object[] { process }, chosen());
 			// General: load defaults writes them and closes the dialog.
 			Gui.Post(settings, () => Gui.Call(Gui.F<UserControl>(settings, "configGeneral"), "bLoadDefaultConfig_Click", null, EventArgs.Empty));
 			Gui.Answer(DialogResult.Yes);
