@@ -427,10 +427,13 @@ namespace Security.Tests
 			CMyBrowser browser = Gui.Window<CMyBrowser>();
 			Gui.Ui(browser, () =>
 			{
-				TreeNode node = Gui.F<CMyBrowserTreeView>(browser, "cMyBrowserTreeView").Nodes[0];
+				CMyBrowserTreeView tree = Gui.F<CMyBrowserTreeView>(browser, "cMyBrowserTreeView");
+				TreeNode node = tree.Nodes[0];
 				foreach (string part in new[] { "/" }.Concat(folder.Trim('/').Split('/')))
 				{
-					node.Expand();
+					// The tree's own filling of a node, without drawing it open (Mono's TreeView can
+					// hang drawing a large folder open).
+					Gui.Call(tree, "OnBeforeExpand", new TreeViewCancelEventArgs(node, false, TreeViewAction.Expand));
 					node = node.Nodes.Cast<TreeNode>().First(n => n.Text == part);
 				}
 				node.Checked = true;
