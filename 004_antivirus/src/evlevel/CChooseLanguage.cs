@@ -13,14 +13,7 @@ namespace evlevel
 	{
 		public CChooseLanguage()
 		{
-			Icon = CProgram.MainIcon;
-			Text = CLanguage.Get(vuText.WindowSprache).Replace("%pn", CProgram.productName);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ShowInTaskbar = false;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			BackColor = CProgram.windowBackgroundColorImage;
+			CDialog.Frame(this, vuText.WindowSprache);
 			ComboBox languages = new ComboBox { Name = "cbLanguage", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 40), Width = 200 };
 			languages.Items.AddRange(CLanguage.Languages);
 			languages.SelectedItem = CProgram.Language;

@@ -11,14 +11,7 @@ namespace evlevel
 	{
 		public CContact()
 		{
-			Icon = CProgram.MainIcon;
-			Text = CLanguage.Get(vuText.WindowKontakt).Replace("%pn", CProgram.productName);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ShowInTaskbar = false;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			BackColor = CProgram.windowBackgroundColorImage;
+			CDialog.Frame(this, vuText.WindowKontakt);
 			CDialog.Fill(this, CProgram.specifications.ReadValueUTF8("product/productname"),
 				CLanguage.Get(vuText.ContactVirushotline) + " " + CProgram.analyselab,
 				CLanguage.Get(vuText.ContactWindowsVersion) + " " + System.Environment.OSVersion.VersionString);

@@ -10,6 +10,22 @@ namespace evlevel
 	/// </summary>
 	public static class CDialog
 	{
+		/// <summary>
+		/// The window of such a dialog: fixed, centred on the main window, its title the given text
+		/// with the product name for %pn.
+		/// </summary>
+		public static void Frame(Form form, vuText title)
+		{
+			form.Icon = CProgram.MainIcon;
+			form.Text = CLanguage.Get(title).Replace("%pn", CProgram.productName);
+			form.FormBorderStyle = FormBorderStyle.FixedDialog;
+			form.StartPosition = FormStartPosition.CenterParent;
+			form.ShowInTaskbar = false;
+			form.MaximizeBox = false;
+			form.MinimizeBox = false;
+			form.BackColor = CProgram.windowBackgroundColorImage;
+		}
+
 		public static void Fill(Form form, params string[] lines)
 		{
 			Label text = new Label { Name = "lText", Text = string.Join("\n", lines), Location = new Point(12, 12), AutoSize = true };

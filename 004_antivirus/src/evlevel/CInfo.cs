@@ -11,14 +11,7 @@ namespace evlevel
 	{
 		public CInfo()
 		{
-			Icon = CProgram.MainIcon;
-			Text = CLanguage.Get(vuText.WindowInfos).Replace("%pn", CProgram.productName);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ShowInTaskbar = false;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			BackColor = CProgram.windowBackgroundColorImage;
+			CDialog.Frame(this, vuText.WindowInfos);
 			CDialog.Fill(this, CProgram.specifications.ReadValueUTF8("product/productname") + " (" + CProgram.specifications.ReadValueUTF8("product/producttype") + ")",
 				CLanguage.Get(vuText.InfoVersion) + " " + CProgram.pipeClient.ver_service);
 		}

@@ -10,14 +10,7 @@ namespace evlevel
 	{
 		public CVersInfo()
 		{
-			Icon = CProgram.MainIcon;
-			Text = CLanguage.Get(vuText.WindowVersion).Replace("%pn", CProgram.productName);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ShowInTaskbar = false;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			BackColor = CProgram.windowBackgroundColorImage;
+			CDialog.Frame(this, vuText.WindowVersion);
 			CProgram.pipeClient.getGuardXStatus();
 			CPipeMethods p = CProgram.pipeClient;
 			CDialog.Fill(this, CLanguage.Get(vuText.VersInfoProduktversion) + " " + p.ver_service,
