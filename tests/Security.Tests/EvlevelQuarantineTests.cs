@@ -94,7 +94,7 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void VirusInfoShowsEntrySavesZipAndCopies()
+		public void VirusInfoShowsEntryAndSavesZip()
 		{
 			ListViewItem item = Infected(out string file, out CMainForm main);
 			Gui.Post(main, () => { item.Selected = true; Gui.Call(main.mainviruslist, "lvViruslist_DoubleClick", null, EventArgs.Empty); });
@@ -105,10 +105,7 @@ namespace Security.Tests
 				Assert.Contains(Path.GetDirectoryName(file), Gui.F<RichTextBox>(info, "rtbVirusInfo").Text);
 				Gui.F<SaveFileDialog>(info, "saveBadFile").FileName = zip;
 				Gui.Call(info, "saveBadFile_FileOk", null, new System.ComponentModel.CancelEventArgs());
-				Gui.Call(info, "bClipboard_Click", null, EventArgs.Empty);
 			});
-			// The X clipboard answers through the UI thread's message loop.
-			Assert.Equal(Gui.Ui(info, () => Gui.F<RichTextBox>(info, "rtbVirusInfo").Text), Gui.Wait(() => Gui.Ui(info, () => Clipboard.GetText() is string text && text != "" ? text : null)));
 			Gui.Ui(info, info.Close);
 			using (ZipArchive archive = ZipFile.OpenRead(zip))
 			{

@@ -40,7 +40,11 @@ namespace evlevel
 			computer.Tag = new string[] { "", DIR };
 			computer.Nodes.Add(Dummy);
 			Nodes.Add(computer);
+			// Opened before the tree has a window: not drawn now (under Mono, scrolling a window
+			// that is not shown yet can wait for ever), drawn open when it is shown.
+			BeginUpdate();
 			computer.Expand();
+			EndUpdate();
 		}
 
 		public Image ImageMyComputer { get { return images[(int)Img.MyComputer]; } set { SetImage(Img.MyComputer, value); } }
