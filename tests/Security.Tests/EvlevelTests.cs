@@ -81,9 +81,21 @@ namespace Security.Tests
 			});
 		}
 
-		public static T Ui<T>(Control control, Func<T> f) => (T)control.Invoke(f);
+		/// <summary>
+		/// Runs f on the control's UI thread and waits for it, at most a minute (a message box
+		/// opened there would keep Invoke waiting for ever).
+		/// </summary>
+		public static T Ui<T>(Control control, Func<T> f)
+		{
+			IAsyncResult call = control.BeginInvoke(f);
+			if (!call.AsyncWaitHandle.WaitOne(60000))
+			{
+				throw new TimeoutException();
+			}
+			return (T)control.EndInvoke(call);
+		}
 
-		public static void Ui(Control control, Action a) => control.Invoke(a);
+		public static void Ui(Control control, Action a) => Ui<object>(control, () => { a(); return null; });
 
 		/// <summary>
 		/// Runs a (modal) action on the UI thread without waiting for it.
@@ -439,6 +451,8 @@ namespace Security.Tests
 				node.Checked = true;
 				Gui.F<CMyTextButton>(browser, "bAdd").PerformClick();
 			});
+			// The path is listed once the folder tree's dialog has returned.
+			Gui.Wait(() => Gui.Ui(add, () => Gui.F<ListBox>(add, "lbPaths").Items.Count == 1));
 			Gui.Ui(add, () => Gui.F<CMyTextButton>(add, "bOK").PerformClick());
 			Assert.Equal(folder, Conf("profiles/" + name + "/path0"));
 			// Start with Scan now, stop it while it runs: the scan ends early.
