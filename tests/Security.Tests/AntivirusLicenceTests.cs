@@ -438,7 +438,7 @@ namespace Security.Tests
 				}
 			});
 			main.Start();
-			main.Join();
+			Assert.True(main.Join(120000));
 			AppDomain.Unload(domain);
 			Environment.CurrentDirectory = directory;
 			return result as string ?? throw (Exception)result;
@@ -459,19 +459,22 @@ namespace Security.Tests
 					while (true)
 					{
 						Thread.Sleep(700);
-						Form top = null;
 						try
 						{
-							top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible && !seen.Contains(form));
+							Form top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
+							if (top != null)
+							{
+								if (seen.Add(top))
+								{
+									closed.Add(top.GetType().Name);
+								}
+								// Asked again while it stays open: a window ignores its close while a
+								// modal one is still the active window.
+								top.BeginInvoke((Action)top.Close);
+							}
 						}
 						catch (InvalidOperationException)
 						{
-						}
-						if (top != null)
-						{
-							seen.Add(top);
-							closed.Add(top.GetType().Name);
-							top.BeginInvoke((Action)top.Close);
 						}
 					}
 				}) { IsBackground = true };
