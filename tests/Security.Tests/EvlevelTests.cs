@@ -223,6 +223,7 @@ namespace Security.Tests
 		{
 			// A language file with only the placeholders, so the labels show their values.
 			string lang = Path.Combine(CLanguage.Folder, "de.lng");
+			string shipped = File.ReadAllText(lang);
 			File.WriteAllLines(lang, new[] { (int)vuText.MainUpdateLetzteUpdate + "=%s1 %s2", (int)vuText.MainUpdateVirendatenbankVersion + "=%s" });
 			File.WriteAllText(CLanguage.ChoiceFile, "DE");
 			try
@@ -241,7 +242,7 @@ namespace Security.Tests
 			}
 			finally
 			{
-				File.Delete(lang);
+				File.WriteAllText(lang, shipped);
 				File.Delete(CLanguage.ChoiceFile);
 			}
 		}
