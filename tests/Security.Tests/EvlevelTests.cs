@@ -122,19 +122,30 @@ namespace Security.Tests
 		public static void Stop()
 		{
 			CMainForm form = CMainForm.mainform;
-			if (form != null && !form.IsDisposed)
+			IntPtr window = form == null || form.IsDisposed ? IntPtr.Zero : Ui(form, () => new Control().Handle);
+			// The program's open windows one at a time, the topmost first: under Mono the main
+			// form closed from within a dialog's message loop leaves the program's loop waiting.
+			Wait(() =>
 			{
-				Ui(form, () =>
+				if (form != null && !form.IsDisposed)
 				{
-					foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+					try
 					{
-						open.Close();
+						Ui(form, () => Application.OpenForms.Cast<Form>().LastOrDefault(open => !open.InvokeRequired && open.Visible)?.Close());
 					}
-				});
+					catch (InvalidOperationException)
+					{
+					}
+				}
+				return form == null || form.IsDisposed;
+			});
+			// Mono's loop can miss the main form's end too (its quit message goes to the closed
+			// form's window): a quit message to another window of the program's thread ends it.
+			if (!_ui.Join(1000) && window != IntPtr.Zero)
+			{
+				Assembly forms = typeof(Control).Assembly;
+				forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { window, Enum.ToObject(forms.GetType("System.Windows.Forms.Msg"), 0x12), IntPtr.Zero, IntPtr.Zero });
 			}
-			// Under Mono the message loop may miss the main form's end after nested dialogs; the
-			// closed program's thread is then left waiting.
-			Wait(() => form == null || form.IsDisposed);
 			_ui.Join(5000);
 		}
 	}
