@@ -144,7 +144,8 @@ namespace Security.Tests
 			if (!_ui.Join(1000) && window != IntPtr.Zero)
 			{
 				Assembly forms = typeof(Control).Assembly;
-				forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { window, Enum.ToObject(forms.GetType("System.Windows.Forms.Msg"), 0x12), IntPtr.Zero, IntPtr.Zero });
+				Type message = forms.GetType("System.Windows.Forms.Msg");
+				forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), message, typeof(IntPtr), typeof(IntPtr) }, null).Invoke(null, new object[] { window, Enum.ToObject(message, 0x12), IntPtr.Zero, IntPtr.Zero });
 			}
 			_ui.Join(5000);
 		}
