@@ -10,7 +10,6 @@ if [ -n "$need" ]; then
 	apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null || exit 1
 fi
 ./build.sh || exit 1
-runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
 # The tests' own HKLM (Mono keeps it under MONO_REGISTRY_PATH), e.g. the GUI's MainPath.
 export MONO_REGISTRY_PATH="$PWD/tests/Security.Tests/bin/registry"
@@ -21,7 +20,7 @@ sed -E -i "/Lab/! s#(Url\" value=\"http://127.0.0.1:)[0-9]+#\1$port#; /Lab/ s#(U
 log=$(mktemp)
 # A GUI thread left waiting can keep the runner alive after its summary: the summary ends the run.
 # Its own process group (setsid), so that only this run is ended.
-(cd tests/Security.Tests/bin/Debug/net48 && exec setsid xvfb-run -a mono "$runner" Security.Tests.dll -noshadow >"$log" 2>&1) &
+(cd tests/Security.Tests/bin/Debug/net48 && exec setsid xvfb-run -a mono xunit.console.exe Security.Tests.dll -noshadow >"$log" 2>&1) &
 runner_pid=$!
 for i in $(seq 1 900); do
 	grep -q "Total: [0-9]" "$log" && break

@@ -283,21 +283,29 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void LanguageChangeIsSentAndTextsReload()
+		public void LanguageMenuChoiceIsSentReloadedAndChecked()
 		{
 			object saved = Registry.CurrentUser.CreateSubKey(GuardxKey).GetValue("Language");
-			PropertyInfo current = typeof(Program).Assembly.GetType("RenmeVia.Lang").GetProperty("CurrentIkLanguage");
-			string language = (string)current.GetValue(null) == "fr" ? "de" : "fr";
+			Type lang = typeof(Program).Assembly.GetType("RenmeVia.Lang");
 			try
 			{
 				using (MainForm main = Program.MainForm = new MainForm(new string[2], null))
 				{
+					// Choices and checks in one step: Mono keeps the culture that a choice sets on the
+					// window's thread only until the call handed to the thread (BeginInvoke) ends.
 					Drive(() => main.ShowDialog(),
-						Step("MainForm", f => typeof(MainForm).GetMethod("ChooseLanguage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new CultureInfo(language) })),
+						Step("MainForm", f =>
+						{
+							foreach (string culture in new[] { "en-US", "de-DE" })
+							{
+								LanguageMenu(f).Single(item => ((CultureInfo)item.Tag).Name == culture).PerformClick();
+								Assert.Equal(new[] { culture }, LanguageMenu(f).Where(item => item.Checked).Select(item => ((CultureInfo)item.Tag).Name));
+							}
+						}),
 						Step("MainForm", f => f.Close()));
 				}
-				Assert.Equal(language, new CMLanguageSupport().GetLanguage());
-				Assert.Equal(language, current.GetValue(null));
+				Assert.Equal("de", new CMLanguageSupport().GetLanguage());
+				Assert.Equal("de", lang.GetProperty("CurrentIkLanguage").GetValue(null));
 				Assert.Contains("language changed", _service.Log("guardx"));
 			}
 			finally
@@ -313,7 +321,21 @@ namespace Security.Tests
 						key.SetValue("Language", saved);
 					}
 				}
+				// The cultures of the language saved before, for the tests after this one.
+				lang.GetMethod("ReloadLanguage").Invoke(null, null);
 			}
+		}
+
+		/// <summary>
+		/// The main window's language menu as its handler fills it on opening: one item a language.
+		/// </summary>
+		private static List<ToolStripMenuItem> LanguageMenu(Form main)
+		{
+			ToolStripMenuItem menu = (ToolStripMenuItem)typeof(MainForm).GetField("languageToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+			typeof(MainForm).GetMethod("languageToolStripMenuItem_DropDownOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { menu, EventArgs.Empty });
+			List<ToolStripMenuItem> items = menu.DropDownItems.Cast<ToolStripMenuItem>().ToList();
+			Assert.Equal(new[] { "de-DE", "en-US" }, items.Select(item => ((CultureInfo)item.Tag).Name).OrderBy(name => name));
+			return items;
 		}
 
 		/// <summary>
@@ -445,7 +467,8 @@ namespace Security.Tests
 		}
 
 		/// <summary>
-		/// In the program's domain: runs Main, closing each window it opens (the topmost first);
+		/// In the program's domain: runs Main, closing each window it opens (the topmost first; again
+		/// while it stays open, as a window closed just before it opens a modal one stays open);
 		/// gives the exit code and the windows' types.
 		/// </summary>
 		public class ProgramRun : MarshalByRefObject
@@ -462,16 +485,19 @@ namespace Security.Tests
 						Form top = null;
 						try
 						{
-							top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible && !seen.Contains(form));
+							top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
+							if (top != null)
+							{
+								if (seen.Add(top))
+								{
+									closed.Add(top.GetType().Name);
+								}
+								top.BeginInvoke((Action)top.Close);
+							}
 						}
 						catch (InvalidOperationException)
 						{
-						}
-						if (top != null)
-						{
-							seen.Add(top);
-							closed.Add(top.GetType().Name);
-							top.BeginInvoke((Action)top.Close);
+							// The list changed, or the window is gone.
 						}
 					}
 				}) { IsBackground = true };

@@ -100,13 +100,14 @@ namespace Security.Tests
 		[Fact]
 		public void WithoutLicenceDialogThenGuardPage()
 		{
-			bool asked = false, safe = false;
+			bool safe = false;
+			string cancel = null;
 			DisplayNavi.NaviPage page = DisplayNavi.NaviPage.Unknown;
 			int code = Start(form =>
 			{
 				if (Answer(form, DialogResult.Cancel))
 				{
-					asked = true;
+					cancel = form.Controls["bCancel"].Text;
 				}
 				else if (form is MainForm main)
 				{
@@ -116,7 +117,8 @@ namespace Security.Tests
 				}
 			});
 			Assert.Equal(0, code);
-			Assert.True(asked);
+			// The texts are the keys of Languages.dll.
+			Assert.Equal("LizenzDialogAbbrechenButton", cancel);
 			Assert.False(Program.HasLicense);
 			Assert.Equal(DisplayNavi.NaviPage.Guard, page);
 			Assert.True(safe);

@@ -55,8 +55,8 @@ namespace Security.Tests
 			Outlook.MailItem infected = Mail("Invoice", attachment: Eicar), clean = Mail("Lunch", attachment: "soup");
 			Answer(() => _outlook.Deliver(infected, clean));
 			Assert.Equal(0, infected.Attachments.Count);
-			Assert.Contains("EICAR-Test-File", infected.Body);
-			Assert.Single(_boxes);
+			Assert.Contains("WINTEXT_INFECTED_THREATNAME EICAR-Test-File", infected.Body);
+			Assert.Equal(new[] { "WINTEXT_MSGBOX_VIRUS_FOUND" }, _boxes);
 			Assert.Equal(1, clean.Attachments.Count);
 			Assert.Equal("text", clean.Body);
 			string cached = "Added message id to scanned mails cache. Message ID = " + (object)clean.PropertyAccessor.GetProperty(Outlook.PropertyAccessor.PR_MESSAGE_ID);
