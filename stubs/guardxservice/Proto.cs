@@ -271,7 +271,7 @@ namespace guardxservice
 				FoundDate = Stamp(DateTime.FromFileTime(infection.Time)),
 				SigName = infection.Virus,
 				SigId = EicarSignatureId,
-				FileSize = infection.Exists ? (ulong)new FileInfo(infection.Path).Length : 0,
+				FileSize = File.Exists(infection.QuarantinePath) ? (ulong)new FileInfo(infection.QuarantinePath).Length : infection.Exists ? (ulong)new FileInfo(infection.Path).Length : 0,
 				FoundType = core.Infection.Types.InfectionType.Virus,
 				Suggestion = suggestion,
 				State = state,

@@ -233,30 +233,17 @@ namespace Security.Tests
 		[Fact]
 		public void UpdatePageUpdatesFromCommandLineAndButton()
 		{
-			// A language file with only the placeholders, so the labels show their values.
-			string lang = Path.Combine(CLanguage.Folder, "de.lng");
-			string shipped = File.ReadAllText(lang);
-			File.WriteAllLines(lang, new[] { (int)vuText.MainUpdateLetzteUpdate + "=%s1 %s2", (int)vuText.MainUpdateVirendatenbankVersion + "=%s" });
-			File.WriteAllText(CLanguage.ChoiceFile, "DE");
-			try
-			{
-				Gui.Start("-SHOWAUTOUPDATE", "UPDATENOW");
-				CMainForm main = Gui.Main;
-				Label last = Gui.F<Label>(main.mainupdate, "lDatabaseLastUpdate"), vdb = Gui.F<Label>(main.mainupdate, "lDatabaseInfo");
-				Gui.Wait(() => Gui.Ui(main, () => main.mainupdate.labelUpdateMsg.Text == CLanguage.Get(vuText.UpdateVDBAktualisiert) && CProgram.pipeClient.last_update != "0"));
-				string first = Gui.Ui(main, () => vdb.Text);
-				Assert.EndsWith(CProgram.pipeClient.last_update.Substring(11, 5), Gui.Ui(main, () => last.Text));
-				Assert.Equal(CProgram.pipeClient.ver_vdb + " (" + CStaticFunctions.convertFiletimeToString(CProgram.pipeClient.ver_vdb_date, true) + ")", first);
-				Gui.Ui(main, () => Gui.F<CMyTextButton>(main.mainupdate, "bUpdateNow").PerformClick());
-				Assert.Contains(Gui.Ui(main, () => main.mainupdate.labelUpdateMsg.Text), new[] { CLanguage.Get(vuText.MainUpdateUpdategestartet), CLanguage.Get(vuText.UpdateDownloadStatus) + ": 0%" });
-				Gui.Wait(() => Gui.Ui(main, () => vdb.Text != first));
-				Assert.Contains(DateTime.Now.ToString("HH:"), Gui.Ui(main, () => last.Text));
-			}
-			finally
-			{
-				File.WriteAllText(lang, shipped);
-				File.Delete(CLanguage.ChoiceFile);
-			}
+			Gui.Start("-SHOWAUTOUPDATE", "UPDATENOW");
+			CMainForm main = Gui.Main;
+			Label last = Gui.F<Label>(main.mainupdate, "lDatabaseLastUpdate"), vdb = Gui.F<Label>(main.mainupdate, "lDatabaseInfo");
+			Gui.Wait(() => Gui.Ui(main, () => main.mainupdate.labelUpdateMsg.Text == CLanguage.Get(vuText.UpdateVDBAktualisiert) && CProgram.pipeClient.last_update != "0"));
+			string first = Gui.Ui(main, () => vdb.Text);
+			Assert.EndsWith(CProgram.pipeClient.last_update.Substring(11, 5), Gui.Ui(main, () => last.Text));
+			Assert.Equal("MainUpdateVirendatenbankVersion " + CProgram.pipeClient.ver_vdb + " (" + CStaticFunctions.convertFiletimeToString(CProgram.pipeClient.ver_vdb_date, true) + ")", first);
+			Gui.Ui(main, () => Gui.F<CMyTextButton>(main.mainupdate, "bUpdateNow").PerformClick());
+			Assert.Contains(Gui.Ui(main, () => main.mainupdate.labelUpdateMsg.Text), new[] { CLanguage.Get(vuText.MainUpdateUpdategestartet), CLanguage.Get(vuText.UpdateDownloadStatus) + ": 0%" });
+			Gui.Wait(() => Gui.Ui(main, () => vdb.Text != first));
+			Assert.Contains(DateTime.Now.ToString("HH:"), Gui.Ui(main, () => last.Text));
 		}
 
 		[Fact]
@@ -428,7 +415,7 @@ namespace Security.Tests
 				Assert.Contains(profile, names);
 			}
 			CMyTextControl[] row = Gui.Ui(main, () => list.Controls.OfType<CMyTextControl>().Where(c => c.Top == list.Controls.OfType<CMyTextControl>().First(n => n.LabelTop.Text == "LISTED").Top).OrderBy(c => c.Width == 665 ? 0 : c.Left).ToArray());
-			Assert.Equal(CLanguage.Get(vuText.MainScanLetzterScan), Gui.Ui(main, () => row[0].LabelBottom.Text));
+			Assert.Matches(@"^MainScanLetzterScan \d\d\.\d\d\.\d{4} \d\d:\d\d$", Gui.Ui(main, () => row[0].LabelBottom.Text));
 			Assert.Equal(CProgram.convertMSecToDurationString(Gui.Ui(main, () => CProgram.pipeClient.getScanDuration("LISTED")), false, false), Gui.Ui(main, () => row[1].LabelTop.Text));
 		}
 

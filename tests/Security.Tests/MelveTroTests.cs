@@ -56,7 +56,7 @@ namespace Security.Tests
 			Answer(() => _outlook.Deliver(infected, clean));
 			Assert.Equal(0, infected.Attachments.Count);
 			Assert.Contains("WINTEXT_INFECTED_THREATNAME EICAR-Test-File", infected.Body);
-			Assert.Equal(new[] { "WINTEXT_MSGBOX_VIRUS_FOUND" }, _boxes);
+			Assert.Equal(new[] { "WINTEXT_MSGBOX_VIRUS_FOUND Security" }, _boxes);
 			Assert.Equal(1, clean.Attachments.Count);
 			Assert.Equal("text", clean.Body);
 			string cached = "Added message id to scanned mails cache. Message ID = " + (object)clean.PropertyAccessor.GetProperty(Outlook.PropertyAccessor.PR_MESSAGE_ID);
