@@ -22,11 +22,15 @@ internal class ansi_context_node : context_node_base, IDisposable
 	}
 
 	/// <summary>
-	/// Both branches free _ptr, and the pointer is not cleared afterwards.
+	/// Both branches free _ptr, and the pointer is cleared afterwards.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool _dispose)
 	{
+		if (_ptr == null)
+		{
+			return;
+		}
 		if (_dispose)
 		{
 			NativeModule.FreeMemory((void*)_ptr);
@@ -35,6 +39,7 @@ internal class ansi_context_node : context_node_base, IDisposable
 		{
 			_cleanup();
 		}
+		_ptr = null;
 	}
 
 	public void Dispose()
