@@ -10,7 +10,8 @@ namespace MelveTro
     public class EventWatcher
     {
         private DelegateEventNotifier eventNotifier;
-        private bool stop;
+        private volatile bool stop;
+        private readonly ManualResetEvent stopEvent = new ManualResetEvent(false);
 
         //handle on settings changed event
         private EventWaitHandle hSettingsChangedEvent;
@@ -48,7 +49,7 @@ namespace MelveTro
 
         public void Run()
         {
-            WaitHandle[] waitHandles = new WaitHandle[] { hSettingsChangedEvent, hLanguageChangedEvent };
+            WaitHandle[] waitHandles = new WaitHandle[] { hSettingsChangedEvent, hLanguageChangedEvent, stopEvent };
 
             // Without both handles the method returns at once and no notifications are ever
             // delivered.
@@ -60,8 +61,8 @@ namespace MelveTro
             {
                 Scanner.Log(CMLogType._LOG_INFO | CMLogType._LOG_DEBUG, "Registered for settings change events");
 
-                // stop is read without synchronization, and the loop only sees it after the next
-                // event wakes WaitAny.
+                // stop is checked on each pass, and Stop also signals stopEvent so that WaitAny
+                // wakes at once.
                 while (!stop)
                 {
                     try
@@ -95,6 +96,7 @@ namespace MelveTro
         public void Stop()
         {
             stop = true;
+            stopEvent.Set();
         }
     }
 }

@@ -123,7 +123,7 @@ namespace MelveTro
             //start asynchronous handle for wait until event was thrown
             Thread t = new Thread(eventWatcher.Run);
             // Not a background thread, so the process waits for it until NotificationUnregistering
-            // has been called and the next event arrives.
+            // has been called.
             t.Name = "CalvoRia";
             t.Start();
         }

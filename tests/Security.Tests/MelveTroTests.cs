@@ -45,8 +45,6 @@ namespace Security.Tests
 		public void Dispose()
 		{
 			_addIn.ThisAddIn_Shutdown(_outlook, EventArgs.Empty);
-			// The stopped watcher thread ends once an event wakes it.
-			SetSettingsChanged();
 		}
 
 		[Fact]
