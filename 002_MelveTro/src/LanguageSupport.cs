@@ -117,9 +117,8 @@ namespace MelveTro
         //returns 2 letter culture string
         public static String GetAVLanguageFromRegistry()
         {
-            // Uses "en" when the value is missing; Registry.GetValue returns null when the key
-            // itself does not exist.
-            String lang= (String)Registry.GetValue(@"HKEY_CURRENT_USER\Software\Raltano\guardx", "Language", "en");
+            // Uses "en" when the value or the key itself is missing.
+            String lang= (String)Registry.GetValue(@"HKEY_CURRENT_USER\Software\Raltano\guardx", "Language", "en") ?? "en";
             return GetCultureString(lang);
         }
 
