@@ -352,7 +352,7 @@ static class Scanner
         try
         {
             // do a scan of attachments of the outgoing email
-            ServiceConnection.ScanResult scanResult = _service.ScanMail(msgFile, GetEmailData(mailItem.EntryID), false);
+            ServiceConnection.ScanResult scanResult = _service.ScanMail(msgFile, String.IsNullOrEmpty(mailItem.EntryID) ? new ServiceConnection.EmailData() : GetEmailData(mailItem.EntryID), false);
             if (scanResult.result == ServiceConnection.InfectionResult.MailInfected)
             {
                 showDialog(MailType.Outgoing, scanResult.inQuarantine);
@@ -640,14 +640,14 @@ static class Scanner
             case (ServiceConnection.SpamLevel.PossibleSpam):
                 Log(CMLogType.CMLOG_INFO | CMLogType.CMLOG_INFO_PER_EMAIL, "Possible spam found in email"); 
                 if (_service.Spamaction == ServiceConnection.SpamAction.ActionTag || _service.Spamaction == ServiceConnection.SpamAction.ActionMove)
-                    mailChanged = SetSpamTag(entryID, scanResult.spamLevel);
+                    mailChanged |= SetSpamTag(entryID, scanResult.spamLevel);
                 break;
             case (ServiceConnection.SpamLevel.Spam):
                 Log(CMLogType.CMLOG_INFO | CMLogType.CMLOG_INFO_PER_EMAIL, "Spam found in email"); 
                 switch (_service.Spamaction)
                 {
                     case (ServiceConnection.SpamAction.ActionTag):
-                        mailChanged = SetSpamTag(entryID, scanResult.spamLevel);
+                        mailChanged |= SetSpamTag(entryID, scanResult.spamLevel);
                         break;
                     case (ServiceConnection.SpamAction.ActionMove):
                         MoveToJunk(entryID);
@@ -856,7 +856,7 @@ private static void MoveToJunk(string entryID)
     {
         // The RTF "\line" control word is inserted as is, with no other escaping. Braces or
         // backslashes in the text reach the RTF unescaped.
-        return signature.Replace("\n", "\\line");
+        return "{\\rtf1\\ansi " + signature.Replace("\n", "\\line ") + "}";
     }
 
     /// <summary>
