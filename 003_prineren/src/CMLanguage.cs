@@ -130,6 +130,7 @@ namespace prineren
                 {
                     Module1.DestroyLanguageManager(m_manager);
                     Module1.FreeMemory(m_manager);
+                    this.m_langManager = null;
                 }
 
 
