@@ -175,7 +175,7 @@ internal partial class Module1
     public static extern unsafe uint uc_to_utf8size(char* src);
     [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetNamedPipeHandleStateA(void* p0, uint* p1, uint* p2, uint* p3, uint* p4, sbyte* p5, uint p6);
-    [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+    [DllImport("crtdll.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void free(void* p0);
     [DllImport("crtdll.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* AllocateBlock(uint size);
@@ -273,7 +273,7 @@ internal partial class Module1
     public static extern unsafe sbyte* GetSystemDrive(sbyte* pDrive, uint dwBufSize);
     [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetDriveTypeA(sbyte* lpRootPathName);
-    [DllImport("ntdll.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+    [DllImport("shell32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
     public static extern unsafe HINSTANCE__* ShellExecuteA(WindowHandle* hwnd, sbyte* lpOperation, sbyte* lpFile, sbyte* lpParameters, sbyte* lpDirectory, int nShowCmd);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetVersionsInfoStrings(sbyte* p0, sbyte* p1, sbyte* p2);
