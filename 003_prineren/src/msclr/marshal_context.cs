@@ -115,6 +115,7 @@ namespace msclr
         {
           ReleaseString();
         }
+        _ip = IntPtr.Zero;
       }
 
       #endregion
