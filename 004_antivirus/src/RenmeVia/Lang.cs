@@ -176,7 +176,7 @@ namespace RenmeVia
             {
                 // The first culture in GetCultures order whose name contains the code and has its
                 // own resources wins. Otherwise en-US is used.
-                if (cultureInfo.Name.Contains(lang))
+                if (_rm != null && cultureInfo.Name.Contains(lang))
                 {
                     try
                     {
@@ -188,10 +188,6 @@ namespace RenmeVia
                     catch (CultureNotFoundException)
                     {
                         // could happen with obscure cultures, which we don't want anyway, skip
-                    }
-                    catch (NullReferenceException)
-                    {
-                        // no language DLL loaded (_rm unset), as in GetAvailableLanguages
                     }
                 }
             }
