@@ -105,6 +105,10 @@ namespace RenmeVia
             {
                 _fStop = true;
             }
+            catch (System.Threading.ThreadInterruptedException)
+            {
+                _fStop = true;
+            }
         }
         public void StartObserver()
         {
@@ -168,6 +172,10 @@ namespace RenmeVia
                 }
             }
             catch (System.Threading.ThreadAbortException)
+            {
+                _fStop = true;
+            }
+            catch (System.Threading.ThreadInterruptedException)
             {
                 _fStop = true;
             }
