@@ -445,7 +445,7 @@ namespace antivirus
 				return false;
 	
 			PerformSave(sender, e);
-			return true;
+			return !bSubmitSave.Enabled;
 		}
 
 		/// <summary>
@@ -489,7 +489,7 @@ namespace antivirus
 		{
 			// Existing rules are wiped and the file written before rewriting, so on-disk order
 			// always matches the list order: rule_0 is the top row. If an exception occurs midway,
-			// the catch swallows it and the configuration keeps only the rules written so far;
+			// the catch reports it and the configuration keeps only the rules written so far;
 			// LoadAS then shows exactly that.
 			try
 			{
@@ -544,8 +544,9 @@ namespace antivirus
 				}
 				bSubmitSave.Enabled = false;
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			LoadAS();
 		}
@@ -734,12 +735,9 @@ namespace antivirus
 		protected override void Dispose( bool disposing )
 		{
 			
-			// Disposing this dialog also disposes the parent page passed to the constructor.
+			// Disposing this dialog only drops its reference to the parent page passed to the constructor.
 			if (disposing)
 			{
-				if (this.parentAntiSpam != null){
-					this.parentAntiSpam.Dispose();
-				}
 				this.parentAntiSpam = null;
 			}
 			if( disposing )
