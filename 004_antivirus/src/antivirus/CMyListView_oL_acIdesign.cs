@@ -587,7 +587,7 @@ namespace antivirus
 			}
 			foreach ( MyListView_oL_acI_Item mi in Items ) {
 				if ( mi.Index == index ) {
-					setItemBackColor( index.ToString(), MyColors.getBackColorSelectedControl(), MyColors.getForeColorSelectedControl() );
+					setItemBackColor( mi.MyValue, MyColors.getBackColorSelectedControl(), MyColors.getForeColorSelectedControl() );
 				}
 
 			}
@@ -792,7 +792,7 @@ namespace antivirus
 						button.EnableAllDown = true;
 					}
 				} catch {
-					foreach ( MyListView_oL_acI_SubItem_Control subitem in mi.SubItems ) {
+					foreach ( MyListView_oL_acI_SubItem_Control subitem in ( mi.SubItems ?? new ArrayList() ) ) {
 						try {
 							button = (MyListView_oL_acI_PriorityButtons)subitem.MyControl;
 							if ( mi.Item.Index == 0 ) {
