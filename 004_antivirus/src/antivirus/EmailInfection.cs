@@ -62,9 +62,11 @@ namespace antivirus
         {
             if(this.To.Count(x => x == '@') > 1)
             {
-                // This throws if To contains several '@' but no space, because IndexOf returns -1.
-                // It also throws when To is null.
-                return this.To.Remove(this.To.IndexOf(' ')) + "...";
+                // If To contains several '@' but no space, it is returned unshortened.
+                // This throws when To is null.
+                var space = this.To.IndexOf(' ');
+                if(space >= 0)
+                    return this.To.Remove(space) + "...";
             }
 
             return this.To;
