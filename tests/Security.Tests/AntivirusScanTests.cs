@@ -28,6 +28,7 @@ namespace Security.Tests
 		{
 			string folder = EvlevelTests.ScanFolder(), name = "T" + Guid.NewGuid().ToString("N").Substring(0, 6);
 			bool listed = false, done = false;
+			string[] sorted = null, reloaded = null;
 			ScanDetails details = default;
 			int step = 0;
 			Start(form =>
@@ -54,6 +55,12 @@ namespace Security.Tests
 					if (step == 0)
 					{
 						listed = new[] { "QUICK", "STANDARD", "FULL", "REMOVEABLE" }.All(id => main.mainscan.GetScanprofileFromId(id) != null);
+						// Sorted by the title's header, the list keeps that order when it reloads.
+						DataGridView grid = Field<DataGridView>(main.mainscan, "dgvScanProfiles");
+						main.mainscan.GetType().GetMethod("DgvScanProfiles_ColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.mainscan, new object[] { grid, new DataGridViewCellMouseEventArgs(grid.Columns["Title"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+						sorted = grid.Rows.Cast<DataGridViewRow>().Select(row => ((ScanProfile)row.DataBoundItem).Title).ToArray();
+						main.mainscan.LoadScanProfiles();
+						reloaded = grid.Rows.Cast<DataGridViewRow>().Select(row => ((ScanProfile)row.DataBoundItem).Title).ToArray();
 						main.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(main.mainscan, "bScanAdd"))));
 					}
 					else if (step == 1 && profile != null)
@@ -68,6 +75,7 @@ namespace Security.Tests
 				}
 			}, "-SHOWVIRUSSCAN");
 			Assert.True(listed);
+			Assert.Equal(sorted, reloaded);
 			Assert.Equal(3, details.filesScanned);
 			Assert.Equal(1, details.infectionsFound);
 		}

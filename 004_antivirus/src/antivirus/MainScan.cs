@@ -145,10 +145,6 @@ namespace antivirus
                 this.scanProfileList.Add(GetScanprofileFromProto(scanProfile));
             }
 
-            // Sort and OrderByPosition replace scanProfileList with a new instance, so the grid is
-            // pointed at the current one here.
-            this.dgvScanProfiles.DataSource = this.scanProfileList;
-
             if (this.sortColumnIndex == -1)
             {
                 this.OrderByPosition();
@@ -156,8 +152,11 @@ namespace antivirus
             else
             {
                 DataGridViewColumn column = this.dgvScanProfiles.Columns[this.sortColumnIndex];
-                this.Sort(column, this.sortOrder == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending);
+                this.Sort(column, this.sortOrder);
             }
+            // Sort and OrderByPosition replace scanProfileList with a new instance, so the grid is
+            // pointed at the current one here.
+            this.dgvScanProfiles.DataSource = this.scanProfileList;
             // Restores the selection by row position, not by profile; the bounds check covers a
             // list that shrank since the index was saved. After a re-sort the same index can point
             // at a different profile.
