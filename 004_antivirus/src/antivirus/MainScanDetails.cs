@@ -47,7 +47,7 @@ namespace antivirus
         {
             if (_instances.Count > 0)
             {
-                foreach(var kvp in _instances)
+                foreach(var kvp in new List<KeyValuePair<string, MainScanDetails>>(_instances))
                     kvp.Value.Close();
             }
         }
