@@ -344,6 +344,7 @@ namespace antivirus
 
 		protected override void OnMouseEnter(EventArgs e)
 		{
+				base.OnMouseEnter (e);
 				if(this.Checked==false)
 				{
 					btnState=BtnState.MouseOver;
