@@ -130,6 +130,7 @@ namespace antivirus
             tbPort.Text = port;
             tbUsername.Text = username;
             this.password = password;
+            tbPassword.Text = password;
 
             serverErrorProvider.SetIconAlignment(tbServer, ErrorIconAlignment.MiddleRight);
             serverErrorProvider.SetIconPadding(tbServer, 1);
