@@ -68,7 +68,7 @@ namespace antivirus
             if (sEncrypted == string.Empty)
             {
                 Program.PipeClient.writeToServiceLog("No password to decrypt.", MLogEntryStatusBits.PRIVATEUI);
-                return true;
+                return false;
             }
 
             // decrypt using the private key
