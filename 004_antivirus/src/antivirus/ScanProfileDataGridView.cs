@@ -123,7 +123,7 @@ namespace antivirus
 
                 // Get the cell value
                 string value = e.Value.ToString();
-                // RowIndex -1 is the header row, which gets only its background here.
+                // RowIndex -1 is the header row, which paints its default caption content below.
                 if (value != null && e.RowIndex >= 0)
                 {
                     // Get the message and the notes for this row
@@ -173,6 +173,11 @@ namespace antivirus
                         // Draw other columns
                         e.PaintContent(e.CellBounds);
                     }
+                }
+                else if (e.RowIndex < 0)
+                {
+                    // Draw header captions
+                    e.PaintContent(e.CellBounds);
                 }
 
                 // Rest of content handled
