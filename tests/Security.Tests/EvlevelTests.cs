@@ -384,6 +384,8 @@ namespace Security.Tests
 			string[] info = Gui.Ui(main, () => CProgram.pipeClient.getMultiScanInfo("USER_DEFINED"));
 			Assert.Equal(new[] { "0", "3", "2", "1", "3" }, new[] { info[1], info[3], info[4], info[5], info[6] });
 			Assert.Contains(Path.Combine(folder, "sub", "eicar.com"), _service.Log("SL_USER_DEFINED"));
+			// A scan over midnight lasts the time between, not a day's hours more.
+			Assert.Equal("0:19:40", Gui.Ui(details, () => details.getScanDauer("2026-12-14 23:50:30", "2026-12-15 00:10:10")));
 			Gui.Ui(details, () => details.Close());
 		}
 

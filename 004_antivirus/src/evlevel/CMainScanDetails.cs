@@ -513,13 +513,13 @@ namespace evlevel
                     // the day count.
                     int i = diff.IndexOf(".");
                     int day = Convert.ToInt32(diff.Remove(i, diff.Length - i));
-                    int hour = Convert.ToInt32(finished.Hour - started.Hour);
+                    int hour = (int)(finished - started).TotalHours - day * 24;
                     // Days and the hour difference are folded into one hour figure. Example:
                     // 10:00:00 to 12:30:15 the next day gives "26:" and then "30:15", so
                     // "26:30:15".
                     diff1 = Convert.ToString(day*24 + hour) + ":";
 
-                    diff = Convert.ToString(finished.TimeOfDay - started.TimeOfDay);
+                    diff = Convert.ToString(finished - started);
                     int j = diff.IndexOf(":");
                     diff1 = diff1 + diff.Remove(0, j + 1);
 
