@@ -138,9 +138,13 @@ namespace Security.Tests
 			_service.Start();
 			try
 			{
-				AppDomain domain = AppDomain.CreateDomain("evlevel", null, AppDomain.CurrentDomain.SetupInformation);
-				Ismx run = (Ismx)domain.CreateInstanceAndUnwrap(typeof(Ismx).Assembly.FullName, typeof(Ismx).FullName);
-				Assert.Equal(CLanguage.Get(vuText.ProgrammKeineBerechtigtAktionDurchzuführen) + " exited", run.Start());
+				// Also when an action follows the host.
+				foreach (string[] args in new[] { new[] { "-ISMX", "." }, new[] { "-ISMX", ".", "-SHOWVIRUSSCAN" } })
+				{
+					AppDomain domain = AppDomain.CreateDomain("evlevel", null, AppDomain.CurrentDomain.SetupInformation);
+					Ismx run = (Ismx)domain.CreateInstanceAndUnwrap(typeof(Ismx).Assembly.FullName, typeof(Ismx).FullName);
+					Assert.Equal(CLanguage.Get(vuText.ProgrammKeineBerechtigtAktionDurchzuführen) + " exited", run.Start(args));
+				}
 			}
 			finally
 			{
@@ -152,9 +156,9 @@ namespace Security.Tests
 
 		public class Ismx : MarshalByRefObject
 		{
-			public string Start()
+			public string Start(string[] args)
 			{
-				Gui.Start("-ISMX", ".");
+				Gui.Start(args);
 				string text = Gui.Answer(DialogResult.OK, 45000);
 				Gui.Stop();
 				return (text.Contains(CLanguage.Get(vuText.ProgrammKeineBerechtigtAktionDurchzuführen)) ? CLanguage.Get(vuText.ProgrammKeineBerechtigtAktionDurchzuführen) : text) + (CMainForm.mainform == null ? " exited" : "");

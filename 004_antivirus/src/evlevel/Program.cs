@@ -100,6 +100,7 @@ namespace evlevel
 			string[] allParameters = null;
 			string optionValue = "";
 			string option = "";
+			bool remoteHost = false;
 
 			// The image files in getImageListAndSetColors are opened with paths relative to
 			// "..\image". The current directory must therefore be the executable's folder before
@@ -150,6 +151,7 @@ namespace evlevel
 							// The pre-increment consumes the next argument as the host, so it is
 							// not read as an option. If no argument follows, strHost stays "."
 							// (the local computer).
+							remoteHost = true;
 							if ((++i) < parameters.Length)
 								strHost = parameters[i];
 						}
@@ -247,7 +249,7 @@ namespace evlevel
 
 				// Connecting with -ISMX is allowed only for the virus.utilities edition reported
 				// by the service. Other editions stop here with a permission message.
-				if (MY_APPTYPE != (int)vuApptype.apptype_vu && option == "ISMX")
+				if (MY_APPTYPE != (int)vuApptype.apptype_vu && remoteHost)
 				{
 					// hoehere Rechte erforderlich
 					MessageBox.Show(CLanguage.Get(vuText.ProgrammKeineBerechtigtAktionDurchzuführen), productName);
@@ -259,7 +261,7 @@ namespace evlevel
 				VUImages = getImageListAndSetColors(MY_APPTYPE, true);
 
 				IntPtr Handle = IntPtr.Zero;
-				if (option == "ISMX")
+				if (remoteHost)
 				{
 					// The tmp folder sits beside bin, under MainPath.
 					if (!Directory.Exists(MainPath + "tmp"))
