@@ -24,8 +24,7 @@ internal class unicode_context_node : context_node_base, IDisposable
 	}
 
 	/// <summary>
-	/// Guards against a zero handle. _ip is not reset, so disposing twice frees the same handle
-	/// twice.
+	/// Guards against a zero handle, and clears the handle once freed.
 	/// </summary>
 	private void _cleanup()
 	{
@@ -33,6 +32,7 @@ internal class unicode_context_node : context_node_base, IDisposable
 		{
 			Marshal.FreeHGlobal(_ip);
 		}
+		_ip = IntPtr.Zero;
 	}
 
 	[HandleProcessCorruptedStateExceptions]
