@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace f;
+namespace CrtImplementationDetails;
 
 [Serializable]
 internal class ModuleLoadExceptionHandlerException : ModuleLoadException

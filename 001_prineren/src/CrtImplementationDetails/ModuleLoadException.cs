@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace f;
+namespace CrtImplementationDetails;
 
 [Serializable]
 internal class ModuleLoadException : Exception

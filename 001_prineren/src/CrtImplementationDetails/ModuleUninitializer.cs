@@ -5,7 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
 
-namespace f;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Stack of cleanup handlers that all run on domain unload or process exit. As a stack, it
