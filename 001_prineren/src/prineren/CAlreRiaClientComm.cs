@@ -23,27 +23,27 @@ public partial class CAlreRiaClientComm : CMClientComm
 	protected override unsafe CCommandSet* CreateCommandSet()
 	{
 		// Allocates 2088 bytes and constructs them in place. The finally frees the block only if
-		// construction threw before flag was set.
-		CEventCommandSetGuardx* ptr = (CEventCommandSetGuardx*)(void*)NativeModule.@new(2088u);
-		bool flag = false;
+		// construction threw before it returned.
+		CEventCommandSetGuardx* ptr = (CEventCommandSetGuardx*)NativeModule.@new(2088u);
+		bool constructed = false;
 		CEventCommandSetGuardx* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = NativeModule.ConstructEventCommandSetGuardx(ptr, _hEventHandler);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				// A failed allocation returns null instead of throwing.
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				NativeModule.delete((void*)ptr, 2088u);
 			}

@@ -90,8 +90,8 @@ public abstract partial class CMClientComm : IMClientComm, IDisposable
 
 	public virtual void LogDebug(string LogTxt)
 	{
-		// Routes managed text through the typed log overload using type 61440.
-		Log(61440u, LogTxt);
+		// Routes managed text through the typed log overload as a debug entry.
+		Log((uint)CMLogType.MLOG_DBG, LogTxt);
 	}
 
 	[HandleProcessCorruptedStateExceptions]

@@ -6,17 +6,17 @@ public partial class CMFunctions
 {
 	/// <summary>
 	/// Packs a version "a.b.c.d" into one number, a byte for each part from the highest byte down.
-	/// With val3 the version has three parts and the last one fills the two low bytes.
+	/// With threeParts the version has three parts and the last one fills the two low bytes.
 	/// </summary>
-	public static uint ToVersionNumber(string str, bool val3)
+	public static uint ToVersionNumber(string version, bool threeParts)
 	{
-		string[] parts = (str ?? "").Split('.');
+		string[] parts = (version ?? "").Split('.');
 		uint number = 0u;
 		for (int i = 0; i < 4; i++)
 		{
 			uint.TryParse(i < parts.Length ? parts[i].Trim() : "0", out uint part);
-			number = val3 && i == 2 ? (number << 16) | (part & 0xFFFF) : (number << 8) | (part & 0xFF);
-			if (val3 && i == 2)
+			number = threeParts && i == 2 ? (number << 16) | (part & 0xFFFF) : (number << 8) | (part & 0xFF);
+			if (threeParts && i == 2)
 			{
 				break;
 			}

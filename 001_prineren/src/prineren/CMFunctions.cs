@@ -5,10 +5,10 @@ namespace prineren;
 
 public partial class CMFunctions
 {
-	public static uint ToVersionNumber(string str)
+	public static uint ToVersionNumber(string version)
 	{
-		// Forwards with the third argument set to false.
-		return ToVersionNumber(str, val3: false);
+		// Forwards with the second argument set to false.
+		return ToVersionNumber(version, threeParts: false);
 	}
 
 	public static int MyGetCrc32FromCSID()

@@ -15,7 +15,7 @@ internal class unicode_context_node : context_node_base, IDisposable
 	public unsafe unicode_context_node(char** _to_object, string _from_object)
 	{
 		_ip = Marshal.StringToHGlobalUni(_from_object);
-		*_to_object = (char*)(void*)_ip.ToPointer();
+		*_to_object = (char*)_ip.ToPointer();
 	}
 
 	private void _Dispose()
