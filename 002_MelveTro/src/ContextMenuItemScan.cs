@@ -38,17 +38,17 @@ namespace MelveTro
 
         public Bitmap LoadIcon(Office.IRibbonControl control)
         {
-            var assmebly = Assembly.GetExecutingAssembly();
+            var assembly = Assembly.GetExecutingAssembly();
 
-            var uri = new Uri(assmebly.CodeBase);
+            var uri = new Uri(assembly.CodeBase);
             var defaultPath = Path.GetDirectoryName(uri.LocalPath);
 
             // The icon is looked up in a folder next to the add-in directory; if it is missing the
             // result is null and no icon is shown.
-            String sfile = defaultPath + @"\..\image\big_main_icon.ico";
-            if (File.Exists(sfile))
+            String iconPath = defaultPath + @"\..\image\big_main_icon.ico";
+            if (File.Exists(iconPath))
             {
-                Icon icon = Icon.ExtractAssociatedIcon(sfile);
+                Icon icon = Icon.ExtractAssociatedIcon(iconPath);
                 return icon.ToBitmap();
             }
             else

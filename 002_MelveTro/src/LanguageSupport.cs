@@ -32,27 +32,27 @@ namespace MelveTro
         /// </summary>
         public static bool Initialize(Branding branding)
         {
-            var assmebly = Assembly.GetExecutingAssembly();
+            var assembly = Assembly.GetExecutingAssembly();
 
-            var uri = new Uri(assmebly.CodeBase);
+            var uri = new Uri(assembly.CodeBase);
             var defaultPath = Path.GetDirectoryName(uri.LocalPath);
 
             //use default path
-            String path_ = defaultPath;
+            String languageAssemblyPath = defaultPath;
             
             // The pointer size chooses the resource DLL that matches the host process bitness.
             if(isX64Application())
-                path_ += @"\..\languages\Languages_x64.dll";
+                languageAssemblyPath += @"\..\languages\Languages_x64.dll";
             else
-                path_ += @"\..\languages\Languages.dll";
+                languageAssemblyPath += @"\..\languages\Languages.dll";
             
 
-            if (File.Exists(path_))
+            if (File.Exists(languageAssemblyPath))
             {
-                Assembly ass = Assembly.LoadFrom(path_);
+                Assembly languageAssembly = Assembly.LoadFrom(languageAssemblyPath);
                 // The resource base name comes from the branding, for example
                 // "Languages.atlantis"; unknown values fall back to "anti.virus".
-                rm = new ResourceManager("Languages." + GetBrandingName(branding), ass);
+                rm = new ResourceManager("Languages." + GetBrandingName(branding), languageAssembly);
                 SetLanguage(GetAVLanguageFromRegistry());
                 return true;
             }

@@ -221,14 +221,14 @@ namespace MelveTro
         /// Never throws for a service error; the result then stays Unknown with empty signature
         /// data.
         /// </summary>
-        public ScanResult ScanMail(string mailItem, EmailData emailData, bool fOnDemand)
+        public ScanResult ScanMail(string msgFile, EmailData emailData, bool fOnDemand)
         {
-            ScanResult sc = new ScanResult();
-            sc.result = InfectionResult.Unknown;
-            sc.sigId = 0;
-            sc.sigName = "";
-            sc.inQuarantine = false;
-            sc.spamLevel = SpamLevel.NoSpam;
+            ScanResult scanResult = new ScanResult();
+            scanResult.result = InfectionResult.Unknown;
+            scanResult.sigId = 0;
+            scanResult.sigName = "";
+            scanResult.inQuarantine = false;
+            scanResult.spamLevel = SpamLevel.NoSpam;
 
             bool fMalwareDetected = false;
             uint sigId = 0;
@@ -236,22 +236,22 @@ namespace MelveTro
             bool inQuarantine = false;
             uint spamLevel = 0;
 
-            var ret = _pipeClient.ScanEmailCommand(mailItem, fOnDemand, emailData.Subject, emailData.From, emailData.To, emailData.Cc, emailData.Date, emailData.Store, ref fMalwareDetected, ref sigId, ref sigName, ref inQuarantine, ref spamLevel);
+            var ret = _pipeClient.ScanEmailCommand(msgFile, fOnDemand, emailData.Subject, emailData.From, emailData.To, emailData.Cc, emailData.Date, emailData.Store, ref fMalwareDetected, ref sigId, ref sigName, ref inQuarantine, ref spamLevel);
             if (ret.Value == (CMStdReturnValue)CMStdReturnCode.CMStdReturnCode100)
             {
                 // On success the result is only infected or clean; MailIgnored is never set here.
-                sc.result = fMalwareDetected ? InfectionResult.MailInfected : InfectionResult.MailClean;
-                sc.sigId = sigId;
-                sc.sigName = sigName;
-                sc.inQuarantine = inQuarantine;
+                scanResult.result = fMalwareDetected ? InfectionResult.MailInfected : InfectionResult.MailClean;
+                scanResult.sigId = sigId;
+                scanResult.sigName = sigName;
+                scanResult.inQuarantine = inQuarantine;
                 // The raw level is cast directly, so values above 3 give an unnamed SpamLevel.
-                sc.spamLevel = (SpamLevel)spamLevel;
+                scanResult.spamLevel = (SpamLevel)spamLevel;
             }
             else
             {
                 Log(CMLogType._LOG_ERROR, "Mail scan failed. Pipe return code: " + ret.Value);
             }
-            return sc;
+            return scanResult;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace MelveTro
         private string _contactWebshop;
         private string _analysisLab;
         private string _appUserModelID;
-        private bool _isCoudProduct;
+        private bool _isCloudProduct;
 
         private const uint ApplicationType = 16387u;
         private const string HostName = ".";
@@ -79,7 +79,7 @@ namespace MelveTro
         {
             // Fills the fields of s directly; the ref argument order must match the command's
             // parameter list.
-            return pipeClient.GetSpecificationValueCommand(ref s._productName, ref s._productType, ref s._contactWebshop, ref s._contactAdress, ref s._contactPhone, ref s._contactHomepage, ref s._contactOffice, ref s._contactCost, ref s._contactMail, ref s._contactName, ref s._contactVirushotline, ref s._analysisLab, ref s._appUserModelID, ref s._isCoudProduct).Value == (CMStdReturnValue)CMStdReturnCode.CMStdReturnCode100;
+            return pipeClient.GetSpecificationValueCommand(ref s._productName, ref s._productType, ref s._contactWebshop, ref s._contactAdress, ref s._contactPhone, ref s._contactHomepage, ref s._contactOffice, ref s._contactCost, ref s._contactMail, ref s._contactName, ref s._contactVirushotline, ref s._analysisLab, ref s._appUserModelID, ref s._isCloudProduct).Value == (CMStdReturnValue)CMStdReturnCode.CMStdReturnCode100;
         }
     }
 }
