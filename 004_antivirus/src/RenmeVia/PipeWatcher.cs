@@ -139,7 +139,7 @@ namespace RenmeVia
                                 }
                                 if (_pipeClient.IsWatcherConnected())
                                 {
-                                    _DelegatePipeWatcherThread(1285, "");
+                                    _DelegatePipeWatcherThread(Globals.PIPEIO_RESTORED, "");
                                 }
                             }
                         }
@@ -167,7 +167,7 @@ namespace RenmeVia
                         // A failed login still closes any half-open session before the failure is
                         // reported and the loop retries.
                         _pipeClient.StopObserverSession();
-                        _DelegatePipeWatcherThread(1283, "");
+                        _DelegatePipeWatcherThread(Globals.WM_PIPEIO_ERROR, "");
                     }
                 }
             }

@@ -108,8 +108,8 @@ namespace evlevel
         {
             labelGernalU.Text = CLanguage.Get(vuText.SettingsGeneralUeberschrift);
             cbLivescanOnStartup.Text = CLanguage.Get(vuText.SettingsGeneralSystemueberwachungNachNeustart);
-            // When MY_APPTYPE is 4100, a different reset caption is shown.
-            if (CProgram.MY_APPTYPE == 4100) bLoadDefaultConfig.MyText = CLanguage.Get(vuText.BelberelEigenschaftenZuruecksetzen);
+            // When MY_APPTYPE is apptype_msav, a different reset caption is shown.
+            if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_msav) bLoadDefaultConfig.MyText = CLanguage.Get(vuText.BelberelEigenschaftenZuruecksetzen);
             else
                 bLoadDefaultConfig.MyText = CLanguage.Get(vuText.SettingsGeneralStandardeinstellungen);
         }
@@ -136,7 +136,7 @@ namespace evlevel
         private void bLoadDefaultConfig_Click(object sender, EventArgs e)
         {
             DialogResult result = DialogResult.None;
-            if (CProgram.MY_APPTYPE == 4100) result = MessageBox.Show(CLanguage.Get(vuText.BelberelWirklichEinstellungenZuruecksetzen),
+            if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_msav) result = MessageBox.Show(CLanguage.Get(vuText.BelberelWirklichEinstellungenZuruecksetzen),
                                                  CLanguage.Get(vuText.SettingsGeneralStandardEinstellungenLaden),
                                                  MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
             else result = MessageBox.Show(CLanguage.Get(vuText.SettingsGeneralEinstellungenVerwerfenLaden),

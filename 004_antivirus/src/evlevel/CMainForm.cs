@@ -373,10 +373,10 @@ namespace evlevel
 
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
-            // Message 0x0500 asks the form to close itself. closeWithoutAsking is set before
-            // Close() so that it is already true while the close runs. base.WndProc still receives
-            // the message afterwards.
-            if (m.Msg == 0x0500)
+            // Message WM_CLOSE_WITHOUT_ASKING asks the form to close itself. closeWithoutAsking is
+            // set before Close() so that it is already true while the close runs. base.WndProc
+            // still receives the message afterwards.
+            if (m.Msg == CProgram.WM_CLOSE_WITHOUT_ASKING)
             {
                 CProgram.closeWithoutAsking = true;
                 Close();
@@ -440,16 +440,17 @@ namespace evlevel
 
             // The product type decides where the logo sits and how large it is. It also decides
             // which of the optional menu items (lexikon, purchase, terms) are visible.
-            if (CProgram.MY_APPTYPE == 4100 || CProgram.MY_APPTYPE == 4101 || CProgram.MY_APPTYPE == 4102 || CProgram.MY_APPTYPE == 4103)
+            if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_msav || CProgram.MY_APPTYPE == (int)vuApptype.apptype_simav || CProgram.MY_APPTYPE == (int)vuApptype.apptype_vimav || CProgram.MY_APPTYPE == (int)vuApptype.apptype_fl1av)
             {
                 pbRaltanoAve.Location = new Point(543, 470);
                 pbRaltanoAve.Size = new Size(175, 20);
             }
-            else if (CProgram.MY_APPTYPE == 4104)
+            else if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_welletor)
             {
                 pbRaltanoAve.Location = new Point(630, 465);
                 pbRaltanoAve.Size = new Size(90, 25);
-                // Type 4104 hides the online lexicon entry and shows the purchase entry instead.
+                // Type apptype_welletor hides the online lexicon entry and shows the purchase entry
+                // instead.
                 viruslexikonOnlineToolStripMenuItem.Visible = false;
                 kaufenToolStripMenuItem.Visible = true;
             }
@@ -466,9 +467,9 @@ namespace evlevel
         private void setText()
         {
             dateiToolStripMenuItem.Text = CLanguage.Get(vuText.MainMenuDatei);
-            // For type 4101 the product name is removed from the exit label. Trim drops the space
-            // it leaves, so "%pn beenden" becomes "beenden".
-            if (CProgram.MY_APPTYPE == 4101)
+            // For type apptype_simav the product name is removed from the exit label. Trim drops
+            // the space it leaves, so "%pn beenden" becomes "beenden".
+            if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_simav)
                 evleVelBeendenToolStripMenuItem.Text = CLanguage.Get(vuText.MainMenuBeenden).Replace("%pn", "").Trim();
             else
                 evleVelBeendenToolStripMenuItem.Text = CLanguage.Get(vuText.MainMenuBeenden).Replace("%pn", CProgram.productName);
@@ -583,9 +584,9 @@ namespace evlevel
                     pipeClient.startCountFiles("USER_DEFINED");
                 }
 
-                // Type 4100 gets no details window. Only one details window can be open at a time,
-                // so a second scan only shows a notice.
-                if (CProgram.MY_APPTYPE != 4100)
+                // Type apptype_msav gets no details window. Only one details window can be open at
+                // a time, so a second scan only shows a notice.
+                if (CProgram.MY_APPTYPE != (int)vuApptype.apptype_msav)
                 {
                     if (!CProgram.ScanDetailsIsopen)
                     {
@@ -924,10 +925,10 @@ namespace evlevel
         private void handbuchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Builds the file name image\manual_<type>_<lang>.chm under MainPath. MainPath must
-            // end with a path separator. Type 4097 always uses "evlevel" as its type name.
+            // end with a path separator. Type apptype_vu always uses "evlevel" as its type name.
             string manual_type = CProgram.productType.ToLower();
             string manual_lang = CProgram.Language.ToLower();
-            if (CProgram.MY_APPTYPE == 4097)
+            if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_vu)
             {
                 manual_type = "evlevel";
             }

@@ -65,10 +65,10 @@ namespace evlevel
 			edit = (Image)CProgram.VUImages["edit"];
             delete = (Image)CProgram.VUImages["delete"];
             cancel = (Image)CProgram.VUImages["cancel"];
-            if(CProgram.MY_APPTYPE != 4097 && CProgram.MY_APPTYPE != 4104) // theta ohne ice, lambda, tigger
+            if(CProgram.MY_APPTYPE != (int)vuApptype.apptype_vu && CProgram.MY_APPTYPE != (int)vuApptype.apptype_welletor) // theta ohne ice, lambda, tigger
             {
                 lRaltano.Visible = true;
-                if(CProgram.MY_APPTYPE == 4101) // label höher verlegen
+                if(CProgram.MY_APPTYPE == (int)vuApptype.apptype_simav) // label höher verlegen
                 {
                     lRaltano.Location = new Point(lRaltano.Location.X, lRaltano.Location.Y-10);
                 }
@@ -318,7 +318,7 @@ namespace evlevel
                 newMyButtonControl.ButtonEdit.BackgroundImage = edit;
                 newMyButtonControl.ButtonDelete.BackgroundImage = delete;
                 newMyButtonControl.ButtonCancel.BackgroundImage = cancel;
-                if (CProgram.MY_APPTYPE == 4100) // ice flatstyle
+                if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_msav) // ice flatstyle
                 {
                     newMyButtonControl.ButtonEdit.FlatStyle = newMyButtonControl.ButtonDelete.FlatStyle = newMyButtonControl.ButtonCancel.FlatStyle = FlatStyle.Flat;
                     newMyButtonControl.ButtonEdit.FlatAppearance.BorderSize = newMyButtonControl.ButtonDelete.FlatAppearance.BorderSize = newMyButtonControl.ButtonCancel.FlatAppearance.BorderSize = 0;
@@ -606,7 +606,7 @@ namespace evlevel
                 // Marks the row as running at once instead of waiting for the next timer reload.
                 lvScans.setScanningStatus(profil, true, CLanguage.Get(vuText.MainScanLaeuft));
                 bScanNow.Enabled = false;
-                if(CProgram.MY_APPTYPE == 4100) // ice details sofort fenster
+                if(CProgram.MY_APPTYPE == (int)vuApptype.apptype_msav) // ice details sofort fenster
                 {
                     showScanDetailsWindow(profil);
                 }

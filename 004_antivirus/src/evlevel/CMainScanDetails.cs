@@ -186,7 +186,7 @@ namespace evlevel
 
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == (0x0400 + 0x100))
+            if (m.Msg == CProgram.WM_CLOSE_WITHOUT_ASKING)
             {  // 1280 ... WM_USER
                 // Set before Close because FormClosing reads it to skip the confirmation prompts.
                 CProgram.closeWithoutAsking = true;

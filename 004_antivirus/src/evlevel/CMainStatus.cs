@@ -339,9 +339,9 @@ namespace evlevel
 			BackgroundImage = (System.Drawing.Image)CProgram.VUImages["background_main"];
 			// The label stays hidden for two app types. For one other type it is moved up by 10
 			// pixels, from y 330 to 320.
-			if (CProgram.MY_APPTYPE != 4097 && CProgram.MY_APPTYPE != 4104) {
+			if (CProgram.MY_APPTYPE != (int)vuApptype.apptype_vu && CProgram.MY_APPTYPE != (int)vuApptype.apptype_welletor) {
 				lRaltano.Visible = true;
-				if (CProgram.MY_APPTYPE == 4101) {
+				if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_simav) {
 					lRaltano.Location = new System.Drawing.Point(lRaltano.Location.X, lRaltano.Location.Y - 10);
 				}
 			}

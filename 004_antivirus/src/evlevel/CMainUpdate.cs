@@ -290,17 +290,17 @@ namespace evlevel
             this.BackColor = CProgram.windowBackgroundColor;
             this.BackgroundImage = (System.Drawing.Image)CProgram.VUImages["background_main"];
 
-            // App types 4097 and 4104 hide the licence controls. Every other type shows them along
-            // with lRaltano.
-            if (CProgram.MY_APPTYPE != 4097 &&
-                CProgram.MY_APPTYPE != 4104)
+            // App types apptype_vu and apptype_welletor hide the licence controls. Every other type
+            // shows them along with lRaltano.
+            if (CProgram.MY_APPTYPE != (int)vuApptype.apptype_vu &&
+                CProgram.MY_APPTYPE != (int)vuApptype.apptype_welletor)
             {
                 lBelberelU.Visible = true;
                 lBelberelInfo.Visible = true;
                 llBelberelBuy.Visible = true;
                 lRaltano.Visible = true;
 
-                if(CProgram.MY_APPTYPE == 4101)
+                if(CProgram.MY_APPTYPE == (int)vuApptype.apptype_simav)
                 {
                     // Moves lRaltano up 10 pixels, so 330 becomes 320 with the designer position.
                     lRaltano.Location = new Point(lRaltano.Location.X, lRaltano.Location.Y - 10);
@@ -347,10 +347,10 @@ namespace evlevel
             lBinaryInfo.Text = CLanguage.Get(vuText.MainUpdateEvlevelVersion).Replace("%s", CStaticFunctions.ConvertVersionNumberBack(CProgram.pipeClient.ver_service));
 
             // Only these four app types move the button and fill in the licence text.
-            if (CProgram.MY_APPTYPE == 4100 ||
-                CProgram.MY_APPTYPE == 4101 ||
-                CProgram.MY_APPTYPE == 4102 ||
-                CProgram.MY_APPTYPE == 4103)
+            if (CProgram.MY_APPTYPE == (int)vuApptype.apptype_msav ||
+                CProgram.MY_APPTYPE == (int)vuApptype.apptype_simav ||
+                CProgram.MY_APPTYPE == (int)vuApptype.apptype_vimav ||
+                CProgram.MY_APPTYPE == (int)vuApptype.apptype_fl1av)
             {
                 bUpdateNow.Location = new Point(582, 176);
                 // A full licence is checked first. Otherwise a non-empty serial number counts as a

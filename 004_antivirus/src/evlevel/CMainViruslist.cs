@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
+using prineren;
 using renmevia;
 
 namespace evlevel
@@ -156,32 +157,32 @@ namespace evlevel
 
 		public void bClean_Click(object sender, EventArgs e)
 		{
-			doAction(3, vuText.MainViruslistMsgBereinigen, vuText.MainViruslistBereinigen);
+			doAction((int)CMVirusListAction.VLA_CLEAN_SYSTEM, vuText.MainViruslistMsgBereinigen, vuText.MainViruslistBereinigen);
 		}
 
 		public void bCopyBack_Click(object sender, EventArgs e)
 		{
-			doAction(100);
+			doAction((int)CMVirusListAction.VLA_RESTORE);
 		}
 
 		public void bFileFree_Click(object sender, EventArgs e)
 		{
-			doAction(4, vuText.MainViruslistMsgTmpFreigeben, vuText.MainViruslistTmpFreigeben);
+			doAction((int)CMVirusListAction.VLA_TMP_IGNORE, vuText.MainViruslistMsgTmpFreigeben, vuText.MainViruslistTmpFreigeben);
 		}
 
 		public void bDeleteAndSave_Click(object sender, EventArgs e)
 		{
-			doAction(2, vuText.MainViruslistMsgSichernLoeschen, vuText.MainViruslistSichernLoeschen);
+			doAction((int)CMVirusListAction.VLA_BACKUP_AND_DELETE, vuText.MainViruslistMsgSichernLoeschen, vuText.MainViruslistSichernLoeschen);
 		}
 
 		public void bDeleteVirus_Click(object sender, EventArgs e)
 		{
-			doAction(1, vuText.MainViruslistMsgLoeschen, vuText.MainViruslistLoeschen);
+			doAction((int)CMVirusListAction.VLA_DELETE, vuText.MainViruslistMsgLoeschen, vuText.MainViruslistLoeschen);
 		}
 
 		public void bRemover_Click(object sender, EventArgs e)
 		{
-			doAction(7, vuText.MainViruslistMsgVirusEntfernen, vuText.MainViruslistVirusEntfernen);
+			doAction((int)CMVirusListAction.VLA_REMOVE, vuText.MainViruslistMsgVirusEntfernen, vuText.MainViruslistVirusEntfernen);
 		}
 
 		public void bAdviceSystem_Click(object sender, EventArgs e)
