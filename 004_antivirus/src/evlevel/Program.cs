@@ -227,10 +227,9 @@ namespace evlevel
 						// The reconnect below is the single test of success.
 						try
 						{
-							string serviceName = "GuardX";
-							ServiceController servicePermission = new ServiceController(serviceName);
-							servicePermission.Start();
-							servicePermission.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
+							ServiceController service = new ServiceController(RenmeVia.Globals.SERVICE_CONTROLLER_SERVICE_NAME);
+							service.Start();
+							service.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
 						}
 						catch
 						{ }
