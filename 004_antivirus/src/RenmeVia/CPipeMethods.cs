@@ -684,8 +684,8 @@ namespace renmevia
                     if (tmpStr == "")
                         break;
 
-                    retvalue.SetValue((string)tmpStr, count, 0);
-                    retvalue.SetValue((string)this.GetHashValue("ATTRIBUTE" + count), count, 1);
+                    retvalue.SetValue(tmpStr, count, 0);
+                    retvalue.SetValue(this.GetHashValue("ATTRIBUTE" + count), count, 1);
                     count++;
                 }
             }

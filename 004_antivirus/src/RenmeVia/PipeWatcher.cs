@@ -86,7 +86,7 @@ namespace RenmeVia
                     _fStop = (_nopCommand() == CMStdReturnValue.ERROR_SUCCESS) ? false : true;
                     // Sleeps in one-second steps for about half the timeout so a stop is noticed
                     // within a second; with a 10000 timeout the ping repeats every 5 seconds.
-                    for (uint counter = 0; counter < (int)(_pipeTimeout / 2); counter += 1000)
+                    for (uint counter = 0; counter < _pipeTimeout / 2; counter += 1000)
                     {
 
 

@@ -100,7 +100,7 @@ namespace evlevel
                 // size is then left unchanged.
                 try
                 {
-                    intFileSize = Convert.ToInt32(tbFileSize.Text.ToString());
+                    intFileSize = Convert.ToInt32(tbFileSize.Text);
                     // Sizes below 1 are stored as 1, and the box is updated to match.
                     if (intFileSize < 1)
                     {
@@ -109,7 +109,7 @@ namespace evlevel
                     }
                     else
                     {
-                        settings.config.ChangeValue(tbFileSize.Text.ToString(), "exclusions/filesize");
+                        settings.config.ChangeValue(tbFileSize.Text, "exclusions/filesize");
                     }
                 }
                 catch

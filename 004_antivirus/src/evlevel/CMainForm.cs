@@ -61,7 +61,7 @@ namespace evlevel
         {
             // The components container is created in InitializeComponent, so it can be null if
             // disposal comes first.
-            if (disposing && (object)components != null)
+            if (disposing && components != null)
             {
                 components.Dispose();
             }

@@ -366,7 +366,7 @@ namespace evlevel
                     {
                         // The result is on the 0..1000 scale of progressBar1.Maximum. Example: 250
                         // of 1000 files gives 250.
-                        duce = Convert.ToInt32(checkedFilesU * (TIMER / 1) / totalFilesU);
+                        duce = Convert.ToInt32(checkedFilesU * TIMER / totalFilesU);
                         progressBar1.Value = duce;
                     }
                     if (totalFilesU == 0 && lastscanduration == 0)

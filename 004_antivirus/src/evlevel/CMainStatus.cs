@@ -510,7 +510,7 @@ namespace evlevel
 			// AutoCheck is off, so Checked still holds the state from before the click and writing
 			// its negation requests the toggle. The box itself only changes when setControlStyle
 			// next reads the service status.
-			tempConfigFile.CfgWriteBool(!(bool)(cbGuard.Checked), "global/livescanstatus");
+			tempConfigFile.CfgWriteBool(!cbGuard.Checked, "global/livescanstatus");
 			//wenn scanner deaktiviert wird, livecontroller automatisch deaktivieren
 			if (!cbGuard.Checked) {
 				tempConfigFile.CfgWriteBool(true, "global/internetdownloads");
@@ -532,7 +532,7 @@ namespace evlevel
  
 		private void cbEmail_Click(object sender, EventArgs e) {
 			CConfigFile tempConfigFile = new CConfigFile(CProgram.pipeClient, false, false);
-			tempConfigFile.CfgWriteBool(!(bool)(cbEmail.Checked), "global/mailscanstatus");
+			tempConfigFile.CfgWriteBool(!cbEmail.Checked, "global/mailscanstatus");
 			if (tempConfigFile.writeConfigFile() == 404) {
 				MessageBox.Show(CLanguage.Get(vuText.ErrorInfo), 
 					CLanguage.Get(vuText.Error), 
@@ -543,7 +543,7 @@ namespace evlevel
  
 		private void cbAutoUp_Click(object sender, EventArgs e) {
 			CConfigFile tempConfigFile = new CConfigFile(CProgram.pipeClient, false, false);
-			tempConfigFile.CfgWriteBool(!(bool)(cbAutoUp.Checked), "autoupdate/status");
+			tempConfigFile.CfgWriteBool(!cbAutoUp.Checked, "autoupdate/status");
 			if (tempConfigFile.writeConfigFile() == 404) {
 				MessageBox.Show(CLanguage.Get(vuText.ErrorInfo), 
 					CLanguage.Get(vuText.Error), 
@@ -558,7 +558,7 @@ namespace evlevel
 			if (!cbGuard.Checked)
 				return;
 			CConfigFile tempConfigFile = new CConfigFile(CProgram.pipeClient, false, false);
-			tempConfigFile.CfgWriteBool(!(bool)(cbInternetDownload.Checked), "global/internetdownloads");
+			tempConfigFile.CfgWriteBool(!cbInternetDownload.Checked, "global/internetdownloads");
 			if (tempConfigFile.writeConfigFile() == 404) {
 				MessageBox.Show(CLanguage.Get(vuText.ErrorInfo), 
 					CLanguage.Get(vuText.Error), 
@@ -571,7 +571,7 @@ namespace evlevel
 			if (!cbGuard.Checked)
 				return;
 			CConfigFile tempConfigFile = new CConfigFile(CProgram.pipeClient, false, false);
-			tempConfigFile.CfgWriteBool(!(bool)(cbSpyware.Checked), "global/spyware");
+			tempConfigFile.CfgWriteBool(!cbSpyware.Checked, "global/spyware");
 			if (tempConfigFile.writeConfigFile() == 404) {
 				MessageBox.Show(CLanguage.Get(vuText.ErrorInfo), 
 					CLanguage.Get(vuText.Error), 
@@ -584,7 +584,7 @@ namespace evlevel
 			if (!cbGuard.Checked)
 				return;
 			CConfigFile tempConfigFile = new CConfigFile(CProgram.pipeClient, false, false);
-			tempConfigFile.CfgWriteBool(!(bool)(cbDialer.Checked), "global/dialer");
+			tempConfigFile.CfgWriteBool(!cbDialer.Checked, "global/dialer");
 			if (tempConfigFile.writeConfigFile() == 404) {
 				MessageBox.Show(CLanguage.Get(vuText.ErrorInfo), 
 					CLanguage.Get(vuText.Error), 

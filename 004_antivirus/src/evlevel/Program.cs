@@ -200,7 +200,7 @@ namespace evlevel
 				if (pipeClient.Open(strHost, 16385u, 0))
 				{
 					specifications = new CConfigFile(pipeClient, false, true);
-					MY_APPTYPE = (int)pipeClient.getAppType();
+					MY_APPTYPE = pipeClient.getAppType();
 					isRunning = true;
 				}
 				else if (optionValue == "WELLETOR")
@@ -244,7 +244,7 @@ namespace evlevel
 				}
 
 				specifications = new CConfigFile(pipeClient, false, true);
-				MY_APPTYPE = (int)pipeClient.getAppType();
+				MY_APPTYPE = pipeClient.getAppType();
 
 				// Connecting with -ISMX is allowed only for the virus.utilities edition reported
 				// by the service. Other editions stop here with a permission message.
