@@ -8,7 +8,7 @@ namespace evlevel
     public class CMainScanDetails : Form
     {
         private const int UPCOUNTER = 5;
-        private const int TIMER = 1000;
+        private const int PROGRESS_MAXIMUM = 1000;
         private System.ComponentModel.IContainer components;
         private ProgressBar progressBar1;
         private Label labelScanningU;
@@ -22,7 +22,7 @@ namespace evlevel
         private PictureBox pbAlert;
         private string scanProfil = "";
 
-        private int timer;
+        private int tickCount;
         private int isabort;
         private int lastscanduration;
 
@@ -298,7 +298,7 @@ namespace evlevel
                 {
                     // The bar is filled only on normal completion. An aborted scan keeps its last
                     // value.
-                    progressBar1.Value = TIMER;
+                    progressBar1.Value = PROGRESS_MAXIMUM;
                 }
                 CMainForm.mainform.mainscan.setScanningStatusFalse(scanProfil);
                 labelTime.Text = renmevia.CLanguage.Get(renmevia.vuText.MainScanDetailsDauer) + " " + getScanDauer(resultinfo[0], resultinfo[7]); 
@@ -331,16 +331,16 @@ namespace evlevel
                 labelCurrentPath.Text = renmevia.CStaticFunctions.shortPath(resultinfo[2]);
                 // The counter is bumped twice on a hit, so estimates refresh on ticks 1, 5, 9 and
                 // so on: once every four ticks, about every four seconds.
-                if (timer++ % UPCOUNTER == 0)
+                if (tickCount++ % UPCOUNTER == 0)
                 {
-                    ++timer;
-                    int dur = 0;
-                    int duce = 0;
+                    ++tickCount;
+                    int elapsedSeconds = 0;
+                    int progress = 0;
                     uint checkedFilesU;
                     uint totalFilesU;
                     try
                     {
-                        dur = Convert.ToInt32((DateTime.Now - Convert.ToDateTime(resultinfo[0])).TotalSeconds);
+                        elapsedSeconds = Convert.ToInt32((DateTime.Now - Convert.ToDateTime(resultinfo[0])).TotalSeconds);
                         checkedFilesU = Convert.ToUInt32(resultinfo[3]);
                         totalFilesU = Convert.ToUInt32(resultinfo[6]);
                     }
@@ -366,8 +366,8 @@ namespace evlevel
                     {
                         // The result is on the 0..1000 scale of progressBar1.Maximum. Example: 250
                         // of 1000 files gives 250.
-                        duce = Convert.ToInt32(checkedFilesU * TIMER / totalFilesU);
-                        progressBar1.Value = duce;
+                        progress = Convert.ToInt32(checkedFilesU * PROGRESS_MAXIMUM / totalFilesU);
+                        progressBar1.Value = progress;
                     }
                     if (totalFilesU == 0 && lastscanduration == 0)
                     {
@@ -378,29 +378,29 @@ namespace evlevel
                     }
                     else
                     {
-                        int ceduration;
+                        int remainingSeconds;
 
-                        // && binds tighter than ||. Under 20% done (duce < 200), or with no file
+                        // && binds tighter than ||. Under 20% done (progress < 200), or with no file
                         // total, the last run's duration is used when one exists. Otherwise the
                         // estimate comes from the current rate.
-                        if (checkedFilesU == 0 || (totalFilesU == 0 || duce < 200) && lastscanduration > 0)
+                        if (checkedFilesU == 0 || (totalFilesU == 0 || progress < 200) && lastscanduration > 0)
                         {
-                            ceduration = lastscanduration - dur;
+                            remainingSeconds = lastscanduration - elapsedSeconds;
                             // Keeps a scan that overran its padded history from showing zero or a
                             // negative time.
-                            if (ceduration < 30)
+                            if (remainingSeconds < 30)
                             {
-                                ceduration = 30;
+                                remainingSeconds = 30;
                             }
                         }
                         else
                         {
                             // Example: 60 s elapsed with 300 of 1000 files gives 60 * 1000 / 300 -
                             // 60 = 140 s left.
-                            ceduration = Convert.ToInt32(dur * totalFilesU / checkedFilesU) - dur;
+                            remainingSeconds = Convert.ToInt32(elapsedSeconds * totalFilesU / checkedFilesU) - elapsedSeconds;
                         }
                         
-                        string newstring = CProgram.convertMSecToDurationString(ceduration.ToString(), true, true);
+                        string newstring = CProgram.convertMSecToDurationString(remainingSeconds.ToString(), true, true);
                         labelTime.Text = renmevia.CLanguage.Get(renmevia.vuText.MainScanDetailsRestzeit) + " " + newstring;
                     }
                 }
@@ -491,7 +491,7 @@ namespace evlevel
         {
             DateTime started = new DateTime();
             DateTime finished = new DateTime();
-            string diff1 = "";
+            string duration = "";
 
 
             try
@@ -503,7 +503,7 @@ namespace evlevel
                 // Same day: the plain TimeOfDay difference, e.g. "00:12:05".
                 if (started.Date == finished.Date)
                 {
-                    diff1 = Convert.ToString(finished.TimeOfDay - started.TimeOfDay);
+                    duration = Convert.ToString(finished.TimeOfDay - started.TimeOfDay);
                 }
                 else if (started.Date < finished.Date)
                 {
@@ -517,22 +517,22 @@ namespace evlevel
                     // Days and the hour difference are folded into one hour figure. Example:
                     // 10:00:00 to 12:30:15 the next day gives "26:" and then "30:15", so
                     // "26:30:15".
-                    diff1 = Convert.ToString(day*24 + hour) + ":";
+                    duration = Convert.ToString(day*24 + hour) + ":";
 
                     diff = Convert.ToString(finished - started);
                     int j = diff.IndexOf(":");
-                    diff1 = diff1 + diff.Remove(0, j + 1);
+                    duration = duration + diff.Remove(0, j + 1);
 
                 }
              
-                return diff1;
+                return duration;
 
             }
             catch ( System.FormatException )
             {
                 // Unparsable times give an empty string. A start date later than the finish date
                 // also yields "".
-                return diff1 = "";
+                return duration = "";
             }
                         
         }
