@@ -195,8 +195,8 @@ namespace evlevel
                 }
 
                 // doublescan?!
-                ArrayList uscs = new ArrayList();
-                bool MyControlListViewSubItem_istringenscan = false;
+                ArrayList subItems = new ArrayList();
+                bool isScanning = false;
 
                 // Item
                 MyListViewItem newMyListViewItem = new MyListViewItem("" + iCounter);
@@ -204,8 +204,8 @@ namespace evlevel
                 CMyTextControl textcontrolColumn0 = new CMyTextControl();
                 newMyListViewItem.Name = textcontrolColumn0.LabelTop.Text = getLongProfilName(values[(int)CMainScan.scheduledScanValue.profile]);
                 // letzter Scan   
-                string[] LSN = pipeClient.getScanData(values[(int)CMainScan.scheduledScanValue.profile],"schedule" + iCounter);
-                string lastScan = CStaticFunctions.convertFiletimeToString(LSN[0], true); // y/m/d hh:mm
+                string[] lastAndNextScan = pipeClient.getScanData(values[(int)CMainScan.scheduledScanValue.profile],"schedule" + iCounter);
+                string lastScan = CStaticFunctions.convertFiletimeToString(lastAndNextScan[0], true); // y/m/d hh:mm
                 // Only a 19-character result is treated as a time. It is cut to 16 characters by
                 // dropping the last three, and it must then split at one space into a date part
                 // and a time part, or "?" is shown. Any other length counts as no scan.
@@ -214,10 +214,10 @@ namespace evlevel
                     lastScan = lastScan.Remove(16, 3);
                     // y/m/d   hh:mm
                     // 0123456789012345
-					string[] ums = lastScan.Split(' ');
-                    if (ums.Length == 2)
+					string[] dateAndTime = lastScan.Split(' ');
+                    if (dateAndTime.Length == 2)
                     {
-						textcontrolColumn0.LabelBottom.Text = CLanguage.Get(vuText.MainScanLetzterScan).Replace("%s1", ums[0]).Replace("%s2", ums[1]);
+						textcontrolColumn0.LabelBottom.Text = CLanguage.Get(vuText.MainScanLetzterScan).Replace("%s1", dateAndTime[0]).Replace("%s2", dateAndTime[1]);
                     }
                     else
                     {
@@ -241,7 +241,7 @@ namespace evlevel
                 string[] scanningInfos = pipeClient.getMultiScanInfo(values[(int)CMainScan.scheduledScanValue.profile]);// 0: Actualdatabase, 1: isScanning, 2: Multisystemscan
                 if (scanningInfos[1] != "1")
                 {
-                    MyControlListViewSubItem_istringenscan = false;
+                    isScanning = false;
                     // Name is the sort key read by MyListViewItemComparer. For an idle row it
                     // holds the raw value from getScanDuration, while the label shows that value
                     // formatted.
@@ -250,7 +250,7 @@ namespace evlevel
                 }
                 else
                 {
-                    MyControlListViewSubItem_istringenscan = true;
+                    isScanning = true;
                     // A running scan is shown and sorted by the running text instead of a
                     // duration.
                     newsubitem1scanlist.Name = textcontrolColumn1.LabelTop.Text = CLanguage.Get(vuText.MainScanLaeuft);
@@ -262,7 +262,7 @@ namespace evlevel
                 newMyListViewItem.SubItems.Add(newsubitem2scanlist);
                 lvScans.AddControlToSubItem(textcontrolColumn2, newsubitem2scanlist);
                 // nur wenn aktiviert und nächster scan != 0
-                if (values[(int)CMainScan.scheduledScanValue.status].ToUpper() == "YES" && LSN[1] != "0")
+                if (values[(int)CMainScan.scheduledScanValue.status].ToUpper() == "YES" && lastAndNextScan[1] != "0")
                 {
                     // falls aktiviert
                     if (values[(int)CMainScan.scheduledScanValue.type].ToUpper() == "DAILY")
@@ -279,16 +279,16 @@ namespace evlevel
                         // it to a day name.
                         newsubitem2scanlist.Name = textcontrolColumn2.LabelTop.Text = CLanguage.Get(vuText.MainScanMonatlich).Replace("%s1", values[(int)CMainScan.scheduledScanValue.weekdays]).Replace("%s2", values[(int)CMainScan.scheduledScanValue.time]);
                     }
-                    string NSN = CStaticFunctions.convertFiletimeToString(LSN[1], true); // y/m/d hh:mm
-                    if (NSN.Length == 19)
+                    string nextScan = CStaticFunctions.convertFiletimeToString(lastAndNextScan[1], true); // y/m/d hh:mm
+                    if (nextScan.Length == 19)
                     {
-                        NSN = NSN.Remove(16, 3);
+                        nextScan = nextScan.Remove(16, 3);
             // y/m/d   hh:mm
             // 0123456789012345
-						string[] ums = NSN.Split(' ');
-                        if (ums.Length == 2)
+						string[] dateAndTime = nextScan.Split(' ');
+                        if (dateAndTime.Length == 2)
                         {
-							textcontrolColumn2.LabelBottom.Text = CLanguage.Get(vuText.MainScanNaechsterScan).Replace("%s1", ums[0]).Replace("%s2", ums[1]);
+							textcontrolColumn2.LabelBottom.Text = CLanguage.Get(vuText.MainScanNaechsterScan).Replace("%s1", dateAndTime[0]).Replace("%s2", dateAndTime[1]);
                         }
                         else
                         {
@@ -371,12 +371,12 @@ namespace evlevel
                 textcontrolColumn1.MouseDoubleClick += new MouseEventHandler(textcontrol_MouseDoubleClick);
                 textcontrolColumn2.MouseDoubleClick += new MouseEventHandler(textcontrol_MouseDoubleClick);
 
-                // we need our subitems in our uscs
-                uscs.Add(newsubitem1scanlist);
-                uscs.Add(newsubitem2scanlist);
-                uscs.Add(newsubitem3scanlist);
+                // we need our subitems in our subItems
+                subItems.Add(newsubitem1scanlist);
+                subItems.Add(newsubitem2scanlist);
+                subItems.Add(newsubitem3scanlist);
                 // add list information to our byte[] scanning | add our control to scanningprofile array
-                lvScans.AddControlsToItem(newMyListViewItem, values[(int)CMainScan.scheduledScanValue.profile], values, MyControlListViewSubItem_istringenscan, textcontrolColumn0, uscs);
+                lvScans.AddControlsToItem(newMyListViewItem, values[(int)CMainScan.scheduledScanValue.profile], values, isScanning, textcontrolColumn0, subItems);
 
                 // new item to list
                 lvScans.Items.Add(newMyListViewItem);
@@ -402,7 +402,7 @@ namespace evlevel
 
         public void saveScanlist(string deleteProfile)
         {
-            string[] __rec;
+            string[] values;
             int iCounter = 0;
             // Rewrites the remaining schedules renumbered from 0 in list order, using the config
             // object loaded by the last loadScanlist.
@@ -411,14 +411,14 @@ namespace evlevel
 				
                 // Item text is the schedule index set in loadScanlist, and it is the key for the
                 // values stored with AddControlsToItem.
-                __rec = lvScans.getItemValues(item.Text);
-                if (__rec[(int)scheduledScanValue.profile] != deleteProfile)
+                values = lvScans.getItemValues(item.Text);
+                if (values[(int)scheduledScanValue.profile] != deleteProfile)
                 {
-                    configFile.ChangeValue(__rec[(int)scheduledScanValue.status], "scheduledscanning/schedule" + iCounter + "/status"); // status
-                    configFile.ChangeValue(__rec[(int)scheduledScanValue.type], "scheduledscanning/schedule" + iCounter + "/type"); // type
-                    configFile.ChangeValue(__rec[(int)scheduledScanValue.weekdays], "scheduledscanning/schedule" + iCounter + "/weekdays"); // weekdays
-                    configFile.ChangeValue(__rec[(int)scheduledScanValue.profile], "scheduledscanning/schedule" + iCounter + "/profile"); // profile
-                    configFile.ChangeValue(__rec[(int)scheduledScanValue.time], "scheduledscanning/schedule" + iCounter + "/time"); // time
+                    configFile.ChangeValue(values[(int)scheduledScanValue.status], "scheduledscanning/schedule" + iCounter + "/status"); // status
+                    configFile.ChangeValue(values[(int)scheduledScanValue.type], "scheduledscanning/schedule" + iCounter + "/type"); // type
+                    configFile.ChangeValue(values[(int)scheduledScanValue.weekdays], "scheduledscanning/schedule" + iCounter + "/weekdays"); // weekdays
+                    configFile.ChangeValue(values[(int)scheduledScanValue.profile], "scheduledscanning/schedule" + iCounter + "/profile"); // profile
+                    configFile.ChangeValue(values[(int)scheduledScanValue.time], "scheduledscanning/schedule" + iCounter + "/time"); // time
                     iCounter++;
                 }
             }
@@ -455,8 +455,8 @@ namespace evlevel
         }
         private void textcontrol_MouseClick(object sender, MouseEventArgs e)
         {
-            string __profil = lvScans.getSelectedProfil().ToUpper();
-            string[] scanningInfos = pipeClient.getMultiScanInfo(__profil);// 0: Actualdatabase, 1: isScanning, 2: Multisystemscan
+            string profile = lvScans.getSelectedProfil().ToUpper();
+            string[] scanningInfos = pipeClient.getMultiScanInfo(profile);// 0: Actualdatabase, 1: isScanning, 2: Multisystemscan
             // Field 1 of getMultiScanInfo is "1" while the profile is scanning. Scan now is
             // enabled only when it is not.
             if (scanningInfos[1] != "1")
@@ -486,7 +486,7 @@ namespace evlevel
                     bearbeitenToolStripMenuItem.Enabled = true;
                     // Default profiles, and USER_DEFINED here as well, cannot be deleted from the
                     // menu.
-                    if (__profil == "QUICK" || __profil == "STANDARD" || __profil == "FULL" || __profil == "REMOVEABLE" || __profil == "USER_DEFINED")
+                    if (profile == "QUICK" || profile == "STANDARD" || profile == "FULL" || profile == "REMOVEABLE" || profile == "USER_DEFINED")
                     {
                         löschenToolStripMenuItem.Enabled = false;
                     }
