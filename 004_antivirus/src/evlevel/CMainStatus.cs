@@ -356,32 +356,32 @@ namespace evlevel
 			int[] cdT = new int[] { 0, 0 };
 			int[] removeableT = new int[] { 0, 0 };
 			char[] delimiter;
-			String[] arr;
+			String[] driveTypes;
 			delimiter = new char[] { ',' };
 			// Split always returns at least one element. An empty first element means the list
 			// names no drive types.
-			arr = config.ReadValue("global/readcontrol").Split(delimiter);
-			if (arr[0]!="") {
-				foreach (string tar in arr) {
+			driveTypes = config.ReadValue("global/readcontrol").Split(delimiter);
+			if (driveTypes[0]!="") {
+				foreach (string driveType in driveTypes) {
 					// Tokens are trimmed, so "DRV_FIXED, DRV_CDROM" with spaces still matches
 					// both. Unknown tokens are skipped.
-					if (tar.Trim() == "DRV_FIXED") {
+					if (driveType.Trim() == "DRV_FIXED") {
 						fixedT[0] = 1;
-					} else if (tar.Trim() == "DRV_CDROM") {
+					} else if (driveType.Trim() == "DRV_CDROM") {
 						cdT[0] = 1;
-					} else if (tar.Trim() == "DRV_REMOVEABLE") {
+					} else if (driveType.Trim() == "DRV_REMOVEABLE") {
 						removeableT[0] = 1;
 					}
 				}
 			}
 			{
 				//schreibzugriff
-				arr = config.ReadValue("global/writecontrol").Split(delimiter);
-				if (arr[0]!="") {
-					foreach (string tar in arr) {
-						if (tar.Trim() == "DRV_FIXED") {
+				driveTypes = config.ReadValue("global/writecontrol").Split(delimiter);
+				if (driveTypes[0]!="") {
+					foreach (string driveType in driveTypes) {
+						if (driveType.Trim() == "DRV_FIXED") {
 							fixedT[1] = 1;
-						} else if (tar.Trim() == "DRV_REMOVEABLE") {
+						} else if (driveType.Trim() == "DRV_REMOVEABLE") {
 							removeableT[1] = 1;
 						}
 					}
