@@ -219,11 +219,11 @@ namespace evlevel
         internal void readConfigFile()
         {
             // The separator is the comma.
-            char[] whitespace = ",".ToCharArray();
+            char[] separator = ",".ToCharArray();
             string[] devices;
 
             //read controls
-            devices = settings.config.ReadValue("global/readcontrol").Split(whitespace);
+            devices = settings.config.ReadValue("global/readcontrol").Split(separator);
             // An empty value splits into one empty element, which means no drive type is selected.
             if (devices[0] != "")
             {
@@ -247,7 +247,7 @@ namespace evlevel
             }
 
             //write controls
-            devices = settings.config.ReadValue("global/writecontrol").Split(whitespace);
+            devices = settings.config.ReadValue("global/writecontrol").Split(separator);
             // The write list has no CD-ROM box, so DRV_CDROM is ignored here.
             if (devices[0] != "")
             {
@@ -267,7 +267,7 @@ namespace evlevel
 
         internal void writeConfigFile()
         {
-            char[] whitespace = ",".ToCharArray();
+            char[] separator = ",".ToCharArray();
             string buffer;
 
             //read controls
@@ -284,7 +284,7 @@ namespace evlevel
                 buffer += "DRV_REMOVEABLE,";
 
             // With nothing checked, an empty string is stored.
-            settings.config.ChangeValue(buffer.TrimEnd(whitespace), "global/readcontrol");
+            settings.config.ChangeValue(buffer.TrimEnd(separator), "global/readcontrol");
 
             //write controls
             buffer = "";
@@ -294,7 +294,7 @@ namespace evlevel
             if (cbWriteRemoveable.Checked)
                 buffer += "DRV_REMOVEABLE,";
 
-            settings.config.ChangeValue(buffer.TrimEnd(whitespace), "global/writecontrol");
+            settings.config.ChangeValue(buffer.TrimEnd(separator), "global/writecontrol");
         }
 
         /// <summary>

@@ -81,18 +81,18 @@ namespace evlevel
 
 			this.tbUpBenutzer.Text = this.settings.config.ReadValue("autoupdate/proxyuser");
 			this.tbmUpPasswort.Text = this.settings.config.ReadValue("autoupdate/proxypassword");
-			char[] points	= {':'};
+			char[] separator	= {':'};
 			// The stored proxy value is "host:port", split at each colon. "proxy.local:8080" gives
 			// host "proxy.local" and port "8080". A value with no colon fills only the host field,
 			// and any parts after a second colon are ignored.
-			string[] list	= this.settings.config.ReadValue("autoupdate/proxyserver").Split(points);
-			if (list.Length > 0)
+			string[] proxyParts	= this.settings.config.ReadValue("autoupdate/proxyserver").Split(separator);
+			if (proxyParts.Length > 0)
 			{
-				this.tbUpProxyS.Text = list[0];
+				this.tbUpProxyS.Text = proxyParts[0];
 			}
-			if (list.Length > 1)
+			if (proxyParts.Length > 1)
 			{
-				this.tbUpPort2.Text = list[1];
+				this.tbUpPort2.Text = proxyParts[1];
 			}
 
 			// Prüfen ob Binary installiert werden kann
