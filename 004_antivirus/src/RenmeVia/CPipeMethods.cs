@@ -102,10 +102,10 @@ namespace renmevia
         /// </summary>
         public void getGuardXStatus()
         {
-            char[] parts = new char[1];
-            string[] tmpValue;
+            char[] separators = new char[1];
+            string[] hostParts;
 
-            parts[0] = ':';
+            separators[0] = ':';
             // All fields below are filled from the key/value pairs that ReadTextData stored for
             // this reply, so they must be read before the next command replaces them.
             if (WriteSimpleCommand("GET_GUARDXSTATUS") == true)
@@ -128,8 +128,8 @@ namespace renmevia
                 // ISMX_HOST may carry a suffix after a colon; only the part before the first colon
                 // is kept, so "host:25" becomes "host". An empty value gives an empty string,
                 // because Split always returns at least one element.
-                tmpValue = this.GetHashValue("ISMX_HOST").Split(parts);
-                ismx_host = tmpValue[0];
+                hostParts = this.GetHashValue("ISMX_HOST").Split(separators);
+                ismx_host = hostParts[0];
 
                 last_update = CStaticFunctions.convertFiletimeToString(this.GetHashValue("UPDATE_LAST"), true);
                 next_update = CStaticFunctions.convertFiletimeToString(this.GetHashValue("UPDATE_NEXT"), true);
