@@ -13,7 +13,7 @@ namespace evlevel
 		public CConfigFile defaultConfig;
 		bool configchanged;
 
-		private System.Windows.Forms.TabControl co;
+		private System.Windows.Forms.TabControl tabControl;
 		private System.Windows.Forms.TabPage tpEmail;
 		private System.Windows.Forms.TabPage tpUpdate;
 		private CMyTextButton bSubmit;
@@ -61,7 +61,7 @@ namespace evlevel
             setBackgroundColorAndImages();
 			setText();
 			// The tab is chosen by its Name, such as "tpLog".
-			co.SelectTab(tabpage);
+			tabControl.SelectTab(tabpage);
 		}
 
         private void setBackgroundColorAndImages()
@@ -205,7 +205,7 @@ namespace evlevel
 
 		private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            this.co = new System.Windows.Forms.TabControl();
+            this.tabControl = new System.Windows.Forms.TabControl();
             this.tpEmail = new System.Windows.Forms.TabPage();
             this.tpUpdate = new System.Windows.Forms.TabPage();
             this.tpRas = new System.Windows.Forms.TabPage();
@@ -223,7 +223,7 @@ namespace evlevel
             this.configLog = new evlevel.CConfigLog();
             this.configGeneral = new evlevel.CConfigGeneral();
             this.configGuard = new evlevel.CConfigGuard();
-            this.co.SuspendLayout();
+            this.tabControl.SuspendLayout();
             this.tpEmail.SuspendLayout();
             this.tpUpdate.SuspendLayout();
             this.tpRas.SuspendLayout();
@@ -233,21 +233,21 @@ namespace evlevel
             this.tpGuard.SuspendLayout();
             this.SuspendLayout();
             // 
-            // co
+            // tabControl
             // 
-            this.co.Controls.Add(this.tpEmail);
-            this.co.Controls.Add(this.tpUpdate);
-            this.co.Controls.Add(this.tpRas);
-            this.co.Controls.Add(this.tpExclusions);
-            this.co.Controls.Add(this.tpLog);
-            this.co.Controls.Add(this.tpGeneral);
-            this.co.Location = new System.Drawing.Point(15, 20);
-            this.co.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
-            this.co.Name = "co";
-            this.co.SelectedIndex = 0;
-            this.co.Size = new System.Drawing.Size(458, 404);
-            this.co.TabIndex = 0;
-            this.co.BackColor = Color.White;
+            this.tabControl.Controls.Add(this.tpEmail);
+            this.tabControl.Controls.Add(this.tpUpdate);
+            this.tabControl.Controls.Add(this.tpRas);
+            this.tabControl.Controls.Add(this.tpExclusions);
+            this.tabControl.Controls.Add(this.tpLog);
+            this.tabControl.Controls.Add(this.tpGeneral);
+            this.tabControl.Location = new System.Drawing.Point(15, 20);
+            this.tabControl.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
+            this.tabControl.Name = "co";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.Size = new System.Drawing.Size(458, 404);
+            this.tabControl.TabIndex = 0;
+            this.tabControl.BackColor = Color.White;
             // 
             // tpEmail
             // 
@@ -459,7 +459,7 @@ namespace evlevel
             this.Controls.Add(this.bSubmitCANCEL);
             this.Controls.Add(this.bSubmitOK);
             this.Controls.Add(this.bSubmit);
-            this.Controls.Add(this.co);
+            this.Controls.Add(this.tabControl);
             this.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(20)))), ((int)(((byte)(20)))), ((int)(((byte)(20)))));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -470,7 +470,7 @@ namespace evlevel
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CSettings_FormClosing);
             this.Load += new System.EventHandler(this.CSettings_Load);
-            this.co.ResumeLayout(false);
+            this.tabControl.ResumeLayout(false);
             this.tpEmail.ResumeLayout(false);
             this.tpUpdate.ResumeLayout(false);
             this.tpRas.ResumeLayout(false);
