@@ -316,7 +316,7 @@ namespace evlevel
 
         public void setMainUpdateLabels()
         {
-            string elapstr = CProgram.getTimeToNextActionMultiLang(CProgram.pipeClient.next_update, true);
+            string timeToNextUpdate = CProgram.getTimeToNextActionMultiLang(CProgram.pipeClient.next_update, true);
 
             // "0" is treated as never updated, so the date slice below is skipped.
             if (CProgram.pipeClient.last_update == "0")
@@ -341,7 +341,7 @@ namespace evlevel
             else
             {
                 lNextUpdate.Text =
-                    CLanguage.Get(vuText.MainUpdateNaechsteAutomatischeUpdate).Replace("%s1", elapstr).Replace("%s2", CProgram.pipeClient.next_update.Remove(0, 10).Remove(6));
+                    CLanguage.Get(vuText.MainUpdateNaechsteAutomatischeUpdate).Replace("%s1", timeToNextUpdate).Replace("%s2", CProgram.pipeClient.next_update.Remove(0, 10).Remove(6));
             }
             lDatabaseInfo.Text = CLanguage.Get(vuText.MainUpdateVirendatenbankVersion).Replace("%s", CProgram.pipeClient.ver_vdb + " (" + CStaticFunctions.convertFiletimeToString(CProgram.pipeClient.ver_vdb_date, true) + ")");
             lBinaryInfo.Text = CLanguage.Get(vuText.MainUpdateEvlevelVersion).Replace("%s", CStaticFunctions.ConvertVersionNumberBack(CProgram.pipeClient.ver_service));

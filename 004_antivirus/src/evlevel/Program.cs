@@ -427,24 +427,24 @@ namespace evlevel
 		/// </summary>
 		public static string getTimeToNextActionMultiLang(string actionDateTime, bool grammar)
 		{
-			int tTest;
+			int secondsUntil;
 			string timeToNextStr;
 			int hours;
 			try
 			{
-				tTest = Convert.ToInt32((Convert.ToDateTime(actionDateTime, culture) - DateTime.Now).TotalSeconds);
-				if (tTest > 86400)
+				secondsUntil = Convert.ToInt32((Convert.ToDateTime(actionDateTime, culture) - DateTime.Now).TotalSeconds);
+				if (secondsUntil > 86400)
 				{
-					if (tTest < 172800)
+					if (secondsUntil < 172800)
 						timeToNextStr = CLanguage.Get(vuText.Tag);
 					else
 						if (false == grammar)
-						timeToNextStr = Convert.ToString(tTest / 86400) + " " + CLanguage.Get(vuText.Tage);
+						timeToNextStr = Convert.ToString(secondsUntil / 86400) + " " + CLanguage.Get(vuText.Tage);
 					else
-						timeToNextStr = Convert.ToString(tTest / 86400) + " " + CLanguage.Get(vuText.Tagen);
+						timeToNextStr = Convert.ToString(secondsUntil / 86400) + " " + CLanguage.Get(vuText.Tagen);
 					// Only the hours left after whole days are added, and 0 adds nothing. For
 					// example, 100000 seconds is 1 day, and the remaining 13600 / 3600 = 3 hours.
-					hours = (tTest % 86400) / 3600;
+					hours = (secondsUntil % 86400) / 3600;
 					if (hours >= 5)
 						timeToNextStr = timeToNextStr + " " + hours + " " + CLanguage.Get(vuText.Stunden);
 					else
@@ -458,34 +458,34 @@ namespace evlevel
 						timeToNextStr = timeToNextStr + " " + CLanguage.Get(vuText.Stunde);
 				}
 				else
-					if (tTest > 3600)
+					if (secondsUntil > 3600)
 				{
 					// 7200 to 10799 seconds gives 2 hours. 10800 to 17999 gives 3 or 4 hours with
 					// the 3-4 word form. 18000 and up uses the general plural.
-					if (tTest < 7200)
+					if (secondsUntil < 7200)
 						timeToNextStr = CLanguage.Get(vuText.Stunde);
 					else
-						if (tTest >= 18000)
-						timeToNextStr = Convert.ToString(tTest / 3600) + " " + CLanguage.Get(vuText.Stunden);
+						if (secondsUntil >= 18000)
+						timeToNextStr = Convert.ToString(secondsUntil / 3600) + " " + CLanguage.Get(vuText.Stunden);
 					else
-							if (tTest >= 10800)
-						timeToNextStr = Convert.ToString(tTest / 3600) + " " + CLanguage.Get(vuText.Stunde_3_4);
+							if (secondsUntil >= 10800)
+						timeToNextStr = Convert.ToString(secondsUntil / 3600) + " " + CLanguage.Get(vuText.Stunde_3_4);
 					else
-						timeToNextStr = Convert.ToString(tTest / 3600) + " " + CLanguage.Get(vuText.Stunde_2);
+						timeToNextStr = Convert.ToString(secondsUntil / 3600) + " " + CLanguage.Get(vuText.Stunde_2);
 				}
 				else
-						if (tTest > 60)
+						if (secondsUntil > 60)
 				{
-					if (tTest < 120)
+					if (secondsUntil < 120)
 						timeToNextStr = CLanguage.Get(vuText.Minute_Vor_1);
 					else
-					if (tTest < 180)
-						timeToNextStr = Convert.ToString(tTest / 60) + " " + CLanguage.Get(vuText.Minute_2);
+					if (secondsUntil < 180)
+						timeToNextStr = Convert.ToString(secondsUntil / 60) + " " + CLanguage.Get(vuText.Minute_2);
 					else
-						if (tTest < 300)
-						timeToNextStr = Convert.ToString(tTest / 60) + " " + CLanguage.Get(vuText.Minute_3_4);
+						if (secondsUntil < 300)
+						timeToNextStr = Convert.ToString(secondsUntil / 60) + " " + CLanguage.Get(vuText.Minute_3_4);
 					else
-						timeToNextStr = Convert.ToString(tTest / 60) + " " + CLanguage.Get(vuText.Minuten);
+						timeToNextStr = Convert.ToString(secondsUntil / 60) + " " + CLanguage.Get(vuText.Minuten);
 				}
 				else
 					timeToNextStr = "0 " + CLanguage.Get(vuText.Minuten);
