@@ -293,8 +293,8 @@ namespace evlevel
 		{
 			// The hit test uses controlclick, the point last passed to setControlLocation, not the
 			// current mouse position.
-			ListViewHitTestInfo hip = this.HitTest(controlclick);
-			ListViewItem myitem = hip.Item;
+			ListViewHitTestInfo hit = this.HitTest(controlclick);
+			ListViewItem myitem = hit.Item;
 			// When nothing is hit, the colours and the selection stay as they were.
 			if (myitem == null) return;
 			this.BeginUpdate();
@@ -373,8 +373,8 @@ namespace evlevel
 					{
 						// Only the first subitem receives the remaining time (see the break
 						// below), and it must hold a CMyTextControl.
-						CMyTextControl level = (CMyTextControl)child.MyControl;
-						level.LabelTop.Text = restzeit;
+						CMyTextControl textControl = (CMyTextControl)child.MyControl;
+						textControl.LabelTop.Text = restzeit;
 						break;
 					}
 				}
