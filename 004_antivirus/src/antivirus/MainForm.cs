@@ -15,12 +15,6 @@ namespace antivirus
     /// </summary>
     public class MainForm : Form
     {
-        /// <summary>
-        /// WM_USER + 0x43: another copy asks to show a page (wParam 0 Guard, 1 scan, 2
-        /// quarantine, 3 update).
-        /// </summary>
-        private const int WM_SWITCH_TAB = 1091;
-
         public static MainForm mainform;
 
         public MainScan mainscan;
@@ -248,7 +242,9 @@ namespace antivirus
                     Program.CloseWithoutAsking = true;
                     Close();
                     break;
-                case WM_SWITCH_TAB:
+                // WM_USER + 0x43: another copy asks to show a page (wParam 0 Guard, 1 scan, 2
+                // quarantine, 3 update).
+                case Globals.WM_SWITCH_TAB:
                     ShowMe();
                     ShowPage((int)m.WParam);
                     break;

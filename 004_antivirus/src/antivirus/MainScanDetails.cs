@@ -130,20 +130,20 @@ namespace antivirus
             {
                 // Answering 1 to WM_QUERYENDSESSION lets the session end, and WM_ENDSESSION is
                 // answered 0. base.WndProc still runs for both afterwards.
-                case 0x11:
+                case Win32.WM_QUERYENDSESSION:
                     m.Result = new IntPtr(1);
                     break;
-                case 0x16:
+                case Win32.WM_ENDSESSION:
                     m.Result = new IntPtr(0);
                     break;
             }
 
-            // On session end (and on the 0x0500 message) the window closes itself.
+            // On session end (and on the WM_CLOSE_WITHOUT_ASKING message) the window closes itself.
             // CloseWithoutAsking makes FormClosing stop the scan without a dialog, so no message
             // box blocks logoff or shutdown.
-            if (m.Msg == 0x0500 || // WM_USER + 0x100
-                m.Msg == 0x0011 || // WM_QUERYENDSESSION
-                m.Msg == 0x0016)   // WM_ENDSESSION
+            if (m.Msg == Globals.WM_CLOSE_WITHOUT_ASKING || // WM_USER + 0x100
+                m.Msg == Win32.WM_QUERYENDSESSION || // WM_QUERYENDSESSION
+                m.Msg == Win32.WM_ENDSESSION)   // WM_ENDSESSION
             {
 
                 Program.CloseWithoutAsking = true;

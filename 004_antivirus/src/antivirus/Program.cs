@@ -386,7 +386,7 @@ namespace antivirus
                     {
                         // The other instance is notified of the finding before being brought
                         // forward.
-                        wf2.SendMessage(1091, 2);
+                        wf2.SendMessage(Globals.WM_SWITCH_TAB, 2);
 
                     }
                     wf2.BringToForeground();

@@ -24,9 +24,6 @@ namespace antivirus
 
         #region filed variables
 
-        private const int WM_QUERYENDSESSION = 0x11;
-        private const int WM_ENDSESSION = 0x16;
-
         /// <summary>
         /// Handles shutdown messages so that a pending logoff is not held up by this modal dialog.
         /// Both cases set the flag before closing, and neither sets DialogResult to OK, so
@@ -36,14 +33,14 @@ namespace antivirus
         {
             switch (m.Msg)
             {
-                case WM_QUERYENDSESSION:
+                case Win32.WM_QUERYENDSESSION:
                     // Returning 1 to WM_QUERYENDSESSION allows the session to end. Setting
                     // DialogResult to Abort closes the modal dialog.
                     m.Result = (IntPtr)1;
                     Program.CloseWithoutAsking = true;
                     DialogResult = DialogResult.Abort;
                     break;
-                case WM_ENDSESSION:
+                case Win32.WM_ENDSESSION:
                     m.Result = (IntPtr)0;
                     Program.CloseWithoutAsking = true;
                     Close();
