@@ -105,7 +105,7 @@ namespace antivirus
         public virtual string GetDetailText()
         {
             // Example: 2560 bytes shows as 2560 b and 2.5 kB, rounded to two decimals.
-            var size = Convert.ToDouble(FileSize);
+            var size = FileSize;
             var sizeKb = System.Math.Round(size / 1024, 2);
             // Every label is padded to 20 characters so values line up in a monospaced view; lines
             // end with CRLF.

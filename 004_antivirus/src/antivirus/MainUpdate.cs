@@ -129,8 +129,7 @@ namespace antivirus
 
         public string getLastUpdate(bool Short = false)
         {
-            string lastUpdate = TimeConversion.getTimeSinceLastActionMultiLang(Program.lastUpdate, Short);
-            return lastUpdate;
+            return TimeConversion.getTimeSinceLastActionMultiLang(Program.lastUpdate, Short);
         }
 
         #region GET_STRING_ID
