@@ -61,9 +61,9 @@ namespace antivirus
             try
             {
                 Response rsp = protoHelper.SendCommand(coreActions);
-                var clientAuthentication2 = rsp.Core.ClientAction.ClientAuthentication;
-                string realm = clientAuthentication2.Realm;
-                authData.nonce = clientAuthentication2.Nonce;
+                var replyAuthentication = rsp.Core.ClientAction.ClientAuthentication;
+                string realm = replyAuthentication.Realm;
+                authData.nonce = replyAuthentication.Nonce;
 
                 // ha1 = MD5("GUI:" + realm + ":" + password). The password itself is not sent in
                 // this exchange.

@@ -37,8 +37,8 @@ namespace antivirus
 
         private static bool SendValidateProxyCommand(ProxyHelper.ProxyData proxyData)
         {
-            var protoHelper = new ProxyHelper(Program.protoHelper);
-            return protoHelper.ValidateProxy(proxyData);
+            var proxyHelper = new ProxyHelper(Program.protoHelper);
+            return proxyHelper.ValidateProxy(proxyData);
         }
     }
 }

@@ -122,14 +122,14 @@ namespace antivirus
 
         public void LoadScanProfiles()
         {
-            RepeatedField<core.ScanProfile> scanPrfiles;
+            RepeatedField<core.ScanProfile> scanProfiles;
 
             try
             {
                 DateTime scanAny;
 
                 // Only the last system scan time is kept; the other out value is discarded.
-                scanPrfiles = this.protoScanProfiles.GetScanProfiles(out this.lastSystemScan, out scanAny);
+                scanProfiles = this.protoScanProfiles.GetScanProfiles(out this.lastSystemScan, out scanAny);
             }
             catch (ProtoException)
             {
@@ -140,7 +140,7 @@ namespace antivirus
             // previous rows.
             this.scanProfileList.Clear();
 
-            foreach (core.ScanProfile scanProfile in scanPrfiles)
+            foreach (core.ScanProfile scanProfile in scanProfiles)
             {
                 this.scanProfileList.Add(GetScanprofileFromProto(scanProfile));
             }
@@ -187,10 +187,10 @@ namespace antivirus
             }
             else
             {
-                string szLore = this.GetLastSystemScan(true);
+                string timeSinceLastScan = this.GetLastSystemScan(true);
 
                 // The elapsed-time text replaces the %s placeholder in the translated heading.
-                this.lScanU.Text = Lang.Get("MainScanUeberschrift").Replace("%s", szLore);
+                this.lScanU.Text = Lang.Get("MainScanUeberschrift").Replace("%s", timeSinceLastScan);
             }
         }
 

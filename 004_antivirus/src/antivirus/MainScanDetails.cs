@@ -348,24 +348,24 @@ namespace antivirus
                 return;
             // The query runs on a pool thread. The code after await resumes on the UI thread, so
             // controls can be touched there. scanState is overwritten with every result.
-            ScanDetails scanPrsofile = await Task.Run(() => protoScanProfiles.QueryScanProgress(profileId));
-            scanState = scanPrsofile.state;
+            ScanDetails scanDetails = await Task.Run(() => protoScanProfiles.QueryScanProgress(profileId));
+            scanState = scanDetails.state;
 
             lock (_lock)
             {
                 // Polling stops while paused, cancelled or done. It restarts only when
                 // UpdateControls is called from outside the timer, for example by the pause button
                 // or ResumeScan.
-                if (scanPrsofile.state == RenmeVia.scans.scanprofile.State.Paused || scanPrsofile.state == RenmeVia.scans.scanprofile.State.Aborted
-                    || scanPrsofile.state == RenmeVia.scans.scanprofile.State.Finished || _fCancelled)
+                if (scanDetails.state == RenmeVia.scans.scanprofile.State.Paused || scanDetails.state == RenmeVia.scans.scanprofile.State.Aborted
+                    || scanDetails.state == RenmeVia.scans.scanprofile.State.Finished || _fCancelled)
                     _timerGetScanInfo.Stop();
                 else
                     _timerGetScanInfo.Start();
             }
 
-            UpdateFileCounterControls(scanPrsofile);
-            UpdateVirusFoundControls(scanPrsofile);
-            UpdateActivityControls(scanPrsofile);
+            UpdateFileCounterControls(scanDetails);
+            UpdateVirusFoundControls(scanDetails);
+            UpdateActivityControls(scanDetails);
         }
 
         private void UpdateFileCounterControls(ScanDetails scanDetails)

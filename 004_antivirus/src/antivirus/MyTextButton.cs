@@ -92,7 +92,7 @@ namespace antivirus
 		{
 			// Built before the null checks, so an undefined TextAlign throws even when nothing is
 			// drawn.
-			StringFormat sttringform=GetStringFormat(this.TextAlign);
+			StringFormat stringFormat=GetStringFormat(this.TextAlign);
 			if(e==null)
 			{
 				return;
@@ -103,7 +103,7 @@ namespace antivirus
 			}
 
 			
-			e.Graphics.DrawString(this.mytext,this.Font,new SolidBrush(this.ForeColor),ClientRectangle,sttringform);
+			e.Graphics.DrawString(this.mytext,this.Font,new SolidBrush(this.ForeColor),ClientRectangle,stringFormat);
 			
 		}
 		/// <summary>

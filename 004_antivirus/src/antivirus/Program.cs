@@ -436,11 +436,11 @@ namespace antivirus
         /// </summary>
         private static ScanInfo ParseScanInfoOrExit(string[] argv)
         {
-            ScanInfo a = null;
+            ScanInfo scanInfo = null;
 
             try
             {
-                a = new ScanInfo(argv);
+                scanInfo = new ScanInfo(argv);
             }
             catch (InvalidOperationException ex)
             {
@@ -448,7 +448,7 @@ namespace antivirus
                 System.Windows.Forms.MessageBox.Show(Lang.Get("MainScanNichtGestartet"), Lang.Get("MainScanScan"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 Application.Exit();
             }
-            return a;
+            return scanInfo;
         }
 
         private static void InitializeProductInfos()

@@ -160,12 +160,12 @@ namespace antivirus
                         }
 
                         // Use this brush
-                        using (Brush strWriter = new SolidBrush(color))
+                        using (Brush textBrush = new SolidBrush(color))
                         {
-                            e.Graphics.DrawString(strTitle, fontItemBold, strWriter, e.CellBounds.X + e.CellStyle.Padding.Left, y);
+                            e.Graphics.DrawString(strTitle, fontItemBold, textBrush, e.CellBounds.X + e.CellStyle.Padding.Left, y);
                             // The note is drawn directly below the title, offset by the measured
                             // title height.
-                            e.Graphics.DrawString(strNotes, fontItem, strWriter, e.CellBounds.X + e.CellStyle.Padding.Left, y + sizeTitle.Height);
+                            e.Graphics.DrawString(strNotes, fontItem, textBrush, e.CellBounds.X + e.CellStyle.Padding.Left, y + sizeTitle.Height);
                         }
                     }
                     else

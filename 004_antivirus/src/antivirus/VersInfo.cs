@@ -39,8 +39,8 @@ namespace antivirus
             labelUpdateA.Text = StringHelper.ToVersionString(Program.versions.Updater);                        
 
             string deviceId;
-            string deviceIdCrypted;
-            Program.protoHelper.GetCloudDeviceInfo(out deviceIdCrypted, out deviceId);
+            string tid;
+            Program.protoHelper.GetCloudDeviceInfo(out tid, out deviceId);
             // Upper-cases the identifier and puts each dash-separated group on its own line, so
             // the label grows vertically instead of widening the fixed 286-pixel table.
             deviceId = deviceId.ToUpper();
