@@ -419,7 +419,7 @@ namespace antivirus
         private System.ComponentModel.IContainer components;
         private CheckBox cbLogAll;
         private CheckBox cbLogfile;
-        private CheckBox cbLogType;
+        private CheckBox cbLogOverwrite;
         private CheckBox cbLogLivescan;
         private CheckBox cbAmsi;
         private CheckBox cbShadowCopyProtection;
@@ -444,7 +444,7 @@ namespace antivirus
             cbLogLivescan.Text = RenmeVia.Lang.Get("SettingsLogSystemueberwachungmitprotokollieren");
             cbLogfile.Text = RenmeVia.Lang.Get("SettingsLogBerichtePruefungenerstellen");
             cbLogAll.Text = RenmeVia.Lang.Get("SettingsLogAlleDatenMitprotokollieren");
-            cbLogType.Text = RenmeVia.Lang.Get("SettingsLogBerichteUeberschreiben");
+            cbLogOverwrite.Text = RenmeVia.Lang.Get("SettingsLogBerichteUeberschreiben");
             cbAmsi.Text = RenmeVia.Lang.Get("AmsiLoggingSetting");
             cbShadowCopyProtection.Text = RenmeVia.Lang.Get("VssLogging");
         }
@@ -459,7 +459,7 @@ namespace antivirus
             cbLogfile.Checked = _settings._allSettings.ScanLog;
             cbLogLivescan.Checked = _settings._allSettings.LogLiveScan;
             cbLogAll.Checked = _settings._allSettings.ScanLogAll;
-            cbLogType.Checked = _settings._allSettings.ScanLogOverride;
+            cbLogOverwrite.Checked = _settings._allSettings.ScanLogOverride;
             cbAmsi.Checked = _settings._allSettings.AMSILogging;
             cbShadowCopyProtection.Checked = _settings._allSettings.ShadowCopyProtectionLogging;
 
@@ -472,7 +472,7 @@ namespace antivirus
             action.Settings.Add(settings.SetScanLog(cbLogfile.Checked));
             action.Settings.Add(settings.SetLogLiveScan(cbLogLivescan.Checked));
             action.Settings.Add(settings.SetScanLogAll(cbLogAll.Checked));
-            action.Settings.Add(settings.SetScanLogOverride(cbLogType.Checked));
+            action.Settings.Add(settings.SetScanLogOverride(cbLogOverwrite.Checked));
             // AMSI and shadow copy protection are written through the scan settings, not the log
             // settings.
             action.Settings.Add(scanSettings.SetAmsiProtection(cbAmsi.Checked));
@@ -490,12 +490,12 @@ namespace antivirus
         {
             if (cbLogfile.Checked)
             {
-                cbLogType.Enabled = true;
+                cbLogOverwrite.Enabled = true;
                 cbLogAll.Enabled = true;
             }
             else
             {
-                cbLogType.Enabled = false;
+                cbLogOverwrite.Enabled = false;
                 cbLogAll.Enabled = false;
             }
         }
@@ -532,7 +532,7 @@ namespace antivirus
         {
             cbLogAll = new CheckBox();
             cbLogfile = new CheckBox();
-            cbLogType = new CheckBox();
+            cbLogOverwrite = new CheckBox();
             cbLogLivescan = new CheckBox();
             cbAmsi = new CheckBox();
             cbShadowCopyProtection = new CheckBox();
@@ -562,16 +562,16 @@ namespace antivirus
             cbLogfile.UseVisualStyleBackColor = true;
             cbLogfile.Click += new EventHandler(setStyle_Click);
 
-            cbLogType.AutoSize = true;
-            cbLogType.Cursor = Cursors.Hand;
-            cbLogType.Location = new Point(60, 280);
-            cbLogType.Margin = new Padding(2, 3, 2, 3);
-            cbLogType.Name = "cbLogType";
-            cbLogType.Size = new Size(85, 19);
-            cbLogType.TabIndex = 3;
-            cbLogType.Text = "cbLogType";
-            cbLogType.UseVisualStyleBackColor = true;
-            cbLogType.Click += new EventHandler(configChanged_Click);
+            cbLogOverwrite.AutoSize = true;
+            cbLogOverwrite.Cursor = Cursors.Hand;
+            cbLogOverwrite.Location = new Point(60, 280);
+            cbLogOverwrite.Margin = new Padding(2, 3, 2, 3);
+            cbLogOverwrite.Name = "cbLogType";
+            cbLogOverwrite.Size = new Size(85, 19);
+            cbLogOverwrite.TabIndex = 3;
+            cbLogOverwrite.Text = "cbLogType";
+            cbLogOverwrite.UseVisualStyleBackColor = true;
+            cbLogOverwrite.Click += new EventHandler(configChanged_Click);
 
             cbLogLivescan.AutoSize = true;
             cbLogLivescan.Cursor = Cursors.Hand;
@@ -629,7 +629,7 @@ namespace antivirus
             BackColor = SystemColors.Control;
             Controls.Add(cbLogAll);
             Controls.Add(cbLogfile);
-            Controls.Add(cbLogType);
+            Controls.Add(cbLogOverwrite);
             Controls.Add(labelLogInfo);
             Controls.Add(cbLogLivescan);
             Controls.Add(cbAmsi);

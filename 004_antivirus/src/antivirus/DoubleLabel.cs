@@ -10,8 +10,8 @@ namespace antivirus
     /// </summary>
     public class DoubleLabel : Panel
 	{
-        private Label label1;
-        private Label label2;
+        private Label labelTop;
+        private Label labelBottom;
 
         public DoubleLabel()
         {
@@ -22,7 +22,7 @@ namespace antivirus
 		{
 			set
 			{
-				this.label1.Font = value;
+				this.labelTop.Font = value;
 			}
 		}
 
@@ -30,7 +30,7 @@ namespace antivirus
 		{
 			set
 			{
-				this.label2.Font = value;
+				this.labelBottom.Font = value;
 			}
 		}
 
@@ -38,11 +38,11 @@ namespace antivirus
 		{
 			get
 			{
-				return this.label1.Text;
+				return this.labelTop.Text;
 			}
 			set
 			{
-				this.label1.Text = value;
+				this.labelTop.Text = value;
 			}
 		}
 
@@ -50,11 +50,11 @@ namespace antivirus
 		{
 			get
 			{
-				return this.label2.Text;
+				return this.labelBottom.Text;
 			}
 			set
 			{
-				this.label2.Text = value;
+				this.labelBottom.Text = value;
 			}
 		}
 		
@@ -81,43 +81,43 @@ namespace antivirus
 		}
 		
 		/// <summary>
-		/// label1 docks to the top and label2 to the bottom. With the panel at 35 high and each
-		/// label 15, a 5-pixel gap remains between them.
+		/// labelTop docks to the top and labelBottom to the bottom. With the panel at 35 high and
+		/// each label 15, a 5-pixel gap remains between them.
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.label1 = new Label();
-			this.label2 = new Label();
+			this.labelTop = new Label();
+			this.labelBottom = new Label();
 			this.SuspendLayout();
 
-			this.label1.AutoEllipsis = true;
-			this.label1.Dock = DockStyle.Top;
-			this.label1.Location = new Point(0, 0);
-			this.label1.BackColor = Color.Transparent;
-			this.label1.Name = "label1";
-			this.label1.Size = new Size(191, 15);
-			this.label1.TabIndex = 0;
-			this.label1.Text = "";
-			this.label1.MouseClick += new System.Windows.Forms.MouseEventHandler(this._MouseClick);
-			this.label1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
-			this.label1.Click += new System.EventHandler(this._Click);
-			this.label1.MouseDown += new System.Windows.Forms.MouseEventHandler(this._MouseDown);
+			this.labelTop.AutoEllipsis = true;
+			this.labelTop.Dock = DockStyle.Top;
+			this.labelTop.Location = new Point(0, 0);
+			this.labelTop.BackColor = Color.Transparent;
+			this.labelTop.Name = "label1";
+			this.labelTop.Size = new Size(191, 15);
+			this.labelTop.TabIndex = 0;
+			this.labelTop.Text = "";
+			this.labelTop.MouseClick += new System.Windows.Forms.MouseEventHandler(this._MouseClick);
+			this.labelTop.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
+			this.labelTop.Click += new System.EventHandler(this._Click);
+			this.labelTop.MouseDown += new System.Windows.Forms.MouseEventHandler(this._MouseDown);
 
-			this.label2.AutoEllipsis = true;
-			this.label2.Dock = DockStyle.Bottom;
-			this.label2.Location = new Point(0, 15);
-			this.label2.BackColor = Color.Transparent;
-			this.label2.Name = "label2";
-			this.label2.Size = new Size(191, 15);
-			this.label2.TabIndex = 1;
-			this.label2.Text = "";
-			this.label2.MouseClick += new System.Windows.Forms.MouseEventHandler(this._MouseClick);
-			this.label2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
-			this.label2.Click += new System.EventHandler(this._Click);
-			this.label2.MouseDown += new System.Windows.Forms.MouseEventHandler(this._MouseDown);
+			this.labelBottom.AutoEllipsis = true;
+			this.labelBottom.Dock = DockStyle.Bottom;
+			this.labelBottom.Location = new Point(0, 15);
+			this.labelBottom.BackColor = Color.Transparent;
+			this.labelBottom.Name = "label2";
+			this.labelBottom.Size = new Size(191, 15);
+			this.labelBottom.TabIndex = 1;
+			this.labelBottom.Text = "";
+			this.labelBottom.MouseClick += new System.Windows.Forms.MouseEventHandler(this._MouseClick);
+			this.labelBottom.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
+			this.labelBottom.Click += new System.EventHandler(this._Click);
+			this.labelBottom.MouseDown += new System.Windows.Forms.MouseEventHandler(this._MouseDown);
 			
-			this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+			this.Controls.Add(this.labelBottom);
+            this.Controls.Add(this.labelTop);
 			this.Location = new Point(0, 0);
             this.Name = "CDoubleLabel";
             this.Size = new Size(250, 35);
@@ -134,23 +134,23 @@ namespace antivirus
         {
             if (disposing)
             {
-                if (this.label1 != null)
+                if (this.labelTop != null)
                 {
-                    this.label1.MouseClick -= new System.Windows.Forms.MouseEventHandler(this._MouseClick);
-                    this.label1.MouseDoubleClick -= new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
-                    this.label1.Click -= new System.EventHandler(this._Click);
-                    this.label1.MouseDown -= new System.Windows.Forms.MouseEventHandler(this._MouseDown);
-                    this.label1.Dispose();
-                    this.label1 = null;
+                    this.labelTop.MouseClick -= new System.Windows.Forms.MouseEventHandler(this._MouseClick);
+                    this.labelTop.MouseDoubleClick -= new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
+                    this.labelTop.Click -= new System.EventHandler(this._Click);
+                    this.labelTop.MouseDown -= new System.Windows.Forms.MouseEventHandler(this._MouseDown);
+                    this.labelTop.Dispose();
+                    this.labelTop = null;
                 }
-                if (this.label2 != null)
+                if (this.labelBottom != null)
                 {
-                    this.label2.MouseClick -= new System.Windows.Forms.MouseEventHandler(this._MouseClick);
-                    this.label2.MouseDoubleClick -= new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
-                    this.label2.Click -= new System.EventHandler(this._Click);
-                    this.label2.MouseDown -= new System.Windows.Forms.MouseEventHandler(this._MouseDown);
-                    this.label2.Dispose();
-                    this.label2 = null;
+                    this.labelBottom.MouseClick -= new System.Windows.Forms.MouseEventHandler(this._MouseClick);
+                    this.labelBottom.MouseDoubleClick -= new System.Windows.Forms.MouseEventHandler(this._MouseDoubleClick);
+                    this.labelBottom.Click -= new System.EventHandler(this._Click);
+                    this.labelBottom.MouseDown -= new System.Windows.Forms.MouseEventHandler(this._MouseDown);
+                    this.labelBottom.Dispose();
+                    this.labelBottom = null;
                 }
             }
             
