@@ -18,7 +18,7 @@ namespace RenmeVia {
         /// </summary>
         private const string _eventIkProcConnected = @"Global\ikprocconnected";
         private const string _eventIkProcAborted = @"Global\ikprocaborted";
-        private const int _someTimeoutMilliSec = 5000; // 5 seconds
+        private const int _connectTimeoutMilliSec = 5000; // 5 seconds
 
         /// <summary>
         /// Determines whether the specified path is a syntactically valid, rooted file path.
@@ -78,7 +78,7 @@ namespace RenmeVia {
             using (var pipeStream = new NamedPipeClientStream(".", pipename, PipeDirection.In )) {
                 // Throws TimeoutException if no server accepts within 5 seconds; the caller turns
                 // that into an InvalidOperationException.
-                pipeStream.Connect(_someTimeoutMilliSec);
+                pipeStream.Connect(_connectTimeoutMilliSec);
 
                 // Set our event(s) signaling
                 {

@@ -96,15 +96,15 @@ namespace RenmeVia
 	        CurrentIkLanguage = language;
         }
 
-        public static string Get(string s)
+        public static string Get(string key)
         {
             if (_rm != null) {
-                var s2 = _rm.GetString(s);
-                if (s2 != null)
+                var text = _rm.GetString(key);
+                if (text != null)
                 {
                     // Turns escape sequences stored in the resource text, such as \n, into real
                     // characters.
-                    return Regex.Unescape(s2);
+                    return Regex.Unescape(text);
                 }
             }
             return string.Empty;

@@ -354,15 +354,15 @@ namespace RenmeVia
         {
             try
             {
-                SystemState getSystemState = SendCommand(new CoreActions
+                SystemState systemState = SendCommand(new CoreActions
                 {
                     SystemStateAction = new SystemStateAction
                     {
                         ActionType = ActionType.Read
                     }
                 }).Core.SystemStateAction.SystemState;
-                watchState = ProtoWatchStateToWatchState(getSystemState.WatchState);
-                sysScanState = ProtoSysScanStateToScanState(getSystemState.SysScanState);
+                watchState = ProtoWatchStateToWatchState(systemState.WatchState);
+                sysScanState = ProtoSysScanStateToScanState(systemState.SysScanState);
             }
             catch (ProtoException)
             {

@@ -83,14 +83,14 @@ namespace RenmeVia
 			var agbFileLocal = string.Format(@"{0}\licenseagreement_{1}.txt", localFolder, lng);
             var agbFileDefault = string.Format(@"{0}\licenseagreement_{1}.txt", localFolder, "en");
 
-			string agbText;
+			string agbFile;
             if (File.Exists(agbFileLocal))
             {
-                agbText = agbFileLocal;
+                agbFile = agbFileLocal;
             }
             else if (File.Exists(agbFileDefault))
             {
-                agbText = agbFileDefault;
+                agbFile = agbFileDefault;
             }
             else
             {
@@ -101,7 +101,7 @@ namespace RenmeVia
 			
             try
             {
-                using (var sr = new StreamReader(agbText, Encoding.Default))
+                using (var sr = new StreamReader(agbFile, Encoding.Default))
                 {
                     var text = sr.ReadToEnd();
                     sr.Close();

@@ -158,11 +158,11 @@ namespace RenmeVia
                     // A case-insensitive path comparison, since Windows paths are not
                     // case-sensitive.
                     bool sameModuleName = (string.Compare(p.MainModule.FileName, _thisModulename, StringComparison.OrdinalIgnoreCase) == 0);
-                    bool thisProcessId = p.Id == this._thisProcessId;
+                    bool isThisProcess = p.Id == this._thisProcessId;
                     bool sameSessionId = p.SessionId == _thisSessionId;
 
                     // The first match wins; if several other copies run, only one is recorded.
-                    if (sameModuleName && sameSessionId && (!thisProcessId))
+                    if (sameModuleName && sameSessionId && (!isThisProcess))
                     {
                         //this is our executable, running in the same session under a different process id
                         _otherProcessId = p.Id;

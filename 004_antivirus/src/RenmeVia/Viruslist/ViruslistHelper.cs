@@ -24,16 +24,16 @@ namespace RenmeVia.Viruslist
         /// On a ProtoException the count stays 0 and an empty list is returned, so callers never
         /// receive null.
         /// </summary>
-        public RepeatedField<Infection> GetViruslist(out uint intectionCount)
+        public RepeatedField<Infection> GetViruslist(out uint infectionCount)
         {
-            intectionCount = 0;
+            infectionCount = 0;
             InfectionAction infectionAction = new InfectionAction { ActionType = ActionType.Read };
             CoreActions coreActions = new CoreActions { Infection = infectionAction };
             
             try
             {
                 communication.Response response = protoHelper.SendCommand(coreActions);
-                intectionCount = response.Core.Infection.VirusesFound;
+                infectionCount = response.Core.Infection.VirusesFound;
                 return response.Core.Infection.Infections;
             }
             catch (ProtoException)

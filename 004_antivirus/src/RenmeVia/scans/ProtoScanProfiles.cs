@@ -28,9 +28,9 @@ namespace RenmeVia.scans
         public CoreActions
         CreateScanProfileCore(ScanProfileAction scanProfileAction)
         {
-            var roc = new CoreActions();
-            roc.Scan = scanProfileAction;
-            return roc;
+            var coreActions = new CoreActions();
+            coreActions.Scan = scanProfileAction;
+            return coreActions;
         }
 
         /// <summary>
@@ -40,9 +40,9 @@ namespace RenmeVia.scans
         public CoreActions
         CreateScanProgressCore(ScanProgressAction scanProgressAction)
         {
-            var roc = new CoreActions();
-            roc.ScanProgress = scanProgressAction;
-            return roc;
+            var coreActions = new CoreActions();
+            coreActions.ScanProgress = scanProgressAction;
+            return coreActions;
         }
 
         /// <summary>
@@ -52,11 +52,11 @@ namespace RenmeVia.scans
         /// </summary>
         public RepeatedField<ScanProfile> GetScanProfiles(out DateTime lastSystemScan, out DateTime nextSystemScan)
         {
-            var sca = new ScanProfileAction();
-            sca.Action = ActionType.Read;
+            var scanProfileAction = new ScanProfileAction();
+            scanProfileAction.Action = ActionType.Read;
             try
             {
-                var response = protoHelper.SendCommand(CreateScanProfileCore(sca));
+                var response = protoHelper.SendCommand(CreateScanProfileCore(scanProfileAction));
                 lastSystemScan = response.Core.Scan.LastSystemScan.ToDateTime().ToLocalTime();
                 nextSystemScan = response.Core.Scan.NextSystemScan.ToDateTime().ToLocalTime();
                 return response.Core.Scan.ScanProfiles;
@@ -74,13 +74,13 @@ namespace RenmeVia.scans
         public Globals.ScanStartResult StartScan(string scanProfileId,
                                                  ScanProgressAction.Types.ExclusionHandling exclusionHandling)
         {
-            var spa = new ScanProgressAction();
-            spa.Action = ScanProgressAction.Types.Action.Start;
-            spa.Id = scanProfileId;
-            spa.ExclusionHandling = exclusionHandling;
+            var scanProgressAction = new ScanProgressAction();
+            scanProgressAction.Action = ScanProgressAction.Types.Action.Start;
+            scanProgressAction.Id = scanProfileId;
+            scanProgressAction.ExclusionHandling = exclusionHandling;
             try
             {
-                protoHelper.SendCommand(CreateScanProgressCore(spa));
+                protoHelper.SendCommand(CreateScanProgressCore(scanProgressAction));
                 return Globals.ScanStartResult.OK;
             }
             catch (ProtoException e)
@@ -107,19 +107,19 @@ namespace RenmeVia.scans
         StartScan(List<string> paths,
                   ScanProgressAction.Types.ExclusionHandling exclusionHandling = ScanProgressAction.Types.ExclusionHandling.Undecided)
         {
-            var spa = new ScanProgressAction();
-            spa.Action = ScanProgressAction.Types.Action.Start;
+            var scanProgressAction = new ScanProgressAction();
+            scanProgressAction.Action = ScanProgressAction.Types.Action.Start;
             // Every path-list scan sends this same fixed Id. Only PathList differs between
             // requests.
-            spa.Id = "A39A5454-A251-4CFD-9C9C-CE1B7BEB2872";
-            spa.ExclusionHandling = exclusionHandling;
+            scanProgressAction.Id = "A39A5454-A251-4CFD-9C9C-CE1B7BEB2872";
+            scanProgressAction.ExclusionHandling = exclusionHandling;
             foreach (string path in paths)
             {
-                spa.PathList.Add(path);
+                scanProgressAction.PathList.Add(path);
             }
             try
             {
-                protoHelper.SendCommand(CreateScanProgressCore(spa));
+                protoHelper.SendCommand(CreateScanProgressCore(scanProgressAction));
                 return Globals.ScanStartResult.OK;
             }
             catch (ProtoException e)
@@ -143,12 +143,12 @@ namespace RenmeVia.scans
         /// </summary>
         public bool StopScan(string scanProfileId)
         {
-            var spa = new ScanProgressAction();
-            spa.Action = ScanProgressAction.Types.Action.Abort;
-            spa.Id = scanProfileId;
+            var scanProgressAction = new ScanProgressAction();
+            scanProgressAction.Action = ScanProgressAction.Types.Action.Abort;
+            scanProgressAction.Id = scanProfileId;
             try
             {
-                protoHelper.SendCommand(CreateScanProgressCore(spa));
+                protoHelper.SendCommand(CreateScanProgressCore(scanProgressAction));
                 return true;
             }
             catch (ProtoException) {}
@@ -157,12 +157,12 @@ namespace RenmeVia.scans
 
         public bool PauseScan(string scanProfileId)
         {
-            var spa = new ScanProgressAction();
-            spa.Action = ScanProgressAction.Types.Action.Pause;
-            spa.Id = scanProfileId;
+            var scanProgressAction = new ScanProgressAction();
+            scanProgressAction.Action = ScanProgressAction.Types.Action.Pause;
+            scanProgressAction.Id = scanProfileId;
             try
             {
-                protoHelper.SendCommand(CreateScanProgressCore(spa));
+                protoHelper.SendCommand(CreateScanProgressCore(scanProgressAction));
                 return true;
             }
             catch (ProtoException) {}
@@ -171,12 +171,12 @@ namespace RenmeVia.scans
 
         public bool ResumeScan(string scanProfileId)
         {
-            var spa = new ScanProgressAction();
-            spa.Action = ScanProgressAction.Types.Action.Resume;
-            spa.Id = scanProfileId;
+            var scanProgressAction = new ScanProgressAction();
+            scanProgressAction.Action = ScanProgressAction.Types.Action.Resume;
+            scanProgressAction.Id = scanProfileId;
             try
             {
-                protoHelper.SendCommand(CreateScanProgressCore(spa));
+                protoHelper.SendCommand(CreateScanProgressCore(scanProgressAction));
                 return true;
             }
             catch (ProtoException) {}
@@ -188,14 +188,14 @@ namespace RenmeVia.scans
         /// </summary>
         public bool DeleteProfile(string scanProfileId)
         {
-            var sp = new ScanProfile();
-            sp.Id = scanProfileId;
-            var spa = new ScanProfileAction();
-            spa.Action = ActionType.Delete;
-            spa.ScanProfiles.Add(sp);
+            var scanProfile = new ScanProfile();
+            scanProfile.Id = scanProfileId;
+            var scanProfileAction = new ScanProfileAction();
+            scanProfileAction.Action = ActionType.Delete;
+            scanProfileAction.ScanProfiles.Add(scanProfile);
             try
             {
-                protoHelper.SendCommand(CreateScanProfileCore(spa));
+                protoHelper.SendCommand(CreateScanProfileCore(scanProfileAction));
                 return true;
             }
             catch (ProtoException) {}
@@ -208,12 +208,12 @@ namespace RenmeVia.scans
         /// </summary>
         public bool AddScanProfile(ScanProfile scanProfile)
         {
-            var spa = new ScanProfileAction();
-            spa.Action = ActionType.Create;
-            spa.ScanProfiles.Add(scanProfile);
+            var scanProfileAction = new ScanProfileAction();
+            scanProfileAction.Action = ActionType.Create;
+            scanProfileAction.ScanProfiles.Add(scanProfile);
             try
             {
-                protoHelper.SendCommand(CreateScanProfileCore(spa));
+                protoHelper.SendCommand(CreateScanProfileCore(scanProfileAction));
                 return true;
             }
             catch (ProtoException) {}
@@ -222,12 +222,12 @@ namespace RenmeVia.scans
 
         public bool UpdateScanProfile(ScanProfile scanProfile)
         {
-            var spa = new ScanProfileAction();
-            spa.Action = ActionType.Update;
-            spa.ScanProfiles.Add(scanProfile);
+            var scanProfileAction = new ScanProfileAction();
+            scanProfileAction.Action = ActionType.Update;
+            scanProfileAction.ScanProfiles.Add(scanProfile);
             try
             {
-                protoHelper.SendCommand(CreateScanProfileCore(spa));
+                protoHelper.SendCommand(CreateScanProfileCore(scanProfileAction));
                 return true;
             }
             catch (ProtoException) {}
@@ -240,15 +240,15 @@ namespace RenmeVia.scans
         /// </summary>
         public scanprofile.ScanDetails QueryScanProgress(string scanProfileId)
         {
-            var spa = new ScanProgressAction();
-            spa.Action = ScanProgressAction.Types.Action.Query;
-            spa.Id = scanProfileId;
-            var roc = new CoreActions();
-            roc.ScanProgress = spa;
-            var sd = new scanprofile.ScanDetails();
+            var scanProgressAction = new ScanProgressAction();
+            scanProgressAction.Action = ScanProgressAction.Types.Action.Query;
+            scanProgressAction.Id = scanProfileId;
+            var coreActions = new CoreActions();
+            coreActions.ScanProgress = scanProgressAction;
+            var scanDetails = new scanprofile.ScanDetails();
             try
             {
-                var response = protoHelper.SendCommand(roc);
+                var response = protoHelper.SendCommand(coreActions);
                 var scanprogress = response.Core.ScanProgress.ScanProgress;
                 var countprogress = response.Core.ScanProgress.CountProgress;
                 // Both blocks are required because the fields below are filled from each of them.
@@ -256,21 +256,21 @@ namespace RenmeVia.scans
                 {
                     // Start and End stay in UTC here, unlike GetScanProfiles, which converts to
                     // local time.
-                    sd.started = scanprogress.Start.ToDateTime();
-                    sd.finished = scanprogress.End.ToDateTime();
+                    scanDetails.started = scanprogress.Start.ToDateTime();
+                    scanDetails.finished = scanprogress.End.ToDateTime();
                     // The unsigned counters are narrowed with an unchecked cast to int. Values
                     // above int.MaxValue would come out negative.
-                    sd.duration = (int)scanprogress.Duration;
-                    sd.currentPath = scanprogress.CurrentPath;
-                    sd.state = scanprofile.ScanprofileHelper.ProtoStateToState(scanprogress.State);
-                    sd.infectionsFound = (int)scanprogress.InfectionsFound;
-                    sd.countInProgress = countprogress.CountingInProgress;
-                    sd.filesScanned = (int)countprogress.FilesScanned;
-                    sd.filesTotal = (int)countprogress.FilesTotal;
+                    scanDetails.duration = (int)scanprogress.Duration;
+                    scanDetails.currentPath = scanprogress.CurrentPath;
+                    scanDetails.state = scanprofile.ScanprofileHelper.ProtoStateToState(scanprogress.State);
+                    scanDetails.infectionsFound = (int)scanprogress.InfectionsFound;
+                    scanDetails.countInProgress = countprogress.CountingInProgress;
+                    scanDetails.filesScanned = (int)countprogress.FilesScanned;
+                    scanDetails.filesTotal = (int)countprogress.FilesTotal;
                 }
             }
             catch (ProtoException) {}
-            return sd;
+            return scanDetails;
         }
 
         /// <summary>
@@ -278,15 +278,15 @@ namespace RenmeVia.scans
         /// </summary>
         public void SetShutdownAfterScan(string scanProfileId, bool shutdownAfterScan)
         {
-            var spa = new ScanProgressAction();
-            spa.Action = ScanProgressAction.Types.Action.Set;
-            spa.Id = scanProfileId;
-            spa.ShutdownAfterScan = shutdownAfterScan;
-            var roc = new CoreActions();
-            roc.ScanProgress = spa;
+            var scanProgressAction = new ScanProgressAction();
+            scanProgressAction.Action = ScanProgressAction.Types.Action.Set;
+            scanProgressAction.Id = scanProfileId;
+            scanProgressAction.ShutdownAfterScan = shutdownAfterScan;
+            var coreActions = new CoreActions();
+            coreActions.ScanProgress = scanProgressAction;
             try
             {
-                protoHelper.SendCommand(roc);
+                protoHelper.SendCommand(coreActions);
             }
             catch (ProtoException) {}
         }
