@@ -243,8 +243,7 @@ namespace RenmeVia.scans
             var scanProgressAction = new ScanProgressAction();
             scanProgressAction.Action = ScanProgressAction.Types.Action.Query;
             scanProgressAction.Id = scanProfileId;
-            var coreActions = new CoreActions();
-            coreActions.ScanProgress = scanProgressAction;
+            var coreActions = CreateScanProgressCore(scanProgressAction);
             var scanDetails = new scanprofile.ScanDetails();
             try
             {
@@ -282,8 +281,7 @@ namespace RenmeVia.scans
             scanProgressAction.Action = ScanProgressAction.Types.Action.Set;
             scanProgressAction.Id = scanProfileId;
             scanProgressAction.ShutdownAfterScan = shutdownAfterScan;
-            var coreActions = new CoreActions();
-            coreActions.ScanProgress = scanProgressAction;
+            var coreActions = CreateScanProgressCore(scanProgressAction);
             try
             {
                 protoHelper.SendCommand(coreActions);
