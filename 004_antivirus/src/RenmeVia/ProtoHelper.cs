@@ -673,7 +673,7 @@ namespace RenmeVia
         {
             try
             {
-                communication.Response response = SendCommand(new CoreActions
+                SendCommand(new CoreActions
                 {
                     ClientAction = new ClientAction { ResetConfig = true }
                 });

@@ -82,7 +82,6 @@ namespace RenmeVia.scans.scanprofile
         /// </summary>
         static public Schedule GetScheduleFromProtoScanProfile(ScanProfile scanProfile)
         {
-            Schedule sc;
             // These defaults stay whenever the occurrence doesn't overwrite them. A Daily schedule
             // therefore still reports Friday and day 1.
             var day = DayOfWeek.Friday;
@@ -90,9 +89,8 @@ namespace RenmeVia.scans.scanprofile
             var time = new DateTime();
             if (scanProfile.Schedule == null)
             {
-                sc = new Schedule(Schedule.Occurrence.None, day, dayOfMonth,
-                                  time, false, false);
-                return sc;
+                return new Schedule(Schedule.Occurrence.None, day, dayOfMonth,
+                                    time, false, false);
             }
             // The oneof case decides the occurrence, so only the field that matches that case is
             // read below.
@@ -109,9 +107,8 @@ namespace RenmeVia.scans.scanprofile
                                           (int)scanProfile.Schedule.TimeOfDay.Minutes,
                                           0,
                                           DateTimeKind.Local);
-            sc = new Schedule(occurrence, day, dayOfMonth, time, scanProfile.Schedule.ShutdownOnComplete,
-                              scanProfile.Schedule.ScanIfMissed);
-            return sc;
+            return new Schedule(occurrence, day, dayOfMonth, time, scanProfile.Schedule.ShutdownOnComplete,
+                                scanProfile.Schedule.ScanIfMissed);
         }
 
         /// <summary>
