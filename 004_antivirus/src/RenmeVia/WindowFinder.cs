@@ -195,7 +195,7 @@ namespace RenmeVia
             {
                 // The private message is sent before SC_CLOSE and SendMessage blocks until the
                 // target handles it, so the target sees it before the close request.
-                SendMessage(_otherMainWindowHandle, 0x500, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(_otherMainWindowHandle, Globals.WM_CLOSE_WITHOUT_ASKING, IntPtr.Zero, IntPtr.Zero);
                 SendMessage(_otherMainWindowHandle, WM_SYSCOMMAND, SC_CLOSE, IntPtr.Zero);
             }
         }
