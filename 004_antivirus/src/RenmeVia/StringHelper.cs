@@ -122,7 +122,7 @@ namespace RenmeVia
             }
 
             //if only a directory is given, append the '*'
-            //Make sure we add the * -> see Mantis 20629
+            //Make sure we add the *
             if (PathEndsWithDirectorySeparator(path))
             {
                 // GetFullPath resolves relative input against the current directory and may throw
