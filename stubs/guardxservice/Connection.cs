@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using prineren;
 
 namespace guardxservice
 {
@@ -44,7 +45,7 @@ namespace guardxservice
 	/// </summary>
 	public class Reply
 	{
-		public int Code = 100;
+		public int Code = (int)CMStdReturnValue.RV_OK;
 
 		public string Text = "";
 
@@ -145,7 +146,7 @@ namespace guardxservice
 				text.Append(' ').Append(reply.Text.Replace('\n', ' '));
 			}
 			text.Append('\n');
-			if (reply.Code == 100)
+			if (reply.Code == (int)CMStdReturnValue.RV_OK)
 			{
 				foreach (string line in reply.Body)
 				{
@@ -153,11 +154,11 @@ namespace guardxservice
 				}
 			}
 			text.Append(".\n");
-			if (reply.Code == 100 && reply.File != null)
+			if (reply.Code == (int)CMStdReturnValue.RV_OK && reply.File != null)
 			{
 				text.Append(reply.File.Length).Append('\n');
 			}
-			WriteBytes(Encoding.UTF8.GetBytes(text.ToString()), reply.Code == 100 ? reply.File : null);
+			WriteBytes(Encoding.UTF8.GetBytes(text.ToString()), reply.Code == (int)CMStdReturnValue.RV_OK ? reply.File : null);
 		}
 
 		/// <summary>

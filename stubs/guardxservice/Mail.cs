@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using prineren;
 
 namespace guardxservice
 {
@@ -43,7 +44,7 @@ namespace guardxservice
 			string file = request.Arg;
 			if (!File.Exists(file))
 			{
-				return Reply.Error(110, "cannot read " + file);
+				return Reply.Error((int)CMStdReturnValue.RV_ERROR_READING_FILE, "cannot read " + file);
 			}
 			string virus = DetectVirus(file);
 			bool quarantined = virus != null && Config.GetBool("mapisettings/usequarantine");

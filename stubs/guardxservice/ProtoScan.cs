@@ -10,6 +10,7 @@ using System.Threading;
 using action;
 using common;
 using core.scans;
+using prineren;
 
 namespace guardxservice
 {
@@ -286,7 +287,7 @@ namespace guardxservice
 				throw Failure(new common.errors.Error { ScanProfile = common.errors.scanprofile.ScanProfile.NoFilesToScan }, "no files to scan");
 			}
 			Reply reply = StartScan(progress.Id, paths);
-			if (reply.Code != 100)
+			if (reply.Code != (int)CMStdReturnValue.RV_OK)
 			{
 				throw Failure(new common.errors.Error { ScanProfile = common.errors.scanprofile.ScanProfile.FailedToStart }, reply.Text);
 			}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using prineren;
 
 namespace guardxservice
 {
@@ -69,7 +70,7 @@ namespace guardxservice
 		{
 			if (!_commands.TryGetValue(request.Name, out Func<Request, Reply> handler))
 			{
-				return Reply.Error(101, "unknown command " + request.Name);
+				return Reply.Error((int)CMStdReturnValue.RV_UNKNOWN_COMMAND, "unknown command " + request.Name);
 			}
 			try
 			{
@@ -81,7 +82,7 @@ namespace guardxservice
 			catch (Exception ex)
 			{
 				Log("guardx", "error in " + request.Name + ": " + ex.Message);
-				return Reply.Error(104, ex.Message);
+				return Reply.Error((int)CMStdReturnValue.RV_ERROR_INTERNAL, ex.Message);
 			}
 		}
 
