@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using prineren;
 
 namespace guardxservice
 {
@@ -22,7 +23,7 @@ namespace guardxservice
 
 		public int State;
 
-		public int Hint = 2;
+		public int Hint = (int)CMRemoverHint.TIPTYPE_BACKUP_AND_DELETE;
 
 		public string Profile = "";
 
@@ -115,7 +116,7 @@ namespace guardxservice
 		/// </summary>
 		public Infection AddInfection(string path, string virus, string profile)
 		{
-			Infection infection = Infections.FirstOrDefault(i => i.Path == path && i.State == 0);
+			Infection infection = Infections.FirstOrDefault(i => i.Path == path && i.State == (int)CMEntryStatus.ENTRYSTATUS_EXIST);
 			if (infection == null)
 			{
 				infection = new Infection { Id = Infections.Count == 0 ? 1 : Infections.Max(i => i.Id) + 1, Path = path, Virus = virus, Profile = profile };

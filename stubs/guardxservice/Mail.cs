@@ -51,7 +51,7 @@ namespace guardxservice
 			if (quarantined)
 			{
 				Infection infection = AddInfection(file, virus, "email");
-				infection.State = 4;
+				infection.State = (int)CMEntryStatus.ENTRYSTATUS_EMAIL;
 				infection.QuarantinePath = System.IO.Path.Combine(DataFolder, "quarantine", infection.Id + ".eml");
 				Directory.CreateDirectory(System.IO.Path.GetDirectoryName(infection.QuarantinePath));
 				File.Copy(file, infection.QuarantinePath, true);

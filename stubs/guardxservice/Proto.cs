@@ -249,20 +249,20 @@ namespace guardxservice
 			core.Infection.Types.State state;
 			switch (infection.State)
 			{
-				case 0: state = !infection.Exists ? core.Infection.Types.State.Missing : infection.Hint == 4 ? core.Infection.Types.State.Ignored : core.Infection.Types.State.Exists; break;
-				case 1: state = core.Infection.Types.State.Missing; break;
-				case 2: state = core.Infection.Types.State.BackedUp; break;
-				case 3: state = core.Infection.Types.State.Deleted; break;
-				case 4: state = core.Infection.Types.State.BackedUp; break;
-				case 5: state = core.Infection.Types.State.Deleted; break;
+				case (int)CMEntryStatus.ENTRYSTATUS_EXIST: state = !infection.Exists ? core.Infection.Types.State.Missing : infection.Hint == (int)CMRemoverHint.TIPTYPE_TMP_IGNORE ? core.Infection.Types.State.Ignored : core.Infection.Types.State.Exists; break;
+				case (int)CMEntryStatus.ENTRYSTATUS_NOT_EXIST: state = core.Infection.Types.State.Missing; break;
+				case (int)CMEntryStatus.ENTRYSTATUS_REMOVED: state = core.Infection.Types.State.BackedUp; break;
+				case (int)CMEntryStatus.ENTRYSTATUS_REMOVED_NOBACKUP: state = core.Infection.Types.State.Deleted; break;
+				case (int)CMEntryStatus.ENTRYSTATUS_EMAIL: state = core.Infection.Types.State.BackedUp; break;
+				case (int)CMEntryStatus.ENTRYSTATUS_EMAIL_NOBACKUP: state = core.Infection.Types.State.Deleted; break;
 				default: state = core.Infection.Types.State.UnknownState; break;
 			}
 			core.Infection.Types.Suggestion suggestion;
 			switch (infection.Hint)
 			{
-				case 1: suggestion = core.Infection.Types.Suggestion.DeleteFile; break;
-				case 2: suggestion = core.Infection.Types.Suggestion.BackupAndDelete; break;
-				case 4: suggestion = core.Infection.Types.Suggestion.None; break;
+				case (int)CMRemoverHint.TIPTYPE_DELETE: suggestion = core.Infection.Types.Suggestion.DeleteFile; break;
+				case (int)CMRemoverHint.TIPTYPE_BACKUP_AND_DELETE: suggestion = core.Infection.Types.Suggestion.BackupAndDelete; break;
+				case (int)CMRemoverHint.TIPTYPE_TMP_IGNORE: suggestion = core.Infection.Types.Suggestion.None; break;
 				default: suggestion = core.Infection.Types.Suggestion.SendToLab; break;
 			}
 			core.Infection proto = new core.Infection
@@ -280,7 +280,7 @@ namespace guardxservice
 				T3Version = CMFunctions.ToVersionNumber(ServiceVersion),
 				UploadFailed = false
 			};
-			if (infection.State == 4 || infection.State == 5)
+			if (infection.State == (int)CMEntryStatus.ENTRYSTATUS_EMAIL || infection.State == (int)CMEntryStatus.ENTRYSTATUS_EMAIL_NOBACKUP)
 			{
 				// A mail the add-in had scanned, kept in the quarantine folder.
 				proto.Email = new core.Infection.Types.Email { Subject = Path.GetFileName(infection.Path), To = "", From = "", Cc = "", Store = infection.QuarantinePath, Date = proto.FoundDate };

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Net;
 using action;
 using command;
+using prineren;
 using RenmeVia;
 
 namespace guardxservice
@@ -31,10 +32,10 @@ namespace guardxservice
 			int action;
 			switch (quarantine.Action)
 			{
-				case QuarantineAction.Types.Action.Delete: action = 1; break;
-				case QuarantineAction.Types.Action.BackupAndDelete: action = 2; break;
-				case QuarantineAction.Types.Action.Restore: action = 100; break;
-				case QuarantineAction.Types.Action.Ignore: action = 4; break;
+				case QuarantineAction.Types.Action.Delete: action = (int)CMVirusListAction.VLA_DELETE; break;
+				case QuarantineAction.Types.Action.BackupAndDelete: action = (int)CMVirusListAction.VLA_BACKUP_AND_DELETE; break;
+				case QuarantineAction.Types.Action.Restore: action = (int)CMVirusListAction.VLA_RESTORE; break;
+				case QuarantineAction.Types.Action.Ignore: action = (int)CMVirusListAction.VLA_TMP_IGNORE; break;
 				default: throw Failure("unknown quarantine action " + quarantine.Action);
 			}
 			try

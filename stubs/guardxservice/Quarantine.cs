@@ -16,12 +16,6 @@ namespace guardxservice
 	/// </summary>
 	public partial class Service
 	{
-		/// <summary>
-		/// CMEntryStatus ENTRYSTATUS_REMOVED and ENTRYSTATUS_REMOVED_NOBACKUP (the hint 4 set by
-		/// VLA_TMP_IGNORE is CMRemoverHint TIPTYPE_TMP_IGNORE).
-		/// </summary>
-		private const int Removed = 2, RemovedNoBackup = 3;
-
 		public string QuarantineFolder => System.IO.Path.Combine(DataFolder, "quarantine");
 
 		[Command("GET_VIRUSLIST")]
@@ -62,36 +56,36 @@ namespace guardxservice
 		{
 			switch (action)
 			{
-				case 1: // VLA_DELETE
+				case (int)CMVirusListAction.VLA_DELETE:
 					File.Delete(infection.Path);
-					infection.State = RemovedNoBackup;
+					infection.State = (int)CMEntryStatus.ENTRYSTATUS_REMOVED_NOBACKUP;
 					break;
-				case 2: // VLA_BACKUP_AND_DELETE
+				case (int)CMVirusListAction.VLA_BACKUP_AND_DELETE:
 					Directory.CreateDirectory(QuarantineFolder);
 					infection.QuarantinePath = System.IO.Path.Combine(QuarantineFolder, infection.Id + "_" + System.IO.Path.GetFileName(infection.Path));
 					File.Move(infection.Path, infection.QuarantinePath);
-					infection.State = Removed;
+					infection.State = (int)CMEntryStatus.ENTRYSTATUS_REMOVED;
 					break;
-				case 100: // VLA_RESTORE
+				case (int)CMVirusListAction.VLA_RESTORE:
 					if (!File.Exists(infection.QuarantinePath))
 					{
 						return Reply.Error((int)CMStdReturnValue.RV_NO_RESULT, "no backup");
 					}
 					File.Move(infection.QuarantinePath, infection.Path);
 					infection.QuarantinePath = "";
-					infection.State = 0;
+					infection.State = (int)CMEntryStatus.ENTRYSTATUS_EXIST;
 					break;
-				case 4: // VLA_TMP_IGNORE
-					infection.Hint = 4;
+				case (int)CMVirusListAction.VLA_TMP_IGNORE:
+					infection.Hint = (int)CMRemoverHint.TIPTYPE_TMP_IGNORE;
 					break;
-				case 3: // VLA_CLEAN_SYSTEM
+				case (int)CMVirusListAction.VLA_CLEAN_SYSTEM:
 					Log(CleanSystemLog, "Clean system: " + infection.Path + " (" + infection.Virus + ")");
 					break;
-				case 7: // VLA_REMOVE
+				case (int)CMVirusListAction.VLA_REMOVE:
 					byte[] data = File.ReadAllBytes(infection.Path);
 					int at = Enumerable.Range(0, data.Length - Eicar.Length + 1).First(k => Contains(data.Skip(k).Take(Eicar.Length).ToArray(), Eicar));
 					File.WriteAllBytes(infection.Path, data.Take(at).Concat(data.Skip(at + Eicar.Length)).ToArray());
-					infection.State = RemovedNoBackup;
+					infection.State = (int)CMEntryStatus.ENTRYSTATUS_REMOVED_NOBACKUP;
 					break;
 				default:
 					return Reply.Error((int)CMStdReturnValue.RV_NO_RESULT, "unknown action");
