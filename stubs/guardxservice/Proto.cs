@@ -197,7 +197,7 @@ namespace guardxservice
 					break;
 				case ClientAction.ActionOneofCase.GetLogFile:
 					command.GetLogFile log = client.GetLogFile;
-					string name = log.Type == command.GetLogFile.Types.LogFileType.UpdateLog ? "update" : log.Type == command.GetLogFile.Types.LogFileType.CleanSystemLog ? "cleansystem" : log.ScanLogName;
+					string name = log.Type == command.GetLogFile.Types.LogFileType.UpdateLog ? UpdateLog : log.Type == command.GetLogFile.Types.LogFileType.CleanSystemLog ? CleanSystemLog : log.ScanLogName;
 					if (string.IsNullOrEmpty(name) || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || !File.Exists(LogPath(name)))
 					{
 						throw Failure("no log " + name);
