@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using prineren;
+using RenmeVia;
 
 namespace guardxservice
 {
@@ -49,9 +50,9 @@ namespace guardxservice
 			{
 				if (!Config.GetBool("global/livescanstatus"))
 				{
-					return 0;
+					return (int)Globals.WatchState.INACTIVE;
 				}
-				return new[] { "global/internetdownloads", "global/spyware", "global/dialer" }.All(Config.GetBool) ? 2 : 1;
+				return new[] { "global/internetdownloads", "global/spyware", "global/dialer" }.All(Config.GetBool) ? (int)Globals.WatchState.ACTIVE : (int)Globals.WatchState.PARTIAL;
 			}
 		}
 
@@ -61,7 +62,7 @@ namespace guardxservice
 			DateTime? lastUpdate = StateTime("update/last");
 			DateTime? lastScan = StateTime("scan/last");
 			bool updateOld = !lastUpdate.HasValue || lastUpdate.Value < DateTime.Now.AddDays(-7);
-			int sysscan = !lastScan.HasValue ? 3 : lastScan.Value < DateTime.Now.AddDays(-7) ? 2 : 0;
+			int sysscan = !lastScan.HasValue ? (int)Globals.StatSysscan.STAT_SYSSCAN_NONE : lastScan.Value < DateTime.Now.AddDays(-7) ? (int)Globals.StatSysscan.STAT_SYSSCAN_OLD : (int)Globals.StatSysscan.STAT_SYSSCAN_OK;
 			int infected = Infections.Count(infection => infection.Exists);
 			Reply reply = new Reply()
 				.Add("EMAILSCAN_STATUS", YesNo(Config.GetBool("global/mailscanstatus")))
@@ -74,7 +75,7 @@ namespace guardxservice
 				.Add("SCAN_RUNNING", YesNo(ScanRunning))
 				.Add("STAT_UPDATE", YesNo(updateOld))
 				.Add("STAT_INFECTED", YesNo(infected > 0))
-				.Add("STAT_SCANOLD", sysscan == 3 ? 0 : sysscan == 2 ? 2 : 1)
+				.Add("STAT_SCANOLD", sysscan == (int)Globals.StatSysscan.STAT_SYSSCAN_NONE ? 0 : sysscan == (int)Globals.StatSysscan.STAT_SYSSCAN_OLD ? 2 : 1)
 				.Add("STAT_WATCH", WatchState)
 				.Add("STAT_SYSSCAN", sysscan)
 				.Add("ISMX_HOST", "")
