@@ -141,9 +141,9 @@ namespace antivirus
             // On session end (and on the WM_CLOSE_WITHOUT_ASKING message) the window closes itself.
             // CloseWithoutAsking makes FormClosing stop the scan without a dialog, so no message
             // box blocks logoff or shutdown.
-            if (m.Msg == Globals.WM_CLOSE_WITHOUT_ASKING || // WM_USER + 0x100
-                m.Msg == Win32.WM_QUERYENDSESSION || // WM_QUERYENDSESSION
-                m.Msg == Win32.WM_ENDSESSION)   // WM_ENDSESSION
+            if (m.Msg == Globals.WM_CLOSE_WITHOUT_ASKING ||
+                m.Msg == Win32.WM_QUERYENDSESSION ||
+                m.Msg == Win32.WM_ENDSESSION)
             {
 
                 Program.CloseWithoutAsking = true;
