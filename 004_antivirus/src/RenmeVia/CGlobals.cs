@@ -4,17 +4,13 @@ namespace renmevia
 {
     class CGlobals
     {
-        /// <summary>
-        /// Shares the value 4097 with APPTYPE_DORLERIA, so a numeric app-type check cannot tell the two
-        /// editions apart.
-        /// </summary>
         public const int APPTYPE_VU = 4097;
         public const int APPTYPE_MSAV = 4100;
         public const int APPTYPE_SIMAV = 4101;
         public const int APPTYPE_VIMAV = 4102;
         public const int APPTYPE_FL1AV = 4103;
         public const int APPTYPE_WELLETOR = 4104;
-        public const int APPTYPE_DORLERIA = 4097;
+        public const int APPTYPE_DORLERIA = 4098;
 
         public const String PRODUCTNAME_VU = "virus.utilities";
         public const String PRODUCTNAME_MSAV = "NORVARIO Internet Security";
