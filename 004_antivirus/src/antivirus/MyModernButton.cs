@@ -135,11 +135,11 @@ namespace antivirus
         {
             if (IsModernMode())
             {
+                SetStyle();
                 colorDisabled = disabled;
                 colorNormal = normal;
                 colorPressed = pressed;
                 colorHover = hover;
-                SetStyle();
             }
         }
 
